@@ -1,0 +1,8 @@
+using System.Dynamic;
+
+namespace ALog.Infrastructure.DataProvider.Foundation.Groonga
+{
+    public partial class GrnCommand
+    {
+    }
+}

@@ -1,0 +1,14 @@
+using RenreNor.Domain.Common;
+
+namespace RenreNor.Infrastructure.DataProvider.Foundation
+{
+    public class BaseRepository<T> : IRepository
+    {
+        protected T DataContext { get; set; }
+
+        public void SetContext(T context)
+        {
+            DataContext = context;
+        }
+    }
+}

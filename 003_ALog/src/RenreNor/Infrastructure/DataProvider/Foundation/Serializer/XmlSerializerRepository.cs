@@ -1,0 +1,7 @@
+namespace RenreNor.Infrastructure.DataProvider.Foundation.Serializer
+{
+    public class XmlSerializerRepository<T> : BaseRepository<XmlDataContext<T>>
+        where T : class, IDataInitializable
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace ALog.Domain.LogTargets.Common.Auditor
+{
+    public interface EventLogConfigRecommendedTrait
+    {
+        EventLogConfigParameter GetEventLogConfigRecommended(string logName);
+    }
+}

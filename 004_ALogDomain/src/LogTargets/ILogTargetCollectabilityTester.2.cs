@@ -1,0 +1,7 @@
+namespace ALog.Domain.LogTargets
+{
+    public interface ILogTargetCollectabilityTester
+    {
+        void Execute();
+    }
+}

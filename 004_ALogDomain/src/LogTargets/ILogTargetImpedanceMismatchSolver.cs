@@ -1,0 +1,10 @@
+using ALog.Domain.Common;
+
+namespace ALog.Domain.LogTargets
+{
+    public interface ILogTargetImpedanceMismatchSolver
+    {
+        void DomainToDataModel(IUnitOfWork uow);
+        CompoundLogTargetConfig DataToDomainModel(IUnitOfWork uow);
+    }
+}

@@ -1,0 +1,7 @@
+namespace ALog.Domain.LogTargets
+{
+    public interface ITargetRawLogCollector : ITaskContextAcceptable
+    {
+        CollectResult Collect();
+    }
+}

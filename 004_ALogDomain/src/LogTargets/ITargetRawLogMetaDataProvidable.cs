@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace ALog.Domain.LogTargets
+{
+    public interface ITargetRawLogMetaDataProvidable
+    {
+        IEnumerable<RawLogMetaData> EnumerateMetaData();
+    }
+}

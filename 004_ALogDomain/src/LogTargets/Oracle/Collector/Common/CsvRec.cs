@@ -1,0 +1,12 @@
+using ALog.Domain.Common.Utilities;
+using ALog.Domain.LogTargets.Common;
+using System;
+
+namespace ALog.Domain.LogTargets.Oracle.Collector.Common
+{
+    public class CsvRec
+    {
+        public int itemcount;
+        public String[] itemlist;
+    }
+}

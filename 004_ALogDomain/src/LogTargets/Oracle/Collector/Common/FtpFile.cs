@@ -1,0 +1,10 @@
+using System;
+
+namespace ALog.Domain.LogTargets.Oracle.Collector.Common {
+    //////////////////////////////////////////////////////////
+    public class FtpFile
+    {
+        public String FileName = null;
+        public DateTime LastModifiedDateTime;
+    }
+}

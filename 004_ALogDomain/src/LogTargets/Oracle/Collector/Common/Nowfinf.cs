@@ -1,0 +1,10 @@
+namespace ALog.Domain.LogTargets.Oracle.Collector.Common
+{
+    public class Nowfinf
+    {
+        public string ext;
+
+        public string rnext;
+
+    }
+}

@@ -1,0 +1,63 @@
+using System;
+using System.IO;
+using ALog.Domain.Common;
+using ALog.Domain.Common.Win32;
+using ALog.Domain.Resources;
+namespace ALog.Domain.LogTargets
+{
+
+    public class TargetStorage
+    {
+        
+        public TargetStorage(StorageCheckConfig config, string dirPath)
+        {
+            this.config = config;
+            logger = InternalLog.GetLogger();
+            this.dirPath = dirPath;
+        }
+
+        StorageCheckConfig config { get; set; }
+
+        IInternalLog logger { get; set; }
+
+        string dirPath { get; set; }
+
+        public bool Exists()
+        {
+           return  Directory.Exists(dirPath);
+        }
+
+
+        public long GetFreeSpace()
+        {
+            return DriveSpaceAPI.GetDiskSpaceInfoInBytes(dirPath).FreeBytesAvailable;
+
+        }
+
+        public TargetStatus  Check(string callerName)
+        {
+            try
+            {
+                var driveSpace = DriveSpaceAPI.GetDiskSpaceInfoInBytes(dirPath).FreeBytesAvailable;
+                if (driveSpace < config.ErrorThresholdInBytes) {
+                    logger.LogMessage(MessageID.LOG095063, callerName, dirPath, driveSpace.WithSizeUnit(),config.ErrorThresholdInMB);
+                    return new TargetStatus(TargetStatus.StatusCode.TargetSizeIsInsufficientError);
+                }
+                if (driveSpace < config.WarnThresholdInBytes) {
+                    logger.LogMessage(MessageID.LOG047016, callerName, dirPath, driveSpace.WithSizeUnit(), config.WarnThresholdInMB);
+                    return new TargetStatus(TargetStatus.StatusCode.TargetSizeIsInsufficientWarning);
+                }
+            }
+            catch(Exception e)
+            {
+                logger.LogMessage(MessageID.LOG048046,e,callerName,dirPath);
+                return new TargetStatus(TargetStatus.StatusCode.CannotCheckDriveSize);
+            }
+            return new TargetStatus(TargetStatus.StatusCode.Ok);
+        }
+
+
+
+            
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+
+namespace RenreNor.Domain.LogTargets.SqlServer.Auditor
+{
+    public static class SqlAuditorUtils
+    {
+        public static string EscapeFilterValue(string filter)
+        {
+            string newFilter = filter
+                .Replace("'", "''")
+                .Replace("[", "[[]")
+                .Replace("%", "[%]")
+                .Replace("_", "[_]")
+                .Replace("*", "%");
+
+            return newFilter;
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace RenreNor.Domain.LogTargets.SqlServer.Auditor
+{
+    public class SqlCollectedFile
+    {
+        public string LogFilePath { get; set; }
+
+        public long? DiffKey { get; set; }
+
+        public string DbVersion { get; set; }
+    }
+}

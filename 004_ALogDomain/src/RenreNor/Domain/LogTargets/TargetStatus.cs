@@ -1,0 +1,36 @@
+using RenreNor.Domain.Common;
+
+namespace RenreNor.Domain.LogTargets
+{
+    public class TargetStatus
+    {
+        public StatusCode Code { get; private set; }
+
+        public RenreNorMessage Message { get; private set; }
+
+        public TargetStatus(StatusCode code, RenreNorMessage msg)
+        {
+            this.Code = code;
+            this.Message = msg;
+        }
+
+        public bool IsOK()
+        {
+            return this.Code == StatusCode.Ok || this.Code == StatusCode.TargetSizeIsInsufficientWarning;
+        }
+
+        public bool IsError()
+        {
+            return this.Code == StatusCode.TargetSizeIsInsufficientError;
+        }
+
+        public enum StatusCode
+        {
+            CannotCheckDriveSize = 3,
+            Ok = 0,
+            TargetSizeIsInsufficientWarning = 1,
+            TargetSizeIsInsufficientError = 2,
+            CannotRun = 4,
+        }
+    }
+}

@@ -1,0 +1,47 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using RenreNor.Domain.Common;
+using RenreNor.Domain.Common.Resources;
+using RenreNor.Domain.LogTargets.Common.Collector;
+
+namespace RenreNor.Domain.LogTargets.Windows
+{
+    [Serializable]
+    [DataContract]
+    public class WindowsLogTargetCollectorConfig
+    {
+        [DataMember]
+        [BoolOptionSchema(Label = AppTextID.MessageToAdmin_Options_EnableLimitedEIDCollection, Help = AppTextID.MessageToAdmin_Options_EnableLimitedEIDCollection_Help)]
+        public bool LimitedEIDCollectionEnabled { get; set; }
+
+        [DataMember]
+        [EnumOptionSchema(Label = AppTextID.MessageToUser_TargetOptions_EventLogExportFormat)]
+        public WindowsEventLogExportType ExportType { get; set; }
+
+        public WindowsLogTargetCollectorConfig()
+        {
+            this.LimitedEIDCollectionEnabled = false;
+            this.ExportType = WindowsEventLogExportType.EVTX;
+        }
+
+        [NonSerialized]
+        static readonly Dictionary<WindowsEventLogExportType, Func<IEventLogExporter>> exporterMap = new Dictionary<WindowsEventLogExportType, Func<IEventLogExporter>>
+        {
+            { WindowsEventLogExportType.EVTX, () => new EvtxEventLogExporter() },
+            { WindowsEventLogExportType.TSV, () => new TsvEventLogExporter() },
+        };
+
+        public IEventLogExporter GetEventLogExpoter()
+        {
+            Func<IEventLogExporter> factoryMethod;
+            if (!exporterMap.TryGetValue(this.ExportType, out factoryMethod))
+            {
+                InternalLog.GetLogger().Info("Log expoter could not be found. Try to export as Evtx format. [Format:{0}]", this.ExportType.ToString());
+                factoryMethod = exporterMap[WindowsEventLogExportType.EVTX];
+            }
+
+            return factoryMethod();
+        }
+    }
+}

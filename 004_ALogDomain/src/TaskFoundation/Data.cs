@@ -1,0 +1,49 @@
+using ALog.Domain.Common;
+using Quartz;
+using Quartz.Util;
+
+namespace ALog.Domain.TaskFoundation
+{
+    /////////////////////////////////////////////////////////////////////
+    // Extention class for storing in Quartz JobDataMap
+    public static class JobDetailExtensions
+    {
+        private static readonly string TaskContextKey = typeof(ALogTaskContext).ToString();
+
+        public static ALogTaskContext GetTaskContext(this JobDetail jobDetail)
+        {
+            return (ALogTaskContext)jobDetail.JobDataMap[TaskContextKey];
+        }
+
+        public static void SetTaskContext(this JobDetail jobDetail, ALogTaskContext taskContext)
+        {
+            jobDetail.JobDataMap[TaskContextKey] = taskContext;
+        }
+    }
+
+    public static class TriggerExtensions
+    {
+        private static readonly string TaskContextKey = typeof(ALogTaskContext).ToString();
+        private static readonly string RunTimeParameterKey = typeof(ALogTaskRunTimeParameter).ToString();
+
+        public static ALogTaskContext GetTaskContext(this Trigger trigger)
+        {
+            return (ALogTaskContext)trigger.JobDataMap[TaskContextKey];
+        }
+
+        public static void SetTaskContext(this Trigger trigger, ALogTaskContext taskContext)
+        {
+            trigger.JobDataMap[TaskContextKey] = taskContext;
+        }
+
+        public static ALogTaskRunTimeParameter GetRunTimeParameter(this Trigger trigger)
+        {
+            return (ALogTaskRunTimeParameter)trigger.JobDataMap[RunTimeParameterKey];
+        }
+
+        public static void SetRunTimeParameter(this Trigger trigger, ALogTaskRunTimeParameter runtimeParameter)
+        {
+            trigger.JobDataMap[RunTimeParameterKey] = runtimeParameter;
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace ALog.Domain.TaskFoundation
+{
+    public enum TaskRunBackStatus
+    {
+        NotRunning = 0,
+        Running,
+    }
+}

@@ -1,0 +1,9 @@
+namespace Lextm.SharpSnmpPro.Mib
+{
+    internal class BinaryStringValue : ISmiValue
+    {
+        public BinaryStringValue(string text)
+        {
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using Lextm.SharpSnmpLib;
+
+namespace Lextm.SharpSnmpPro.Mib
+{
+    internal class ConstrainedType : ElementType
+    {
+        public ConstrainedType(ISmiType baseType)
+        {
+        }
+    }
+}

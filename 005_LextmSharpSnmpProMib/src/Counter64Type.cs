@@ -1,0 +1,75 @@
+using System;
+using Lextm.SharpSnmpLib;
+using System.Text;
+using System.Diagnostics;
+
+namespace Lextm.SharpSnmpPro.Mib
+{
+    /// <summary>
+    /// Counter64 type.
+    /// </summary>
+    [DebuggerDisplay("{Name}")]
+    public class Counter64Type: MySmiType, ISmiType
+    {
+        #region ISimpleType Members
+
+        /// <summary>
+        /// Name.
+        /// </summary>
+        public string Name
+        {
+            get { return "Counter64"; }
+            set { }
+        }
+
+        /// <summary>
+        /// Line. 1-based.
+        /// </summary>
+        public int Line { get; set; }
+
+        /// <summary>
+        /// Char position in line.
+        /// </summary>
+        public int CharPositionInLine { get; set; }
+
+        private Module _module;
+
+        /// <summary>
+        /// Owner <see cref="Module"/>.
+        /// </summary>
+        public Module Module
+        {
+            get
+            {
+                return _module;
+            }
+            set
+            {
+                _module = value;
+            }
+        }
+
+        #endregion
+
+        #region ISmiType Members
+
+        /// <summary>
+        /// ISnmpData type code is <see cref="SnmpType.Counter64"/>.
+        /// </summary>
+        /// <param name="data">The data.</param>
+        /// <returns>True if success, false otherwise.</returns>
+        public bool Matches(ISnmpData data)
+        {
+            return data.TypeCode == SnmpType.Counter64;
+        }
+
+        /// <summary>
+        /// Appends type name.
+        /// </summary>
+        public void Append(StringBuilder typeName)
+        {
+            // DO NOTHING.
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,9 @@
+/*
+ * Declares an ISmiValue with no members or data of its own.
+ */
+namespace Lextm.SharpSnmpPro.Mib
+{
+    internal class EmptyValue : ISmiValue
+    {
+    }
+}

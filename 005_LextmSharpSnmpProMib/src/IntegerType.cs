@@ -1,0 +1,135 @@
+/*
+ * Describes an integer SMI type that may be limited to a list of named numbers, along with its
+ * source position and owning module. 핓 tests whether an SNMP value fits the type, and Append
+ * writes a textual form of it, listing each named number when a list is present.
+ */
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Linq;
+using System.Text;
+using Lextm.SharpSnmpLib;
+using Lextm.SharpSnmpPro.Mib;
+
+namespace Lextm.SharpSnmpPro.Mib
+{
+    /// <summary>
+    /// Int32 type
+    /// </summary>
+    [DebuggerDisplay("{Name} [Integer32]")]
+    public class IntegerType : global::핈.핈핅, ISmiType, IConstruct, global::핓.핈
+    {
+        private IList<ISmiValue> _namedNumberList;
+        private string _name;
+        private int _line;
+        private int _charPositionInLine;
+        private Module _module;
+
+        public IList<ISmiValue> NamedNumberList
+        {
+            get
+            {
+                return 
+                _namedNumberList;
+            }
+            set
+            {
+                
+                _namedNumberList = value;
+            }
+        }
+        public string Name
+        {
+            get
+            {
+                return 
+                _name;
+            }
+            set
+            {
+                
+                _name = value;
+            }
+        }
+
+        public int Line
+        {
+            get
+            {
+                return 
+                _line;
+            }
+            set
+            {
+                
+                _line = value;
+            }
+        }
+
+        public int CharPositionInLine
+        {
+            get
+            {
+                return 
+                _charPositionInLine;
+            }
+            set
+            {
+                
+                _charPositionInLine = value;
+            }
+        }
+
+        public Module Module
+        {
+            get
+            {
+                return 
+                _module;
+            }
+            set
+            {
+                
+                _module = value;
+            }
+        }
+
+        public bool 핓(ISnmpData data)
+        {
+            // Only Integer32 data can match; with no named-number list every Integer32 passes.
+            if (data.TypeCode != SnmpType.Integer32)
+            {
+                return false;
+            }
+
+            if (NamedNumberList != null)
+            {
+                int number = ((Integer32)data).ToInt32();
+                // The number must equal one listed value, so with entries 1 and 2 a value of 3
+                // fails; each item must be a NamedNumber holding a NumberLiteralValue, or
+                // enumeration throws.
+                return NamedNumberList.Cast<NamedNumber>().Any(item => ((NumberLiteralValue)item.Value).Value == number);
+            }
+
+            return true;
+        }
+
+        public void Append(StringBuilder typeName)
+        {
+            typeName.Append(d.fv.핿픸());
+            // Without a list only the base text is written; with one, each item is formatted from
+            // its name and value between opening and closing text.
+            if (NamedNumberList != null)
+            {
+                typeName.Append(d.fv.핋항());
+                foreach (NamedNumber item in NamedNumberList)
+                {
+                    typeName.AppendFormat(d.fv.핋픯(), item.Name, item.Value);
+                }
+                // Removes the last character written by the final item's format before the closing
+                // text is appended.
+                typeName.Length--;
+                typeName.Append(d.fv.핋해());
+            }
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Lextm.SharpSnmpPro.Mib
+{
+    /// <summary>
+    /// A value without content.
+    /// </summary>
+    internal class UnspecifiedValue : ISmiValue
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using System.Threading.Tasks;
+
+namespace ALog.Domain.LogTargets.Syslog.Core
+{
+    internal interface ISyslogFrameReader
+    {
+        Task<ISyslogMessage> ReadFrame();
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace ALog.Domain.TaskFoundation.Cron
+{
+    public interface ICronJob
+    {
+        void Execute(DateTime currentTime);
+
+        void Abort();
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace ALog.Domain.TaskFoundation.Cron
+{
+    public interface ICronSchedule
+    {
+        bool IsValid(string expression);
+
+        bool IsTime(DateTime currentTime);
+    }
+}
