@@ -5,7 +5,6 @@ using System.Linq;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Serialization;
 using System.Threading;
-using ALog.Domain.Common.IOModel.Common;
 
 namespace ALog.Domain.Common
 {

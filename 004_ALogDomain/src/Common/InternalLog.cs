@@ -513,15 +513,15 @@ namespace ALog.Domain.Common
         {
             switch (lv)
             {
-                case MsgLevel.DEBUG:
+                case MsgLevel.Trace:
                     return LogLevel.Trace;
-                case MsgLevel.OPERATION:
+                case MsgLevel.Debug:
                     return LogLevel.Debug;
-                case MsgLevel.NOTICE:
+                case MsgLevel.Info:
                     return LogLevel.Info;
-                case MsgLevel.WARNING:
+                case MsgLevel.Warn:
                     return LogLevel.Warn;
-                case MsgLevel.ERROR:
+                case MsgLevel.Error:
                     return LogLevel.Error;
                 default:
                     return LogLevel.Off;
@@ -575,7 +575,7 @@ namespace ALog.Domain.Common
                 {
                     return new WrappedMsgLevel()
                     {
-                        Lv = MsgLevel.NOTICE,
+                        Lv = MsgLevel.Info,
                     };
                 }
             }

@@ -1,4 +1,3 @@
-using ALog.Extensions.Attributes;
 
 namespace ALog.Domain.Common
 {

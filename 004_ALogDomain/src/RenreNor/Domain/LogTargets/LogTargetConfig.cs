@@ -5,14 +5,14 @@ using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
-using RenreNor.Domain.Common;
-using RenreNor.Domain.Common.Extentions;
-using RenreNor.Domain.LogTargets.Common;
-using RenreNor.Domain.LogTargets.Common.Collector;
-using RenreNor.Domain.Plugin;
-using RenreNor.Domain.Common.Resources;
+using ALog.Domain.Common;
+using ALog.Domain.Common.Extentions;
+using ALog.Domain.LogTargets.Common;
+using ALog.Domain.LogTargets.Common.Collector;
+using ALog.Domain.Plugin;
+using ALog.Domain.Common.Resources;
 
-namespace RenreNor.Domain.LogTargets
+namespace ALog.Domain.LogTargets
 {
     [Serializable]
     [DataContract]
@@ -29,7 +29,7 @@ namespace RenreNor.Domain.LogTargets
         void SetDefaultValues(StreamingContext context = new StreamingContext())
         {
             this.NameCollection = new List<string>();
-            this.ExecAccount = new RenreNorAccount();
+            this.ExecAccount = new ALogAccount();
             this.RawLogDestination = new ManagerServerTransferConfigManager();
             this.Options = new List<Option>();
             Managed = ManagedDefaultValue;
@@ -119,7 +119,7 @@ namespace RenreNor.Domain.LogTargets
         }
 
         [DataMember(Name = "ExecAccount")]
-        public RenreNorAccount ExecAccount { get; set; }
+        public ALogAccount ExecAccount { get; set; }
 
         [DataMember(Name = "InstallPath")]
         public string AgentFolderPath { get; set; }

@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 using System.IO;
-using RenreNor.Domain.Common;
+using ALog.Domain.Common;
 
-namespace RenreNor.Domain.LogTargets
+namespace ALog.Domain.LogTargets
 {
     public class LogTargetRuntimeParameters
     {

@@ -1,9 +1,9 @@
 using System;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
-using RenreNor.Domain.Common;
+using ALog.Domain.Common;
 
-namespace RenreNor.Domain.LogTargets
+namespace ALog.Domain.LogTargets
 {
     [Serializable]
     [DataContract]

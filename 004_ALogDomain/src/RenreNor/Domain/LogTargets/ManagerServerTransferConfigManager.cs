@@ -4,7 +4,7 @@ using System.Linq;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
 
-namespace RenreNor.Domain.LogTargets
+namespace ALog.Domain.LogTargets
 { 
     [Serializable]
     [DataContract]

@@ -1,4 +1,4 @@
-namespace RenreNor.Domain.LogTargets
+namespace ALog.Domain.LogTargets
 {
     public class NullLogTargetAuditor : ILogTargetAuditor
     {

@@ -1,6 +1,6 @@
-using RenreNor.Domain.Common;
+using ALog.Domain.Common;
 
-namespace RenreNor.Domain.LogTargets
+namespace ALog.Domain.LogTargets
 {
     public class NullLogTargetImpedanceMismatchSolver : ILogTargetImpedanceMismatchSolver
     {

@@ -1,6 +1,6 @@
-using RenreNor.Domain.Common.Resources;
+using ALog.Domain.Common.Resources;
 
-namespace RenreNor.Domain.LogTargets
+namespace ALog.Domain.LogTargets
 {
     public class RawLogCollectorResult
     {

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using LTSV;
 
-namespace RenreNor.Domain.LogTargets
+namespace ALog.Domain.LogTargets
 {
     public class RawLogMetaData
     {

@@ -1,14 +1,14 @@
-using RenreNor.Domain.Common;
+using ALog.Domain.Common;
 
-namespace RenreNor.Domain.LogTargets
+namespace ALog.Domain.LogTargets
 {
     public class TargetStatus
     {
         public StatusCode Code { get; private set; }
 
-        public RenreNorMessage Message { get; private set; }
+        public ALogMessage Message { get; private set; }
 
-        public TargetStatus(StatusCode code, RenreNorMessage msg)
+        public TargetStatus(StatusCode code, ALogMessage msg)
         {
             this.Code = code;
             this.Message = msg;

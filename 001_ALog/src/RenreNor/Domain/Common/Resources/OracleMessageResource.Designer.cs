@@ -1,4 +1,4 @@
-namespace RenreNor.Domain.Common.Resources
+namespace ALog.Domain.Common.Resources
 {
     /// <summary>
     ///   A strongly-typed resource class, for looking up localized strings, etc.

@@ -1,4 +1,4 @@
-namespace RenreNor.Domain.Common.Resources {
+namespace ALog.Domain.Common.Resources {
     /// <summary>
     ///   지역화된 문자열 등을 찾기 위한 강력한 형식의 리소스 클래스입니다.
     /// </summary>

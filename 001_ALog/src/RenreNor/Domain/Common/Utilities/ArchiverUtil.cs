@@ -5,7 +5,7 @@ using System;
 using System.IO;
 using System.Linq;
 
-namespace RenreNor.Domain.Common.Utilities
+namespace ALog.Domain.Common.Utilities
 {
     public class ArchiverUtil
     {

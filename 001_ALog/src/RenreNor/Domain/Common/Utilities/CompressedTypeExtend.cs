@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Reflection;
 
-namespace RenreNor.Domain.Common.Utilities
+namespace ALog.Domain.Common.Utilities
 {
     public class HeaderSignatureAttribute : Attribute
     {

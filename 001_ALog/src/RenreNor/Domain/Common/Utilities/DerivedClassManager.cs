@@ -4,7 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 
-namespace RenreNor.Domain.Common.Utilities
+namespace ALog.Domain.Common.Utilities
 {
     public class DerivedClassManager : SingletoneBase<DerivedClassManager>
     {

@@ -4,9 +4,9 @@ using System.ComponentModel; // for Win32Exception
 using System.Text;           // for StringBuilder
 using System.Security;
 using Microsoft.Win32.SafeHandles;
-using RenreNor.Domain.Common.Utilities;
+using ALog.Domain.Common.Utilities;
 
-namespace RenreNor.Domain.Common.Win32
+namespace ALog.Domain.Common.Win32
 {
     public static class SharedDirectoryAPI
     {

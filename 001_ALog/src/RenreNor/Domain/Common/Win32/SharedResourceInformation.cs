@@ -5,7 +5,7 @@ using System.Runtime.InteropServices; // for Marshal
 using System.Security;
 using System.Text;                    // for StringBuilder
 
-namespace RenreNor.Domain.Common.Win32
+namespace ALog.Domain.Common.Win32
 {
     public static class SharedResourceInformation
     {
@@ -196,7 +196,7 @@ namespace RenreNor.Domain.Common.Win32
         private static int GetNetShareEnumPtr(DataInformationLevel level, string serverName, ref IntPtr bufPtr, ref int resume_handle, out int entriesread)
         {
             int totalentries;
-            var serverUncName = RenreNor.Domain.Common.Utilities.PathUtil.GetUncServerName(serverName);
+            var serverUncName = ALog.Domain.Common.Utilities.PathUtil.GetUncServerName(serverName);
 
             int errorCode = NetShareEnum(new StringBuilder(serverUncName), level, ref bufPtr, MAX_PREFERRED_LENGTH, out entriesread, out totalentries, ref resume_handle);
 

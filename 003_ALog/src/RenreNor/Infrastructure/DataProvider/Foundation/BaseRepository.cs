@@ -1,6 +1,6 @@
-using RenreNor.Domain.Common;
+using ALog.Domain.Common;
 
-namespace RenreNor.Infrastructure.DataProvider.Foundation
+namespace ALog.Infrastructure.DataProvider.Foundation
 {
     public class BaseRepository<T> : IRepository
     {

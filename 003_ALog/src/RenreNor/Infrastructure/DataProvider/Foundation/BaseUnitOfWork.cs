@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
 using System.Linq;
-using RenreNor.Domain.Common;
+using ALog.Domain.Common;
 
-namespace RenreNor.Infrastructure.DataProvider.Foundation
+namespace ALog.Infrastructure.DataProvider.Foundation
 {
     public abstract class BaseUnitOfWork<TContext, TConnectionInfo> : IUnitOfWork, IDisposable
             where TContext : IDataContext<TConnectionInfo>, new()
@@ -58,7 +58,7 @@ namespace RenreNor.Infrastructure.DataProvider.Foundation
                             e.AddData("DataSource", ConnectionInfo.ToString());
                             e.AddData("IsoLv", IsolationLv);
                             txMeasure = null;
-                            throw new RenreNorUseCaseException(
+                            throw new ALogUseCaseException(
                                 MessageID.DC_BASEUOW_DATASOURCE_OPEN_FAILD,
                                 e);
                         }

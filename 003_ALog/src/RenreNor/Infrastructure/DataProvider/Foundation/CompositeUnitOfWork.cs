@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using RenreNor.Domain.Common;
+using ALog.Domain.Common;
 
-namespace RenreNor.Infrastructure.DataProvider.Foundation
+namespace ALog.Infrastructure.DataProvider.Foundation
 {
     public class CompositeUnitOfWork : IUnitOfWork, IDisposable
     {

@@ -1,11 +1,11 @@
-using RenreNor.Domain.Common.Utilities;
+using ALog.Domain.Common.Utilities;
 using Rebex.Net;
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
 
-namespace RenreNor.Domain.Common.FtpRequest
+namespace ALog.Domain.Common.FtpRequest
 {
     /// <summary>
     /// SFTPクラス

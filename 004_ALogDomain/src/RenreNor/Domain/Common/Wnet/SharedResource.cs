@@ -1,8 +1,8 @@
-using RenreNor.Domain.Common.Utilities;
-using RenreNor.Domain.Common.Win32;
+using ALog.Domain.Common.Utilities;
+using ALog.Domain.Common.Win32;
 using System.ComponentModel;
 
-namespace RenreNor.Domain.Common.Wnet
+namespace ALog.Domain.Common.Wnet
 {
     /// <summary>
     /// 共有リソースの情報を格納します

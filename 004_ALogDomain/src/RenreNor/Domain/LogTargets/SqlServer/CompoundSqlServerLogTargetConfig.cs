@@ -1,9 +1,9 @@
 using System;
 using System.Runtime.Serialization;
-using RenreNor.Domain.Common;
-using RenreNor.Domain.Common.Resources;
+using ALog.Domain.Common;
+using ALog.Domain.Common.Resources;
 
-namespace RenreNor.Domain.LogTargets.SqlServer
+namespace ALog.Domain.LogTargets.SqlServer
 {
     // SqlServer has several raw log targets.
     [Serializable]

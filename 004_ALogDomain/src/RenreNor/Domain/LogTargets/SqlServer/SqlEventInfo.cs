@@ -1,4 +1,4 @@
-namespace RenreNor.Domain.LogTargets.SqlServer
+namespace ALog.Domain.LogTargets.SqlServer
 {
     public class SqlEventInfo
     {

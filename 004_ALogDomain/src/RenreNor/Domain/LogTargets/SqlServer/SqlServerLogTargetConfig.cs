@@ -2,14 +2,14 @@ using System;
 using System.IO;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
-using RenreNor.Domain.Common;
-using RenreNor.Domain.Common.Data.SqlServer;
-using RenreNor.Domain.Common.Resources;
-using RenreNor.Domain.Common.Utilities;
-using RenreNor.Domain.LogTargets.Common.Collector;
-using RenreNor.Domain.LogTargets.SqlServer.Auditor;
+using ALog.Domain.Common;
+using ALog.Domain.Common.Data.SqlServer;
+using ALog.Domain.Common.Resources;
+using ALog.Domain.Common.Utilities;
+using ALog.Domain.LogTargets.Common.Collector;
+using ALog.Domain.LogTargets.SqlServer.Auditor;
 
-namespace RenreNor.Domain.LogTargets.SqlServer
+namespace ALog.Domain.LogTargets.SqlServer
 {
     [Serializable]
     [DataContract]

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace RenreNor.Domain.LogTargets.SqlServer
+namespace ALog.Domain.LogTargets.SqlServer
 {
     public class SqlSystemStatus
     {

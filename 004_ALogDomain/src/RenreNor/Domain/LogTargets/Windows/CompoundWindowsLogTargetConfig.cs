@@ -1,7 +1,7 @@
-using RenreNor.Domain.Common;
-using RenreNor.Domain.Common.Resources;
+using ALog.Domain.Common;
+using ALog.Domain.Common.Resources;
 
-namespace RenreNor.Domain.LogTargets.Windows
+namespace ALog.Domain.LogTargets.Windows
 {
     using System;
     using System.Runtime.Serialization;

@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using RenreNor.Domain.Common;
-using RenreNor.Domain.LogTargets.Common.Collector;
+using ALog.Domain.Common;
+using ALog.Domain.LogTargets.Common.Collector;
 
-namespace RenreNor.Domain.LogTargets.Windows
+namespace ALog.Domain.LogTargets.Windows
 {
     /// <summary>
     /// WindowsEventログ集取のステータス情報の処理オブジェクト

@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
-using RenreNor.Domain.Common;
-using RenreNor.Domain.Common.Resources;
-using RenreNor.Domain.LogTargets.Common.Collector;
+using ALog.Domain.Common;
+using ALog.Domain.Common.Resources;
+using ALog.Domain.LogTargets.Common.Collector;
 
-namespace RenreNor.Domain.LogTargets.Windows
+namespace ALog.Domain.LogTargets.Windows
 {
     [Serializable]
     [DataContract]

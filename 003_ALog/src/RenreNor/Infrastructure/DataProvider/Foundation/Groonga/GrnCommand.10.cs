@@ -1,7 +1,7 @@
 using Newtonsoft.Json.Linq;
 using System;
 
-namespace RenreNor.Infrastructure.DataProvider.Foundation.Groonga
+namespace ALog.Infrastructure.DataProvider.Foundation.Groonga
 {
     public partial class GrnCommand
     {

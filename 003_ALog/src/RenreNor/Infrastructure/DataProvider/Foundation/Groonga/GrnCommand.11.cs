@@ -1,4 +1,4 @@
-using RenreNor.Domain.Common;
+using ALog.Domain.Common;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -8,7 +8,7 @@ using System.Text;
 using System.Threading;
 using System.Web;
 
-namespace RenreNor.Infrastructure.DataProvider.Foundation.Groonga
+namespace ALog.Infrastructure.DataProvider.Foundation.Groonga
 {
     public partial class GrnCommand
     {

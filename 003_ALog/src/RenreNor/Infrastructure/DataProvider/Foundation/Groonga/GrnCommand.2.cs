@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Apache.Arrow;
 
-namespace RenreNor.Infrastructure.DataProvider.Foundation.Groonga
+namespace ALog.Infrastructure.DataProvider.Foundation.Groonga
 {
     /// <summary>
     /// groongaコマンドアクセスクラス

@@ -1,8 +1,8 @@
-using RenreNor.IFCommon;
+using ALog.IFCommon;
 using System;
 using System.Collections.Generic;
 
-namespace RenreNor.Infrastructure.DataProvider.Foundation.Groonga
+namespace ALog.Infrastructure.DataProvider.Foundation.Groonga
 {
     public partial class GrnCommand
     {

@@ -1,7 +1,7 @@
-using RenreNor.Infrastructure.DataProvider.Foundation.Groonga;
+using ALog.Infrastructure.DataProvider.Foundation.Groonga;
 using System.Collections.Generic;
 
-namespace RenreNor.Infrastructure.DataProvider.Foundation.Groonga
+namespace ALog.Infrastructure.DataProvider.Foundation.Groonga
 {
     /// <summary>
     /// Groongaコマンド関連

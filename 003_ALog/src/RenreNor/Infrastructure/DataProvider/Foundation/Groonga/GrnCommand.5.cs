@@ -1,5 +1,5 @@
-using RenreNor.SharedKernel.Common;
-using RenreNor.SharedKernel.Common.Threading;
+using ALog.SharedKernel.Common;
+using ALog.SharedKernel.Common.Threading;
 using Apache.Arrow;
 using System;
 using System.Collections.Concurrent;
@@ -7,7 +7,7 @@ using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Net.Sockets;
 
-namespace RenreNor.Infrastructure.DataProvider.Foundation.Groonga {
+namespace ALog.Infrastructure.DataProvider.Foundation.Groonga {
     /// <summary>
     /// Grnコマンドを操作するクラス。
     /// 自身のフォルダ下に、Grnのコマンドが格納されていることが前提条件となる。

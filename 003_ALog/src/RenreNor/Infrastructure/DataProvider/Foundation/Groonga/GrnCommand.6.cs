@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace RenreNor.Infrastructure.DataProvider.Foundation.Groonga
+namespace ALog.Infrastructure.DataProvider.Foundation.Groonga
 {
     public partial class GrnCommand
     {

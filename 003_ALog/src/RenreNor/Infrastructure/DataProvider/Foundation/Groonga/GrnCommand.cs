@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using RenreNor.Common.Util;
-using RenreNor.Infrastructure.DataProvider.Foundation.Groonga.Exception;
-using RenreNor.Infrastructure.DataProvider.Foundation.ArrowExchangeFormat.Core;
+using ALog.Common.Util;
+using ALog.Infrastructure.DataProvider.Foundation.Groonga.Exception;
+using ALog.Infrastructure.DataProvider.Foundation.ArrowExchangeFormat.Core;
 
-namespace RenreNor.Infrastructure.DataProvider.Foundation.Groonga
+namespace ALog.Infrastructure.DataProvider.Foundation.Groonga
 {
     /// <summary>
     ///     Groonga HHTP serivecと連結するパッケージです。

@@ -1,10 +1,10 @@
 using Apache.Arrow;
 using System.Collections.Generic;
 using System.Data.SQLite;
-using RenreNor.Domain.Common;
+using ALog.Domain.Common;
 using Newtonsoft.Json;
 
-namespace RenreNor.Infrastructure.DataProvider.Foundation.Groonga
+namespace ALog.Infrastructure.DataProvider.Foundation.Groonga
 {
     public abstract class GrnDataReaderBase : IGrnDataReaderBase
     {

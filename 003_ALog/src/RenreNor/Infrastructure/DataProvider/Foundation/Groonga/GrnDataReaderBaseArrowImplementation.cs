@@ -5,7 +5,7 @@ using System.Reflection;
 using Apache.Arrow;
 using Apache.Arrow.Types;
 
-namespace RenreNor.Infrastructure.DataProvider.Foundation.Groonga
+namespace ALog.Infrastructure.DataProvider.Foundation.Groonga
 {
     public partial class GrnDataReaderBaseArrowImplementation : IGrnDataReaderBase
     {

@@ -2,7 +2,7 @@ using System.IO;
 using System.Text;
 using System.Collections.Generic;
 
-namespace RenreNor.Infrastructure.DataProvider.Foundation.Groonga
+namespace ALog.Infrastructure.DataProvider.Foundation.Groonga
 {
 
     public class GrnJsonBuffer

@@ -4,10 +4,10 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Threading;
-using RenreNor.Domain.Common;
-using RenreNor.Domain.Common.Utilities;
+using ALog.Domain.Common;
+using ALog.Domain.Common.Utilities;
 
-namespace RenreNor.Infrastructure.DataProvider.Foundation.Serializer
+namespace ALog.Infrastructure.DataProvider.Foundation.Serializer
 {
     public class SerializerConnectionInfo
     {
@@ -304,7 +304,7 @@ namespace RenreNor.Infrastructure.DataProvider.Foundation.Serializer
             }
             catch (ApplicationException e)
             {
-                throw new RenreNorUseCaseException(
+                throw new ALogUseCaseException(
                     MessageID.DC_SERIALIZER_DATASOURCE_LOCK_FAILED,
                     e,
                     TargetFile.Name, $"{timeoutInMsec}msec", "Write");

@@ -1,7 +1,7 @@
 using System;
-using RenreNor.Domain.Common.Utilities;
+using ALog.Domain.Common.Utilities;
 
-namespace RenreNor.Infrastructure.DataProvider.Foundation.Serializer
+namespace ALog.Infrastructure.DataProvider.Foundation.Serializer
 {
     public class XmlDataContext<T> : SerializerDataContext<T>
         where T : class, IDataInitializable

@@ -1,4 +1,4 @@
-namespace RenreNor.Infrastructure.DataProvider.Foundation.Serializer
+namespace ALog.Infrastructure.DataProvider.Foundation.Serializer
 {
     public class XmlSerializerRepository<T> : BaseRepository<XmlDataContext<T>>
         where T : class, IDataInitializable

@@ -1,6 +1,6 @@
 using System;
 
-namespace RenreNor.Domain.LogTargets.SqlServer.Auditor
+namespace ALog.Domain.LogTargets.SqlServer.Auditor
 {
     public static class SqlAuditorUtils
     {

@@ -1,4 +1,4 @@
-namespace RenreNor.Domain.LogTargets.SqlServer.Auditor
+namespace ALog.Domain.LogTargets.SqlServer.Auditor
 {
     public class SqlCollectedFile
     {

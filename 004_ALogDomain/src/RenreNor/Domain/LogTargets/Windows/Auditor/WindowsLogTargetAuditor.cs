@@ -1,17 +1,17 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using RenreNor.Domain.Common;
-using RenreNor.Domain.Common.Resources;
-using RenreNor.Domain.Common.Utilities;
-using RenreNor.Domain.Common.Win32;
-using RenreNor.Domain.Common.Win32.AuditPolicyAPI;
-using RenreNor.Domain.Common.Wnet;
-using RenreNor.Domain.LogTargets.Common.Auditor;
-using RenreNor.Domain.SystemManagement.Models;
-using static RenreNor.Domain.Common.Win32.AuditPolicyAPI.AuditPolicyConfiguration;
+using ALog.Domain.Common;
+using ALog.Domain.Common.Resources;
+using ALog.Domain.Common.Utilities;
+using ALog.Domain.Common.Win32;
+using ALog.Domain.Common.Win32.AuditPolicyAPI;
+using ALog.Domain.Common.Wnet;
+using ALog.Domain.LogTargets.Common.Auditor;
+using ALog.Domain.SystemManagement.Models;
+using static ALog.Domain.Common.Win32.AuditPolicyAPI.AuditPolicyConfiguration;
 
-namespace RenreNor.Domain.LogTargets.Windows.Auditor
+namespace ALog.Domain.LogTargets.Windows.Auditor
 {
     public class WindowsLogTargetAuditor : ILogTargetAuditor, EventLogAuditorTrait
     {
