@@ -75,7 +75,7 @@ namespace ALog.Application.SyslogEngine
                 }
                 catch (Exception ex)
                 {
-                    logger.LogMessage(MessageID.TMID0210001, ex);
+                    logger.LogMessage(MessageID.SLS_F_0001, ex);
                     throw;
                 }
             }
@@ -99,7 +99,7 @@ namespace ALog.Application.SyslogEngine
                 }
                 catch (Exception ex)
                 {
-                    logger.LogMessage(MessageID.TMID0210002, ex);
+                    logger.LogMessage(MessageID.SLS_F_0002, ex);
                 }
             }
         }

@@ -164,7 +164,7 @@ namespace ALog.Domain.LogTargets.Syslog
                 }
                 catch (Exception ex)
                 {
-                    logger.LogMessage(MessageID.ERR_210004, ex, targetFile?.FileName ?? "N/A");
+                    logger.LogMessage(MessageID.SLS_W_0004, ex, targetFile?.FileName ?? "N/A");
                 }
             }
             string newFileName = string.Empty;
@@ -186,7 +186,7 @@ namespace ALog.Domain.LogTargets.Syslog
             }
             catch (Exception ex)
             {
-                logger.LogMessage(MessageID.ERR_210004, ex, newFileName);
+                logger.LogMessage(MessageID.SLS_W_0004, ex, newFileName);
                 throw;
             }
         }
@@ -217,7 +217,7 @@ namespace ALog.Domain.LogTargets.Syslog
                 }
                 catch (Exception ex)
                 {
-                    logger.LogMessage(MessageID.ERR_210003, ex, targetFile?.FileName ?? "N/A");
+                    logger.LogMessage(MessageID.SLS_W_0003, ex, targetFile?.FileName ?? "N/A");
                     throw;
                 }
             }

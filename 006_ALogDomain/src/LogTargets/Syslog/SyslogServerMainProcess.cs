@@ -41,7 +41,7 @@ namespace ALog.Domain.LogTargets.Syslog
             {
                 // Any other exception ends the loop; receiving may continue, but nothing is
                 // dispatched after that.
-                logger.LogMessage(MessageID.ERR_219999, ex);
+                logger.LogMessage(MessageID.SLS_E_9999, ex);
             }
             finally
             {

@@ -40,6 +40,10 @@ namespace ALog.Domain.Common
 
         public static bool operator <(Date a, Date b) => a.value < b.value;
 
+        public static bool operator >=(Date a, Date b) => a.value >= b.value;
+
+        public static bool operator <=(Date a, Date b) => a.value <= b.value;
+
         public override string ToString() => ToIsoString();
     }
 
@@ -59,6 +63,14 @@ namespace ALog.Domain.Common
         private TimeSpan value;
 
         public TimeSpan TimeSpan => value;
+
+        public int Hour => value.Hours;
+
+        public int Minute => value.Minutes;
+
+        public int Second => value.Seconds;
+
+        public int Millisecond => value.Milliseconds;
 
         public bool EqualsWithoutMsec(Time other)
         {

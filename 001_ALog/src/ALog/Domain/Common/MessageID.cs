@@ -723,5 +723,10 @@ namespace ALog.Domain.Common
 		#endregion
 
 		[ExtraInfo( MsgLevel.None )]        Undefined = 0,
+
+		[ExtraInfo( MsgLevel.Error )]       UnexpectedException = 290001,
+		[ExtraInfo( MsgLevel.Error )]       SYS_005 = 290002,
+		[ExtraInfo( MsgLevel.Error )]       DC_BASEUOW_DATASOURCE_OPEN_FAILD = 290003,
+		[ExtraInfo( MsgLevel.Error )]       DC_SERIALIZER_DATASOURCE_LOCK_FAILED = 290004,
 	}
 }
