@@ -67,7 +67,7 @@ namespace ALog.UI.ComputeEngineHost.SubCommands
 
             // save application root to registry.
             var subKey = AppDefine.SyslogReceiver.InstRegKey + serviceName;
-            new RegistryClient(BaseKeyType.LocalMachine, subKey).WriteStringValue(
+            new RegistryClient(BaseKeyType.HKEY_LOCAL_MACHINE, subKey).WriteStringValue(
                 AppDefine.SyslogReceiver.AppRootRegValue,
                 applicationRootDirPath
             );

@@ -19,7 +19,7 @@ namespace ALog.UI.ComputeEngineHost.SubCommands
             IInternalLog logger = InternalLog.GetLogger();
             logger.Info("Resume Start.");
 
-            foreach(var appRegistryClient in new RegistryClient(BaseKeyType.LocalMachine, AppDefine.SyslogReceiver.InstRegKey).EnumerateSubKeyClients())
+            foreach(var appRegistryClient in new RegistryClient(BaseKeyType.HKEY_LOCAL_MACHINE, AppDefine.SyslogReceiver.InstRegKey).EnumerateSubKeyClients())
             { 
                 var resourceCode = appRegistryClient.GetKeyName();
 

@@ -38,7 +38,7 @@ namespace ALog.UI.ComputeEngineHost.SubCommands
             var serviceName = opts.ServiceName;
 
             var subKeyName = AppDefine.SyslogReceiver.InstRegKey + serviceName;
-            var appRootDirPath = new RegistryClient(BaseKeyType.LocalMachine, subKeyName).ReadStringValue(AppDefine.SyslogReceiver.AppRootRegValue);
+            var appRootDirPath = new RegistryClient(BaseKeyType.HKEY_LOCAL_MACHINE, subKeyName).ReadStringValue(AppDefine.SyslogReceiver.AppRootRegValue);
             var appDataDirPath = appRootDirPath;
 
             var appData = new DalvirenAppData(appDataDirPath);

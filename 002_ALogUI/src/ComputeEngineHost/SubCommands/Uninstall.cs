@@ -19,7 +19,7 @@ namespace ALog.UI.ComputeEngineHost.SubCommands
             IInternalLog logger = InternalLog.GetLogger();
             logger.Info("Uninstall Start.");
 
-            var registry = new RegistryClient(BaseKeyType.LocalMachine, AppDefine.SyslogReceiver.InstRegKey);
+            var registry = new RegistryClient(BaseKeyType.HKEY_LOCAL_MACHINE, AppDefine.SyslogReceiver.InstRegKey);
             foreach(var appRegistryClient in registry.EnumerateSubKeyClients())
             {
                 var appName = appRegistryClient.GetKeyName();
@@ -37,8 +37,8 @@ namespace ALog.UI.ComputeEngineHost.SubCommands
             }
 
             registry.DeleteKeyTree(true);
-            new RegistryClient(BaseKeyType.LocalMachine, AppDefine.InstRegKeyParent).DeleteKeyTree(true);
-            new RegistryClient(BaseKeyType.LocalMachine, AppDefine.InstRegKeyGrandParent).DeleteKeyTree(true);
+            new RegistryClient(BaseKeyType.HKEY_LOCAL_MACHINE, AppDefine.InstRegKeyParent).DeleteKeyTree(true);
+            new RegistryClient(BaseKeyType.HKEY_LOCAL_MACHINE, AppDefine.InstRegKeyGrandParent).DeleteKeyTree(true);
 
             logger.Info("Uninstall End.");
 
