@@ -175,6 +175,9 @@ namespace ALog.Domain.Common.Utilities
         /// </summary>
         public static void AddAce(string path, string accountName, FileSystemRights rights)
         {
+            // Windows ACLs only; Mono off Windows has none to edit (GetAccessControl throws there).
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                return;
             // The security descriptor is read, edited in memory and then written back as a whole
             // by SetAccessControl.
             var folderInfo = Directory.GetAccessControl(path);

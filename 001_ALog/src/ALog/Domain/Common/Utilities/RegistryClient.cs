@@ -68,9 +68,7 @@ namespace ALog.Domain.Common.Utilities
         /// <summary>
         /// <para>現在のレジストリキーのサブレジストリキーのみを振り返すRegistryClientを</para>
         /// <para>列挙するEnumrableを返す。</para>
-        /// <para>返された時点ではサブキーの値が存在しない場合でもこのメソッドは成功し、</para>
-        /// <para>呼び出し側の列挙時に値が存在しない場合には例外を発生させる。</para>
-        /// <para>サブキーの存在をチェックすることで、確認が可能である。</para>
+        /// <para>キーが存在しない場合は何も列挙しない。</para>
         /// </summary>
         public IEnumerable<RegistryClient> EnumerateSubKeyClients()
         {
@@ -79,6 +77,8 @@ namespace ALog.Domain.Common.Utilities
 
             using (RegistryKey thisKey = baseKey.OpenSubKey(subKeyPath))
             {
+                if (thisKey == null)
+                    yield break;
                 foreach (var subSubKeyName in thisKey.GetSubKeyNames())
                 {
                     string subSubKeyPath = CombineKeys(subKeyPath, subSubKeyName);
