@@ -18,14 +18,14 @@ namespace ALog.Domain.LogTargets.Oracle
         public OracleLogTargetConfig()
         {
             this.ServerType = TargetServerType.Oracle;
-            this.OutKinds = OracleOutKind.None;
+            this.OutKinds = OracleOutKind.Undefined;
             this.SchemaNameFilter = new OracleTraceFilter();
             this.UserNameFilter = new OracleTraceFilter();
             this.ApplicationNameFilter = new OracleTraceFilter();
             this.RawLogRemoteBackupEnabled = false;
             this.RawLogRemoteBackupRetentionPeriod = new ProcessTimeSpan { SpanType = ProcessTimeSpan.TimeSpanType.ProcessDaily, Multiplier = 7 };
             this.FtpType = ALog.Domain.Common.FtpRequest.FtpConnectionType.FTP;
-            this.TraceOutType = TRACE_OUT_TYPE.NONE;
+            this.TraceOutType = TRACE_OUT_TYPE.Undefined;
             this.IsRac = false;
             this.IsEnableOleDbConnectionPool = true;
             this.AutoDeleteAdxTxtFile = true;

@@ -728,5 +728,7 @@ namespace ALog.Domain.Common
 		[ExtraInfo( MsgLevel.Error )]       SYS_005 = 290002,
 		[ExtraInfo( MsgLevel.Error )]       DC_BASEUOW_DATASOURCE_OPEN_FAILD = 290003,
 		[ExtraInfo( MsgLevel.Error )]       DC_SERIALIZER_DATASOURCE_LOCK_FAILED = 290004,
+		[ExtraInfo( MsgLevel.Warn )]        M024 = 293001,
+		[ExtraInfo( MsgLevel.Error )]       AlogCollector_FailedLogic = 293002,
 	}
 }

@@ -1,6 +1,6 @@
 /*
  * Holds the bracketed markers, field name and date formats used for Oracle trace data, along with
- * Oracle output-kind bits and a permit/deny filter mode.
+ * Oracle output-kind bits and a filter mode (permit, deny, all, or whole schemas).
  */
 namespace ALog.Domain.Common {
     using System;
@@ -46,7 +46,9 @@ namespace ALog.Domain.Common {
 
     public enum OracleTraceFilterType {
         Permit = 0,
-        Deny = 1
+        Deny = 1,
+        ALL = 2,
+        SCHEMA = 3,
     }
 
 }

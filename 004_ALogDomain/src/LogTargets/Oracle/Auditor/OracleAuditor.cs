@@ -376,7 +376,7 @@ namespace ALog.Domain.LogTargets.Oracle.Auditor
             string instanceName = mParam.IsRac ? RacServiceName : InstanceName;
             outPutTracePath = outPutTracePath + "\\" + instanceName.ToUpper();
 
-            if (OSType != OS_TYPE.NT) //WIN以外OSの場合
+            if (OSType != OS_TYPE.WINDOWS) //WIN以外OSの場合
             {
                 outPutTracePath = outPutTracePath.Replace("\\", "/");
             }

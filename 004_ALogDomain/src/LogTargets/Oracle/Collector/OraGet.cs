@@ -1,6 +1,5 @@
 using ALog.Domain.Common;
-using ALog.Domain.Common.Definitions;
-using ALog.Domain.Common.Properties;
+using static ALog.Domain.Common.Definitions;
 using ALog.Domain.Common.Utilities;
 using ALog.Domain.Common.Win32;
 using ALog.Domain.LogTargets.Common.Collector;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using ALog.Domain.Common;
-using ALog.Domain.Common.Properties;
 using ALog.Domain.Common.Data.Oracle;
 using ALog.Domain.LogTargets.Oracle.Collector.Common;
 using ALog.Domain.LogTargets.Oracle.Collector.DB;

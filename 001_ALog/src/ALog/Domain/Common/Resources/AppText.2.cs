@@ -656,6 +656,7 @@ namespace ALog.Domain.Common.Resources
 		侵害時細目_メッセージID_枠                              = 100006, // メッセージID
 		侵害時細目_メッセージ_枠                                = 100007, // メッセージ
 		侵害時細目_詳細_枠                                      = 100008, // 詳細
+		LABEL_ORACLE_TITLE                                      = 103001, // Oracle
 		#endregion
 	}
 

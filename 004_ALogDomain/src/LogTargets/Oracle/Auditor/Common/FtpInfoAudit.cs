@@ -4,7 +4,7 @@ namespace ALog.Domain.LogTargets.Oracle.Auditor.Common
 {
     public class FtpInfoAudit
     {
-        public FtpRequest.FtpConnectionType FtpType { get; set; }
+        public ALog.Domain.Common.FtpRequest.FtpConnectionType FtpType { get; set; }
         public string PortNo { get; set; }
         public string FtpRootPath { get; set; }
         public string User { get; set; }

@@ -154,7 +154,7 @@ namespace ALog.Domain.LogTargets.Oracle.Auditor.Execute
             if (mParam.schemaFilter.FilterValue.Count < 1) return mQueryConstructor.GetSchemaList();
 
             // リストを除外の場合
-            if (mParam.schemaFilter.FilterType == OracleTraceFilterType.DENY)
+            if (mParam.schemaFilter.FilterType == OracleTraceFilterType.Deny)
                 return Util.DenyList(mQueryConstructor.GetSchemaList(), mParam.schemaFilter.FilterValue);
             // リストを対象の場合
             return mParam.schemaFilter.FilterValue;
@@ -167,7 +167,7 @@ namespace ALog.Domain.LogTargets.Oracle.Auditor.Execute
         public List<string> CreateUserList()
         {
             // リストを対象の場合
-            if (mParam.userFilter.FilterType != OracleTraceFilterType.DENY)
+            if (mParam.userFilter.FilterType != OracleTraceFilterType.Deny)
                 return mParam.userFilter.FilterValue;
 
             // 入力がなければそのまま

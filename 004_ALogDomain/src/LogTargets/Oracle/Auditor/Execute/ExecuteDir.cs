@@ -203,10 +203,10 @@ namespace ALog.Domain.LogTargets.Oracle.Auditor.Execute
 
             // [SES]ディレクトリ内の削除
             FtpClient ftpClient = new FtpClient(mParam.ServerName, mParam.ftpinfo.PortNo, mParam.ftpinfo.User, mParam.ftpinfo.PW, (mParam.ftpinfo.FtpRootPath + "/" + buffdir), mParam.ftpinfo.FtpType, mParam.mLogger, mParam.mFtpRetryMax);
-            ftpClient.DeleteFileAll();
+            ftpClient.DeleteFileAll(null);
 
             ftpClient = new FtpClient(mParam.ServerName, mParam.ftpinfo.PortNo, mParam.ftpinfo.User, mParam.ftpinfo.PW, (mParam.ftpinfo.FtpRootPath + "/" + (buffdir + "/" + "[SES]")), mParam.ftpinfo.FtpType, mParam.mLogger, mParam.mFtpRetryMax);
-            ftpClient.DeleteFileAll();
+            ftpClient.DeleteFileAll(null);
 
             return true;
         }

@@ -38,7 +38,7 @@ namespace ALog.Domain.LogTargets.Oracle.Auditor.Execute
             }
             catch (Exception e)
             {
-                mParam.mLogger.LogMessage(ALog.Domain.Common.MessageID.SOT14004E, e);
+                mParam.mLogger.LogMessage(ALog.Domain.Common.MessageID.ACV_E_4004, e);
             }
             finally
             {

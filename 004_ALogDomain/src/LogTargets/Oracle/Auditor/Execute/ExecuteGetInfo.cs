@@ -39,12 +39,12 @@ namespace ALog.Domain.LogTargets.Oracle.Auditor.Execute
 
                 if (!mValidate.CheckPrivs(mParam.OracleUser, out string reString))
                 {
-                    throw new ALogUseCaseException(ALog.Domain.Common.MessageID.SOT14006US, reString);
+                    throw new ALogUseCaseException(ALog.Domain.Common.MessageID.ACV_E_4006, reString);
                 }
 
                 if (!mParam.IsCDB && DbContainerSt.CheckCDB(mDbs))
                 {
-                    throw new ALogUseCaseException(ALog.Domain.Common.MessageID.SOT14015US);
+                    throw new ALogUseCaseException(ALog.Domain.Common.MessageID.ACV_E_4015);
                 }
 
                 GetInfo(mParam.IsCDB, mParam.DbName, ref tb);
@@ -95,7 +95,7 @@ namespace ALog.Domain.LogTargets.Oracle.Auditor.Execute
                 }
             }
 
-            int iAuditType = ConvertValSt.convertAuditType(DbVer);
+            int iAuditType = (int)ConvertValSt.convertAuditType(DbVer);
             string AuditType = iAuditType.ToString();
             OsVer = ExecuteGetInfoSt.ConvertOs(OsVer).ToString();
 

@@ -59,7 +59,7 @@ namespace ALog.Domain.LogTargets.Oracle.Auditor.Query
                 sqlQueryList.Add(mQueryGenerator.CreateSysdbaKansa());
                 sqlQueryList.Add(QueryGeneratorSt.CreateAuditQueryAuditFileDest(TraceLogPath));
 
-                if ((mParam.DBVersion.IndexOf("11.2.0.4", StringComparison.Ordinal) > -1) && (mParam.TraceOutType == TRACE_OUT_TYPE.os))
+                if ((mParam.DBVersion.IndexOf("11.2.0.4", StringComparison.Ordinal) > -1) && (mParam.TraceOutType == TRACE_OUT_TYPE.OS))
                 {
                     sqlQueryList.Add(QueryGeneratorSt.CreateEventSet());
                 }
@@ -102,7 +102,7 @@ namespace ALog.Domain.LogTargets.Oracle.Auditor.Query
                             {
 
  
-                                newDT = mDbs.excuteQuery(QueryGeneratorSt.CreateQuerySelectSchemaObject(schemaName, objectType));
+                                newDT = mDbs.excuteQuery(QueryGeneratorSt.CreateQuerySelectSchemaObject(schemaName, objectType, null));
 
 
                                 foreach (DataRow newObejectOwnerRow in newDT.Rows)

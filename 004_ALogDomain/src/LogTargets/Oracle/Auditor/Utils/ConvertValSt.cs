@@ -12,7 +12,7 @@ namespace ALog.Domain.LogTargets.Oracle.Auditor.Utils
 
         public static TRACE_OUT_TYPE convertAuditType(String argVer, String XMLStdVer)
         {
-            TRACE_OUT_TYPE auditType = TRACE_OUT_TYPE.TEXT;
+            TRACE_OUT_TYPE auditType = TRACE_OUT_TYPE.OS;
             String[] verArr = argVer.Split('.');
 
             if (verArr.Length != 5)//　不正な文字であれば、とりあえずTEXTとして返却する

@@ -12,7 +12,7 @@ namespace ALog.Domain.LogTargets.Oracle.Auditor.Utils
     public class Validate
     {
         private List<String> auditPrivs = new List<string>();
-        private TRACE_OUT_TYPE TraceOutType = TRACE_OUT_TYPE.TEXT;
+        private TRACE_OUT_TYPE TraceOutType = TRACE_OUT_TYPE.OS;
         private DbSupprt mDbs = null;
 
         public Validate(DbSupprt dbs, TRACE_OUT_TYPE traceOutType)

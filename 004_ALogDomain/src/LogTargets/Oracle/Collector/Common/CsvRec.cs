@@ -1,5 +1,4 @@
 using ALog.Domain.Common.Utilities;
-using ALog.Domain.LogTargets.Common;
 using System;
 
 namespace ALog.Domain.LogTargets.Oracle.Collector.Common

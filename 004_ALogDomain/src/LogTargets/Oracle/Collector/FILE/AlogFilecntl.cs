@@ -1,7 +1,6 @@
 using ALog.Domain.Common;
 using ALog.Domain.Common.FtpRequest;
 using ALog.Domain.Common.Utilities;
-using ALog.Domain.Common.Utilities.Sftp;
 using ALog.Domain.LogTargets.Oracle.Collector.Common;
 using ALog.Domain.LogTargets.Oracle.Collector.FTP;
 using System;
@@ -81,7 +80,7 @@ namespace ALog.Domain.LogTargets.Oracle.Collector.FILE
 			// ・SESファイルを同期を取っているので残る可能性がある
 
 
-			if (mParam.OSType == Domain.Common.OS_TYPE.WIN)
+			if (mParam.OSType == Domain.Common.OS_TYPE.WINDOWS)
 			{
 				filelist.AddRange(Directory.GetFiles(targetdir + @"\" + "[SES]", targetfilter + ".lol.rn"));
 				filelist.AddRange(Directory.GetFiles(targetdir + @"\" + "[SES]", targetfilter + ".lol"));

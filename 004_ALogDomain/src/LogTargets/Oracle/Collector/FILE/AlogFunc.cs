@@ -2,7 +2,6 @@ using ALog.Domain.Common;
 using ALog.Domain.Common.Utilities;
 using ALog.Domain.LogTargets.Oracle.Collector.DB;
 using ALog.Domain.LogTargets.Oracle.Collector.FTP;
-using Rebex.Net;
 using System;
 
 namespace ALog.Domain.LogTargets.Oracle.Collector.FILE

@@ -6,7 +6,6 @@ using ALog.Domain.Common.FtpRequest;
 using ALog.Domain.Common.Utilities;
 using ALog.Domain.LogTargets.Oracle.Collector.DB;
 using ALog.Domain.LogTargets.Oracle.Collector.Common;
-using ALog.Domain.Properties;
 
 namespace ALog.Domain.LogTargets.Oracle.Collector.FTP
 {
@@ -81,7 +80,7 @@ namespace ALog.Domain.LogTargets.Oracle.Collector.FTP
                     else
                     {
 
-                        if (mParam.OSType == OS_TYPE.WIN)
+                        if (mParam.OSType == OS_TYPE.WINDOWS)
                         {
                             aa.Add(folder.ToUpper() + "/" + s);
                         }

@@ -1,6 +1,5 @@
 using System;
 
-using ALog.Domain.Properties;
 
 namespace ALog.Domain.LogTargets.Oracle.Collector.FTP
 {

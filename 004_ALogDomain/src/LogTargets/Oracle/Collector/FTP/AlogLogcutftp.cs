@@ -7,7 +7,6 @@ using ALog.Domain.Common.Utilities;
 using ALog.Domain.LogTargets.Oracle.Collector.Common;
 using ALog.Domain.LogTargets.Oracle.Collector.DB;
 using ALog.Domain.LogTargets.Oracle.Collector.FILE;
-using ALog.Domain.Properties;
 
 namespace ALog.Domain.LogTargets.Oracle.Collector.FTP
 {

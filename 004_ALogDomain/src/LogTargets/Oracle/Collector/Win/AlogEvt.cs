@@ -1,7 +1,7 @@
 using System;
 using ALog.Domain.Common;
 using System.IO;
-using ALog.Domain.Common.Definitions;
+using static ALog.Domain.Common.Definitions;
 using ALog.Domain.LogTargets.Common.Collector;
 using ALog.Domain.LogTargets.Oracle.Collector.Common;
 using ALog.Domain.Common.Win32;

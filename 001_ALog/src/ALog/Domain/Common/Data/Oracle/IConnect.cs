@@ -1,0 +1,30 @@
+/*
+ * One database connection kind as DbSupprt drives it: connect, run SQL for a table, a reader or no
+ * result, end a transaction, and disconnect. OdpConnect is the ODP.NET kind.
+ */
+using System.Data;
+using System.Data.Common;
+
+namespace ALog.Domain.Common.Data.Oracle
+{
+    public abstract class IConnect
+    {
+        public abstract void _connect(string dsn, string dbn, string uid, string pas, int tot, bool isEnableOleDbConnectionPool);
+
+        public abstract DbDataReader _executeSqlReader(string sql, int tot);
+
+        public abstract DataTable _executeSql(string sql, int tot);
+
+        public abstract void _executeSqlNon(string sql, int tot);
+
+        public abstract void disconnect();
+
+        public abstract void beginTransaction();
+
+        public abstract void commitTransaction();
+
+        public abstract void rollbackTransaction();
+
+        public abstract void finalize();
+    }
+}
