@@ -730,5 +730,7 @@ namespace ALog.Domain.Common
 		[ExtraInfo( MsgLevel.Error )]       DC_SERIALIZER_DATASOURCE_LOCK_FAILED = 290004,
 		[ExtraInfo( MsgLevel.Warn )]        M024 = 293001,
 		[ExtraInfo( MsgLevel.Error )]       AlogCollector_FailedLogic = 293002,
+		[ExtraInfo( MsgLevel.Error )]       ERROR_INIT = 293003,
+		[ExtraInfo( MsgLevel.Error )]       FAIL_ALOG = 293004,
 	}
 }

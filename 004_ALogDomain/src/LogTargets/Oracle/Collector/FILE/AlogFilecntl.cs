@@ -245,7 +245,7 @@ namespace ALog.Domain.LogTargets.Oracle.Collector.FILE
                     }
                     catch(Exception ex)
                     {
-                        mLogger.LogMessage(MessageID.MSG_15004, ex, new String[] { file});
+                        mLogger.LogMessage(MessageID.ACV_W_5004, ex, new String[] { file});
                         if (FileUtil.Exists(file))
                         {
                             delng.Add(file);

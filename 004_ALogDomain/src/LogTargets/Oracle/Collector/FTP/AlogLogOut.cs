@@ -62,7 +62,7 @@ namespace ALog.Domain.LogTargets.Oracle.Collector.FTP
                 if (!AlogFunc.GetSessionIdFromFilename(s, out SPID))
                 {
                     //failed to get Session ID
-                    throw new ALogSystemException(MessageID.STR_E_114028, filePath);
+                    throw new ALogSystemException(MessageID.ORA_E_4028, filePath);
                 }
 
                 VProcessItem item = AlogProcessSt.SrchProcessInfo(items, SPID);
@@ -136,7 +136,7 @@ namespace ALog.Domain.LogTargets.Oracle.Collector.FTP
             }
             catch (Exception exp)
             {
-                mParam.mLogger.LogMessage(MessageID.STR_E_114041, exp, FullFilename);
+                mParam.mLogger.LogMessage(MessageID.ORA_W_4041, exp, FullFilename);
                 return;
             }
 
@@ -216,7 +216,7 @@ namespace ALog.Domain.LogTargets.Oracle.Collector.FTP
                 if (!AlogFunc.GetSessionIdFromFilename(filename, out spid))
                 {
                     //failed to get Session ID
-                    throw new ALogSystemException(MessageID.STR_E_114028, filename);
+                    throw new ALogSystemException(MessageID.ORA_E_4028, filename);
                 }
 
                 var rcount = str.IndexOf("\n", StringComparison.Ordinal);
@@ -259,7 +259,7 @@ namespace ALog.Domain.LogTargets.Oracle.Collector.FTP
 
             if (!Ulibfile.IsAudFileDateTimeFormat(cong))
             {
-                throw new ALogSystemException(MessageID.STR_E_114028, filename);
+                throw new ALogSystemException(MessageID.ORA_E_4028, filename);
             }
         }
     }

@@ -48,7 +48,7 @@ namespace ALog.Domain.LogTargets.Oracle.Collector.FTP
                 if (!AlogFunc.GetSessionIdFromFilename(s, out SPID))
                 {
                     //failed to get Session ID
-                    throw new ALogSystemException(MessageID.STR_E_114028, file);
+                    throw new ALogSystemException(MessageID.ORA_E_4028, file);
                 }
 
                 VProcessItem item = AlogProcessSt.SrchProcessInfo(items, SPID);
@@ -121,7 +121,7 @@ namespace ALog.Domain.LogTargets.Oracle.Collector.FTP
             catch (Exception exp)
             {
                 seekitem = BackSeekItem;
-                mParam.mLogger.LogMessage(MessageID.STR_E_114041, exp, fullfilename);
+                mParam.mLogger.LogMessage(MessageID.ORA_W_4041, exp, fullfilename);
                 return;
             }
 

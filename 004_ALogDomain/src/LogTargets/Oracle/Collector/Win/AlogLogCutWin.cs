@@ -107,7 +107,7 @@ namespace ALog.Domain.LogTargets.Oracle.Collector.Win
                 string pid;
                 if (!AlogFunc.GetSessionIdFromFilename(filename, out pid))
                 {
-                    mParam.mLogger.LogMessage(MessageID.MSG_114041, new String[] { filepath });
+                    mParam.mLogger.LogMessage(MessageID.ORA_W_4041, new String[] { filepath });
                     return;
                 }
 
@@ -146,7 +146,7 @@ namespace ALog.Domain.LogTargets.Oracle.Collector.Win
             }
             catch (Exception ex)
             {
-                mParam.mLogger.LogMessage(MessageID.MSG_114041, ex, new String[] { filepath });
+                mParam.mLogger.LogMessage(MessageID.ORA_W_4041, ex, new String[] { filepath });
                 return;
             }
 
