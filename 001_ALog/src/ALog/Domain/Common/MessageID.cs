@@ -732,5 +732,8 @@ namespace ALog.Domain.Common
 		[ExtraInfo( MsgLevel.Error )]       AlogCollector_FailedLogic = 293002,
 		[ExtraInfo( MsgLevel.Error )]       ERROR_INIT = 293003,
 		[ExtraInfo( MsgLevel.Error )]       FAIL_ALOG = 293004,
+		[ExtraInfo( MsgLevel.Error )]       ERRALOGOPLUPDADD_12000 = 293005,
+		[ExtraInfo( MsgLevel.Error )]       ERRALOGOPLUPDDEL_12001 = 293006,
+		[ExtraInfo( MsgLevel.Error )]       ERRALOGOPLUPDADDPDB_12005 = 293007,
 	}
 }
