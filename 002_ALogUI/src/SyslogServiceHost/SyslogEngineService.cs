@@ -1,3 +1,4 @@
+using System;
 using System.Reflection;
 using System.ServiceProcess;
 using System.Threading.Tasks;
@@ -66,7 +67,9 @@ namespace ALog.UI.SyslogServiceHost
         /// </summary>
         protected override void OnStop()
         {
-            RequestAdditionalTime(DEFAULT_PRESHUTDOWN_TIME_LIMIT);
+            // Mono's service host (mono-service) has no RequestAdditionalTime.
+            if (Environment.OSVersion.Platform != PlatformID.Unix)
+                RequestAdditionalTime(DEFAULT_PRESHUTDOWN_TIME_LIMIT);
             string reason = preShutdownCalled ? "operating system shutdown" : "user requested to stop";
             syslogEngine.TearDown(reason, DEFAULT_PRESHUTDOWN_TIME_LIMIT);
 

@@ -9,9 +9,11 @@ using System.Threading;
 namespace ALog.Domain.Common
 {
     [DataContract]
+    [Serializable] // kept in the logical call context, which mono-service carries across its AppDomain
     public class I18NFoundation
     {
         [DataContract]
+        [Serializable]
         public class UILanguagePowerType
         {
             public UILanguagePowerType(string name, string[] acceptableParents, string uiCulture, string[] pdfFontCandidates, string graphFont)

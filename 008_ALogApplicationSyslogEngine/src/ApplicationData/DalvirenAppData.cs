@@ -163,7 +163,7 @@ namespace ALog.Application.SyslogEngine.ApplicationData
             appender.Enabled = true;
             appender.Name = name;
             appender.OutputRoot = Path.Combine(Output, name);
-            appender.FileType = AppenderFileType.CSV;
+            appender.FileType = AppenderFileType.Csv;
 
             return appender;
         }

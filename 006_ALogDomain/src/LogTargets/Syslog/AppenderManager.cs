@@ -37,6 +37,8 @@ namespace ALog.Domain.LogTargets.Syslog
         /// </summary>
         public string Name => "AppenderManager";
 
+        public bool Enabled => true;
+
         /// <summary>
         /// Initializes a new instance of the <see cref="AppenderManager"/> class.
         /// </summary>

@@ -7,6 +7,7 @@ namespace ALog.Domain.LogTargets.Syslog
         // Should be 0
         Csv,
         MessageOnly,
+        SQLiteDB,
     }
 
     public interface IAppenderFile

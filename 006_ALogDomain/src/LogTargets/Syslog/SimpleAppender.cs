@@ -13,6 +13,8 @@ namespace ALog.Domain.LogTargets.Syslog
     public class SimpleAppender : IAppender, IDisposable
     {
         public string Name => param.Configuration.Name;
+
+        public bool Enabled => param.Configuration.Enabled;
         public SimpleAppender(AppenderRuntimeParameters<SimpleAppenderConfig> parameter)
         {
             isRunning = false;

@@ -56,6 +56,7 @@ namespace ALog.Domain.LogTargets.Syslog.Core
         {
             try
             {
+                receiver?.Close();
                 mainReceiverLoop?.Wait(this.cancellationToken);
             }
             catch (OperationCanceledException)

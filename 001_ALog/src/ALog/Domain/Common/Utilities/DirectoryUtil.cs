@@ -175,6 +175,9 @@ namespace ALog.Domain.Common.Utilities
         /// </summary>
         public static void AddAce(string path, string accountName, FileSystemRights rights)
         {
+            // Windows ACLs only: Mono on Unix has no access control lists to edit.
+            if (Environment.OSVersion.Platform == PlatformID.Unix) return;
+
             // The security descriptor is read, edited in memory and then written back as a whole
             // by SetAccessControl.
             var folderInfo = Directory.GetAccessControl(path);
