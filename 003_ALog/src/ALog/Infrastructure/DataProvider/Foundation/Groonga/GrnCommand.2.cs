@@ -15,7 +15,7 @@ namespace ALog.Infrastructure.DataProvider.Foundation.Groonga
         /// <returns>指定テーブルのカラム情報</returns>
         public List<string> GetColumns(string tableName)
         {
-            string param = GrnCommand.ConvertSingleParam("table", tableName);
+            string param = this.ConvertSingleParam("table", tableName);
             dynamic list = this.AccessServer("column_list", param, 600000);
             if (list[0][0] != 0)
             {
@@ -48,7 +48,7 @@ namespace ALog.Infrastructure.DataProvider.Foundation.Groonga
         /// <returns>指定テーブルのカラムが存在するかどうか</returns>
         public bool ExistsColumn(string tableName, string columnName)
         {
-            string param = GrnCommand.ConvertSingleParam("name", tableName + "." + columnName);
+            string param = this.ConvertSingleParam("name", tableName + "." + columnName);
             dynamic res = this.AccessServer("object_exist", param, 600000);
             return this.ReturnBoolData(res, "ExistsColumn");
         }

@@ -1,6 +1,4 @@
 using System;
-using ALog.Infrastructure.DAO.Foundation.ComInterface;
-using ALog.Infrastructure.Foundation;
 using Apache.Arrow;
 using Newtonsoft.Json;
 

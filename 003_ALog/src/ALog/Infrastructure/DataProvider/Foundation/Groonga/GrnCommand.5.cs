@@ -65,7 +65,7 @@ namespace ALog.Infrastructure.DataProvider.Foundation.Groonga
             {
                 body = body.Substring(0, body.Length <= 128 ? body.Length : 128);
                 _logger.Info("JsonReaderException: URL:{0}, Body:{1}\n  ResponseBody:{2}", url, param, body);
-                _logger.LogMessage(MessageID.E48006);
+                _logger.LogMessage(MessageID.DAT_E_8006);
                 throw;
             }
             return resjson;

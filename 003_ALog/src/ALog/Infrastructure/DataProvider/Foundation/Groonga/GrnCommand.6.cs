@@ -1,5 +1,4 @@
 using ALog.Domain.Common;
-using ALog.Infrastructure.DataAccess.Common;
 using Apache.Arrow;
 using Dapper;
 using Newtonsoft.Json;
@@ -37,7 +36,7 @@ namespace ALog.Infrastructure.DataProvider.Foundation.Groonga
         /// <summary>
         /// 返回DataReader的规定实体
         /// </summary>
-        private static List<TEntity> EditEntity<TEntity>(GrnDataReaderController reader) where TEntity : class, new()
+        private List<TEntity> EditEntity<TEntity>(GrnDataReaderController reader) where TEntity : class, new()
         {
             var result = new List<TEntity>();
             while (reader.NormalDataReader.Read())
@@ -47,7 +46,7 @@ namespace ALog.Infrastructure.DataProvider.Foundation.Groonga
              
             return result;
         }
-        private static List<TEntity> EditDrillDownEntity<TEntity>(GrnDataReaderController reader) where TEntity : class, new()
+        private List<TEntity> EditDrillDownEntity<TEntity>(GrnDataReaderController reader) where TEntity : class, new()
         {
             var result = new List<TEntity>();
             while (reader.DrillDownDataReader.Read())
@@ -73,7 +72,7 @@ namespace ALog.Infrastructure.DataProvider.Foundation.Groonga
                 //为防止url过长导致的异常信息
                 if (url.Length > 65519)
                 {
-                    throw new ALogUseCaseException((MessageID)48012, Array.Empty<object>());
+                    throw new ALogUseCaseException((MessageID)48012, System.Array.Empty<object>());
 
                 }
                 throw;

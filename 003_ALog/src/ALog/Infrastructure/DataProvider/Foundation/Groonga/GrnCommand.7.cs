@@ -12,10 +12,7 @@ using System.Linq;
 using System.Net;
 using System.Text;
 using System.Threading;
-using ALog.Domain.Authentication;
 using ALog.Domain.Common;
-using DataAccess.Shared;
-using DataProviderFoundation.Common;
 
 namespace ALog.Infrastructure.DataProvider.Foundation.Groonga
 {

@@ -1,9 +1,6 @@
 using ALog.Domain.Common;
-using ALog.Domain.Common.Definitions;
-using ALog.Domain.Common.Models.Concretes;
+using static ALog.Domain.Common.Definitions;
 using ALog.Domain.Common.Utilities;
-using AlogCommon.DataOperation;
-using AlogCommon.Models;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Concurrent;
@@ -28,7 +25,7 @@ namespace ALog.Infrastructure.DataProvider.Foundation.Groonga
         {
             // ファイル解放待ち時間を取得
             var key = new RegistryClient(
-                BaseKeyType.LocalMachine,
+                BaseKeyType.HKEY_LOCAL_MACHINE,
                 Environment.TcpIpParametersRegKey
             );
 

@@ -1,4 +1,3 @@
-using ALog.IFCommon;
 using System;
 using System.Collections.Generic;
 

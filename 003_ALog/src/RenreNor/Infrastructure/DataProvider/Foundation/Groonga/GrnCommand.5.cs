@@ -1,5 +1,3 @@
-using ALog.SharedKernel.Common;
-using ALog.SharedKernel.Common.Threading;
 using Apache.Arrow;
 using System;
 using System.Collections.Concurrent;

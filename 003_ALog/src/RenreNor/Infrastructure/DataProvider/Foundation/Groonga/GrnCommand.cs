@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ALog.Common.Util;
-using ALog.Infrastructure.DataProvider.Foundation.Groonga.Exception;
-using ALog.Infrastructure.DataProvider.Foundation.ArrowExchangeFormat.Core;
 
 namespace ALog.Infrastructure.DataProvider.Foundation.Groonga
 {

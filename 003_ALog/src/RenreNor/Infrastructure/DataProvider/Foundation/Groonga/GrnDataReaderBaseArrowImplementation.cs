@@ -176,7 +176,7 @@ namespace ALog.Infrastructure.DataProvider.Foundation.Groonga
                         .ToLocalTime();
             }
 
-            private static Array GetListTypeValue(int rowIndex, ListArray array)
+            private static System.Array GetListTypeValue(int rowIndex, ListArray array)
             {
                 var slicedArray = array.GetSlicedValues(rowIndex);
                 var count = slicedArray.Length;
