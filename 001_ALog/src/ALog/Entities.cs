@@ -32,7 +32,7 @@ namespace ALog
                 {
                     return string.Empty;
                 }
-                return attrValue.DisplayName;
+                return attrValue.Name;
             }
 
             private static readonly FlyweightConverter<EventLogProviderKind, string> KeyEnumToNameMap

@@ -728,5 +728,6 @@ namespace ALog.Domain.Common
 		[ExtraInfo( MsgLevel.Error )]       SYS_005 = 290002,
 		[ExtraInfo( MsgLevel.Error )]       DC_BASEUOW_DATASOURCE_OPEN_FAILD = 290003,
 		[ExtraInfo( MsgLevel.Error )]       DC_SERIALIZER_DATASOURCE_LOCK_FAILED = 290004,
+		[ExtraInfo( MsgLevel.Warn )]        SSC_R_001 = 291001,
 	}
 }

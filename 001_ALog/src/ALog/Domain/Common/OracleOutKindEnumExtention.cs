@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 
 namespace ALog.Domain.Common
@@ -9,7 +10,7 @@ namespace ALog.Domain.Common
         {
             return Enum.GetValues(typeof(OracleOutKind))
                         .Cast<OracleOutKind>()
-                        .Where(k => OracleOutKind.HasFlag(k) && k != OracleOutKind.None)
+                        .Where(k => OracleOutKind.HasFlag(k) && k != OracleOutKind.Undefined)
                         .Select(k => k.ToString())
                         .ConcatWith(", ");
         }

@@ -5,6 +5,7 @@ using System.Threading;
 using ALog.Domain.Common;
 using ALog.Domain.Common.Utilities;
 using System.Diagnostics;
+using System.Collections.Generic;
 using System.Linq;
 
 namespace ALog.Infrastructure.DataProvider.Foundation.Ado
