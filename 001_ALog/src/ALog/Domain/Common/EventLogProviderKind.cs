@@ -6,15 +6,15 @@ namespace ALog.Domain.Common
     /// </summary>
     public enum EventLogProviderKind
     {
-        [DisplayName("*")]
+        [DisplayName(Definitions.EventLog.AnyProviderName)]
         Undefined = 0,
-        [DisplayName("*")]
+        [DisplayName(Definitions.EventLog.AnyProviderName)]
         ALL,
-        [DisplayName("Microsoft-Windows-Security-Auditing")]
+        [DisplayName(Definitions.EventLog.SecurityAuditingProviderName)]
         Security,
         [DisplayName("Microsoft-Windows-DriverFrameworks-UserMode")]
         DriverFrameworks,
-        [DisplayName("Microsoft-Windows-PrintService")]
+        [DisplayName(Definitions.EventLog.PrintServiceProviderName)]
         PrintService,
         Application,
         UserDefined,
