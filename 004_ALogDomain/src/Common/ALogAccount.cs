@@ -25,7 +25,7 @@ namespace ALog.Domain.Common
 
         [DataMember(Order = 2)]
         [XmlIgnore]
-        [EnumOptionSchema(Label = AppTextID.c_grid_account_option, ExclusiveSelector = true)]
+        [EnumOptionSchema(Label = AppTextID.アカウント, ExclusiveSelector = true)]
         public AccountChoice Choice
         {
             get { return (this.UsesMasterAccount) ? AccountChoice.Master : AccountChoice.Private; }

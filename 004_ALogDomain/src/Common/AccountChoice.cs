@@ -6,9 +6,9 @@ namespace ALog.Domain.Common
     {
         Undefined = 0,
 
-		[DisplayName(AppTextID.AccountSettings_MasterAccount)]
+		[DisplayName(AppTextID.共通アカウントを使用する)]
 		Master = 1,
-		[DisplayName(AppTextID.AccountSettings_PrivateAccount)]
+		[DisplayName(AppTextID.任意指定)]
 		Private = 2,
 	}
 }

@@ -49,7 +49,7 @@ namespace ALog.Domain.Common {
             using (var impersonator = new Impersonator(account)) {
                 var result = impersonator.Impersonate(ImpersonateLoginAPI.LogonType.Network);
                 if (!result) {
-                    throw new ALogUseCaseException(MessageID.I2002220002019L, account.LoginId, AppTextIDHelper.ToText(AppTextID.MISC_LOGON_FAILED));
+                    throw new ALogUseCaseException(MessageID.I2002220002019L, account.LoginId, AppTextIDHelper.ToText(AppTextID.LogonFailure));
                 }
             }
         }

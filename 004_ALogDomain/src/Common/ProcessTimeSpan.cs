@@ -35,13 +35,13 @@ namespace ALog.Domain.Common
             /// <summary> default Type </summary>
             Undefined,
             /// <summary> do not process anything </summary>
-            [DisplayName(AppTextID.PostProcess_Setting_TimeSpanType_Type_NotProcess)]
+            [DisplayName(AppTextID.削除しない)]
             NotProcess,
             /// <summary> process immediatlly </summary>
-            [DisplayName(AppTextID.PostProcess_Setting_TimeSpanType_Type_ProcessImmediately)]
+            [DisplayName(AppTextID.削除する)]
             ProcessImmediately,
             /// <summary> process many days ago </summary>
-            [DisplayName(AppTextID.PostProcess_Setting_TimeSpanType_Type_ProcessDaily)]
+            [DisplayName(AppTextID.指定した期間後に削除する_日単位_)]
             ProcessDaily,
             /// <summary> proceess many months ago </summary>
             ProcessMonthly,
@@ -79,7 +79,7 @@ namespace ALog.Domain.Common
         /// current setting type of this period 
         /// </summary>
         [DataMember]
-        [EnumOptionSchema(Label = AppTextID.Global_Key_DR_Type, ExclusiveSelector=true)]
+        [EnumOptionSchema(Label = AppTextID.バックアップの削除設定, ExclusiveSelector=true)]
         public TimeSpanType SpanType { get; set; }
 
         /// <summary>

@@ -7,13 +7,13 @@ namespace ALog.Domain.Common
         [DisplayName(AppTextID.ReportCategoryGroup_Default)]
         Default = 0,
 
-        [DisplayName(AppTextID.ReportDefine_BasicAuditPackages)]
+        [DisplayName(AppTextID.標準テンプレート)]
         BasicAuditPackages = 1,
 
-        [DisplayName(AppTextID.ReportCategoryGroup_CyberAttack)]
+        [DisplayName(AppTextID.サイバー攻撃自動検知パック)]
         CyberAttack = 2,
 
-        [DisplayName(AppTextID.ReportCategoryGroup_Microsoft365)]
+        [DisplayName(AppTextID.Microsoft365Package)]
         Microsoft365 = 3,
     }
 }

@@ -4,22 +4,22 @@ namespace ALog.Domain.Common
 {
     public enum ReportCategoryType
     {
-        [DisplayName(AppTextID.ReportCategoryType_Summary)]
+        [DisplayName(AppTextID.Summary)]
         Summary = 0,
 
-        [DisplayName(AppTextID.ReportCategoryType_Watch)]
+        [DisplayName(AppTextID.Watch)]
         Watch = 1,
 
-        [DisplayName(AppTextID.ReportCategoryType_RiskScoring)]
+        [DisplayName(AppTextID.RiskScoring)]
         RiskScoring = 2,
 
-        [DisplayName(AppTextID.ReportDefine_BasicAuditPackages)]
+        [DisplayName(AppTextID.標準テンプレート)]
         BasicAuditPackages = 3,
 
-		[DisplayName(AppTextID.ReportCategoryGroup_CyberAttack)]
+		[DisplayName(AppTextID.サイバー攻撃自動検知パック)]
 		CyberAttack = 4,
 
-		[DisplayName(AppTextID.ReportCategoryGroup_Microsoft365)]
+		[DisplayName(AppTextID.Microsoft365Package)]
 		Microsoft365 = 5,
 	}
 }

@@ -7,13 +7,13 @@ namespace ALog.Domain.Common
         [DisplayName("None")]
         None = 0,
 
-        [DisplayName(AppTextID.ReportSubCategoryType_FileServer)]
+        [DisplayName(AppTextID.ファイルサーバサブカテゴリ)]
         FileServer = 1,
 
-        [DisplayName(AppTextID.ReportSubCategoryType_ADServer)]
+        [DisplayName(AppTextID.ADサーバサブカテゴリ)]
         ADServer = 2,
 
-        [DisplayName(AppTextID.ReportSubCategoryType_DB)]
+        [DisplayName(AppTextID.DBサブカテゴリ)]
         DB = 3,
     }
 }

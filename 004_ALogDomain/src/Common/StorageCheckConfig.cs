@@ -29,7 +29,7 @@ namespace ALog.Domain.Common
         }
 
         [DataMember]
-        [NumberOptionSchema(Label = AppTextID.c_aae_disk_capacity_threshold_warn, Constraint = OptionConstraintType.NaturalNumberOnly)]
+        [NumberOptionSchema(Label = AppTextID.警告のしきい値_MB_, Constraint = OptionConstraintType.NaturalNumberOnly)]
         public virtual long WarnThresholdInMB { get; set; }
         [XmlIgnore]
         [IgnoreDataMember]
@@ -42,7 +42,7 @@ namespace ALog.Domain.Common
         }
 
         [DataMember]
-        [NumberOptionSchema(Label = AppTextID.c_aae_disk_capacity_threshold_error, Constraint = OptionConstraintType.NaturalNumberOnly)]
+        [NumberOptionSchema(Label = AppTextID.エラーのしきい値_MB_, Constraint = OptionConstraintType.NaturalNumberOnly)]
         public virtual long ErrorThresholdInMB { get; set; }
         [XmlIgnore]
         [IgnoreDataMember]

@@ -7,10 +7,10 @@ namespace ALog.Domain.Common
 		[DisplayName("")]
 		None = 0,
 
-		[DisplayName(AppTextID.TimeSeriesSummaryType_Total)]
+		[DisplayName(AppTextID.ReportTimeSeriesSummaryTypeTotal)]
         Total = 1,
 
-        [DisplayName(AppTextID.TimeSeriesSummaryType_Shift)]
+        [DisplayName(AppTextID.ReportTimeSeriesSummaryTypeShift)]
         Shift = 2,
     }
 }

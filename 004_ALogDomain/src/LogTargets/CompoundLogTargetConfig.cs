@@ -1,12 +1,9 @@
 using ALog.Domain.Common;
 using ALog.Domain.Common.Data.SqlServer;
-using ALog.Domain.Common.Definitions;
-using ALog.Domain.Common.OptionSchema;
+using static ALog.Domain.Common.Definitions;
 using ALog.Domain.Common.Resources;
-using ALog.Domain.PnP.LogItems;
 using ALog.Domain.SystemManagement.Models;
 using ALog.Domain.TaskFoundation;
-using ALog.Domain.TaskFoundation.TaskDependency;
 using Ionic.Zip;
 using System;
 using System.Collections.Generic;

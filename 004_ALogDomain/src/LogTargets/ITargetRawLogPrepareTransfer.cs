@@ -1,6 +1,5 @@
 using System.Security.Cryptography;
 using ALog.Domain.Common;
-using ALog.Domain.LogTargets.Common.File;
 using System.Xml.Serialization;
 
 namespace ALog.Domain.LogTargets

@@ -1,4 +1,3 @@
-using ALog.Domain.Common.OptionSchema;
 using ALog.Domain.Common.Utilities;
 using System;
 using System.Collections.Generic;

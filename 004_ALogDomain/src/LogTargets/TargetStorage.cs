@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using ALog.Domain.Common;
 using ALog.Domain.Common.Win32;
-using ALog.Domain.Resources;
 namespace ALog.Domain.LogTargets
 {
 
@@ -41,19 +40,19 @@ namespace ALog.Domain.LogTargets
                 var driveSpace = DriveSpaceAPI.GetDiskSpaceInfoInBytes(dirPath).FreeBytesAvailable;
                 if (driveSpace < config.ErrorThresholdInBytes) {
                     logger.LogMessage(MessageID.LOG095063, callerName, dirPath, driveSpace.WithSizeUnit(),config.ErrorThresholdInMB);
-                    return new TargetStatus(TargetStatus.StatusCode.TargetSizeIsInsufficientError);
+                    return new TargetStatus(TargetStatus.StatusCode.TargetSizeIsInsufficientError, new ALogMessage(MessageID.LOG095063, callerName, dirPath, driveSpace.WithSizeUnit(), config.ErrorThresholdInMB));
                 }
                 if (driveSpace < config.WarnThresholdInBytes) {
                     logger.LogMessage(MessageID.LOG047016, callerName, dirPath, driveSpace.WithSizeUnit(), config.WarnThresholdInMB);
-                    return new TargetStatus(TargetStatus.StatusCode.TargetSizeIsInsufficientWarning);
+                    return new TargetStatus(TargetStatus.StatusCode.TargetSizeIsInsufficientWarning, new ALogMessage(MessageID.LOG047016, callerName, dirPath, driveSpace.WithSizeUnit(), config.WarnThresholdInMB));
                 }
             }
             catch(Exception e)
             {
                 logger.LogMessage(MessageID.LOG048046,e,callerName,dirPath);
-                return new TargetStatus(TargetStatus.StatusCode.CannotCheckDriveSize);
+                return new TargetStatus(TargetStatus.StatusCode.CannotCheckDriveSize, new ALogMessage(MessageID.LOG048046, callerName, dirPath));
             }
-            return new TargetStatus(TargetStatus.StatusCode.Ok);
+            return new TargetStatus(TargetStatus.StatusCode.Ok, null);
         }
 
 

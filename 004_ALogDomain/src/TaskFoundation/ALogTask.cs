@@ -14,7 +14,7 @@ namespace ALog.Domain.TaskFoundation
 {
     public class ALogTask : IInterruptableJob
     {
-        JobExecutionContext jobContext;
+        IJobExecutionContext jobContext;
         ALogTaskContext taskContext;
         bool isManualRun;
         IInternalLog logger;
@@ -34,14 +34,14 @@ namespace ALog.Domain.TaskFoundation
             this.isManualRun = isManualRun;
         }
 
-        public void Execute(JobExecutionContext context)
+        public void Execute(IJobExecutionContext context)
         {
             this.jobContext = context;
             this.taskContext = context.JobDetail.GetTaskContext();
             this.taskContext.RunTimeParameter = context.Trigger.GetRunTimeParameter();
             // Scheduled triggers are built in the config's group, so a trigger from any other
             // group marks a manual run.
-            this.isManualRun = context.Trigger.Group != this.taskContext.Config.GroupName;
+            this.isManualRun = context.Trigger.Key.Group != this.taskContext.Config.GroupName;
             this.Initialize();
             // Execute catches exceptions from all three steps, so a failed or cancelled run still
             // reaches Finalize_.

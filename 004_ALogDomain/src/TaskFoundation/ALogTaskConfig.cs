@@ -14,6 +14,8 @@ using System.Xml.Serialization;
 using ALog.Domain.Common;
 using ALog.Domain.Common.Resources;
 using Quartz;
+using Quartz.Impl;
+using Quartz.Impl.Triggers;
 
 namespace ALog.Domain.TaskFoundation
 {
@@ -52,7 +54,7 @@ namespace ALog.Domain.TaskFoundation
         public List<ScheduleItem> Schedules { get; set; }
 
         [DataMember]
-        [ClassOptionSchema(Label = Common.Resources.AppTextID.Task_Config_PreProcess, Help = Common.Resources.AppTextID.Task_Config_PreProcess_Help)]
+        [ClassOptionSchema(Label = Common.Resources.AppTextID.プリプロセス実行, Help = Common.Resources.AppTextID.プリプロセス実行help)]
         public CustomProcess PreProcess { get; set; }
 
         [XmlIgnore]
@@ -88,7 +90,7 @@ namespace ALog.Domain.TaskFoundation
         public String MainProcessName { get; set; }
 
         [DataMember]
-        [ClassOptionSchema(Label = Common.Resources.AppTextID.Task_Config_PostProcess, Help = Common.Resources.AppTextID.Task_Config_PostProcess_Help)]
+        [ClassOptionSchema(Label = Common.Resources.AppTextID.ポストプロセス実行, Help = Common.Resources.AppTextID.ポストプロセス実行help)]
         public CustomProcess PostProcess { get; set; }
 
         [DataMember]
@@ -115,20 +117,20 @@ namespace ALog.Domain.TaskFoundation
             return this.ParentTaskID.EqualsCI(other.ID);
         }
 
-        public JobDetail CreateJobDetail(IUnitOfWorkFactory uowFactory, object appData)
+        public IJobDetail CreateJobDetail(IUnitOfWorkFactory uowFactory, object appData)
         {
             // Quartz instantiates ALogTask for each firing, and that instance reads the context
             // attached on the next line.
-            var job = new JobDetail(this.JobName, this.GroupName, typeof(ALogTask), false, true, false);
+            var job = new JobDetailImpl(this.JobName, this.GroupName, typeof(ALogTask), true, false);
             job.SetTaskContext(new ALogTaskContext(this, uowFactory, appData));
             return job;
         }
 
-        public List<Trigger> CreateTriggers()
+        public List<ITrigger> CreateTriggers()
         {
             // One value of now is taken for all schedules, so their comparisons agree.
             var nowOffset = DateTimeOffset.Now;
-            var triggers = new List<Trigger>();
+            var triggers = new List<ITrigger>();
             var trigSeqID = 0;
             // The counter is shared by all schedules, including the cron-built ones, so trigger
             // names stay unique within the job.
@@ -161,7 +163,7 @@ namespace ALog.Domain.TaskFoundation
                             // Priority is the trigger's index in the list built so far, so
                             // schedules earlier in the list get lower values.
                             var priority = triggers.Count;
-                            triggers.Add(new SimpleTrigger()
+                            triggers.Add(new SimpleTriggerImpl()
                             {
                                 Name = createTriggerNameSequence(),
                                 Group = this.GroupName,
@@ -190,7 +192,7 @@ namespace ALog.Domain.TaskFoundation
                             if (startOffset < nowOffset)
                                 startOffset = startOffset.AddSeconds(Math.Ceiling((nowOffset - startOffset).TotalSeconds / sec) * sec);
                             var priority = triggers.Count;
-                            triggers.Add(new SimpleTrigger()
+                            triggers.Add(new SimpleTriggerImpl()
                             {
                                 Name = createTriggerNameSequence(),
                                 Group = this.GroupName,
@@ -198,7 +200,7 @@ namespace ALog.Domain.TaskFoundation
                                 JobGroup = this.GroupName,
                                 Priority = priority,
                                 StartTimeUtc = startOffset.DateTime.ToUniversalTime(),
-                                RepeatCount = SimpleTrigger.RepeatIndefinitely,
+                                RepeatCount = SimpleTriggerImpl.RepeatIndefinitely,
                                 RepeatInterval = sched.Interval,
                                 MisfireInstruction = MisfireInstruction.SimpleTrigger.RescheduleNextWithRemainingCount,
                             });
@@ -241,13 +243,13 @@ namespace ALog.Domain.TaskFoundation
         /// at zero for each call because it counts only this call's list, and a missed firing is
         /// skipped rather than run late (DoNothing).
         /// </summary>
-        private List<Trigger> CreateTriggerListFromCronExpressions(List<string> cronExpressions, DateTimeOffset startTime, Func<String> createTriggerNameSequence)
+        private List<ITrigger> CreateTriggerListFromCronExpressions(List<string> cronExpressions, DateTimeOffset startTime, Func<String> createTriggerNameSequence)
         {
-            var triggers = new List<Trigger>();
+            var triggers = new List<ITrigger>();
             foreach (var expr in cronExpressions)
             {
                 var priority = triggers.Count;
-                triggers.Add(new CronTrigger()
+                triggers.Add(new CronTriggerImpl()
                 {
                     Name = createTriggerNameSequence(),
                     Group = this.GroupName,

@@ -47,7 +47,7 @@ namespace ALog.Domain.TaskFoundation
             this.appData = appData;
 
             scheduler = CreateQuartzScheduler(maxThreads, misfireThresholdSec);
-            scheduler.AddGlobalTriggerListener(new ALogTaskFiringTriggerListener(lockObj));
+            scheduler.ListenerManager.AddTriggerListener(new ALogTaskFiringTriggerListener(lockObj));
         }
 
         public void Start()
@@ -84,7 +84,7 @@ namespace ALog.Domain.TaskFoundation
 
         public void Shutdown(bool wait)
         {
-            foreach (JobExecutionContext context in scheduler.GetCurrentlyExecutingJobs().Cast<JobExecutionContext>())
+            foreach (IJobExecutionContext context in scheduler.GetCurrentlyExecutingJobs().Cast<IJobExecutionContext>())
             {
                 var job = context.JobInstance as IInterruptableJob;
                 if (job != null)
@@ -103,11 +103,11 @@ namespace ALog.Domain.TaskFoundation
             lock (lockObj)
             {
                 // Create JobDetail and Triggers from config.
-                JobDetail jobDetail = config.CreateJobDetail(systemUowFactory, appData);
-                List<Trigger> triggers = config.CreateTriggers();
+                IJobDetail jobDetail = config.CreateJobDetail(systemUowFactory, appData);
+                List<ITrigger> triggers = config.CreateTriggers();
 
                 scheduler.AddJob(jobDetail, true);
-                foreach (Trigger trigger in triggers)
+                foreach (ITrigger trigger in triggers)
                 {
                     trigger.SetTaskContext(jobDetail.GetTaskContext());
                     scheduler.ScheduleJob(trigger);
@@ -116,16 +116,16 @@ namespace ALog.Domain.TaskFoundation
                 // Setting the pause state
                 if (config.IsEnabled)
                 {
-                    foreach (Trigger trigger in scheduler.GetTriggersOfJob(config.JobName, config.GroupName))
+                    foreach (ITrigger trigger in scheduler.GetTriggersOfJob(new JobKey(config.JobName, config.GroupName)))
                     {
-                        scheduler.ResumeTrigger(trigger.Name, trigger.Group);
+                        scheduler.ResumeTrigger(trigger.Key);
                     }
                 }
                 else
                 {
-                    foreach (Trigger trigger in scheduler.GetTriggersOfJob(config.JobName, config.GroupName))
+                    foreach (ITrigger trigger in scheduler.GetTriggersOfJob(new JobKey(config.JobName, config.GroupName)))
                     {
-                        scheduler.PauseTrigger(trigger.Name, trigger.Group);
+                        scheduler.PauseTrigger(trigger.Key);
                     }
                 }
             }
@@ -144,7 +144,7 @@ namespace ALog.Domain.TaskFoundation
         {
             lock (lockObj)
             {
-                scheduler.DeleteJob(config.JobName, config.GroupName);
+                scheduler.DeleteJob(new JobKey(config.JobName, config.GroupName));
             }
         }
 
@@ -222,14 +222,14 @@ namespace ALog.Domain.TaskFoundation
         {
             lock (lockObj)
             {
-                if (scheduler.GetCurrentlyExecutingJobs().Cast<JobExecutionContext>().Any(
-                    c => c.JobDetail.Name == config.JobName && c.JobDetail.Group == config.GroupName
+                if (scheduler.GetCurrentlyExecutingJobs().Cast<IJobExecutionContext>().Any(
+                    c => c.JobDetail.Key.Name == config.JobName && c.JobDetail.Key.Group == config.GroupName
                 ))
                 {
                     throw new ALogUseCaseException(MessageID.ERR00000053, config.DisplayName);
                 }
 
-                scheduler.TriggerJob(config.JobName, config.GroupName, new JobDataMap() { { typeof(ALogTaskRunTimeParameter).ToString(), runTimeParameter } });
+                scheduler.TriggerJob(new JobKey(config.JobName, config.GroupName), new JobDataMap() { { typeof(ALogTaskRunTimeParameter).ToString(), runTimeParameter } });
             }
 
             WaitForStatus(config, TaskRunFrontStatus.Running, 2000);
@@ -240,7 +240,7 @@ namespace ALog.Domain.TaskFoundation
         {
             lock (lockObj)
             {
-                bool result = scheduler.Interrupt(config.JobName, config.GroupName);
+                bool result = scheduler.Interrupt(new JobKey(config.JobName, config.GroupName));
                 if (!result)
                 {
                     throw new ALogUseCaseException(MessageID.ERR00000502, config.DisplayName);
@@ -255,7 +255,7 @@ namespace ALog.Domain.TaskFoundation
             logger.Info($"Cancel all executing tasks.[Timeout:{timeoutMilliSec}]");
 
             // Send 
-            foreach (JobExecutionContext context in scheduler.GetCurrentlyExecutingJobs().Cast<JobExecutionContext>())
+            foreach (IJobExecutionContext context in scheduler.GetCurrentlyExecutingJobs().Cast<IJobExecutionContext>())
             {
                 var job = context.JobInstance as IInterruptableJob;
                 if (job != null)
@@ -268,7 +268,7 @@ namespace ALog.Domain.TaskFoundation
             Stopwatch stopwatch = Stopwatch.StartNew();
             while (timeoutMilliSec < 0 || stopwatch.Elapsed.TotalMilliseconds <= timeoutMilliSec)
             {
-                if (!scheduler.GetCurrentlyExecutingJobs().Cast<JobExecutionContext>().Any())
+                if (!scheduler.GetCurrentlyExecutingJobs().Cast<IJobExecutionContext>().Any())
                 {
                     logger.Info($"All tasks stopped. [ElapsedTimeMilliseconds:{stopwatch.Elapsed.TotalMilliseconds}]");
                     return true;
@@ -298,9 +298,9 @@ namespace ALog.Domain.TaskFoundation
 
         private ALogTaskContext GetTaskContext(ALogTaskConfig config)
         {
-            var jobDetail = scheduler.GetJobDetail(config.JobName, config.GroupName);
-            JobExecutionContext exeContext = scheduler.GetCurrentlyExecutingJobs().Cast<JobExecutionContext>().FirstOrDefault(
-                c => c.JobDetail.Name == config.JobName && c.JobDetail.Group == config.GroupName
+            var jobDetail = scheduler.GetJobDetail(new JobKey(config.JobName, config.GroupName));
+            IJobExecutionContext exeContext = scheduler.GetCurrentlyExecutingJobs().Cast<IJobExecutionContext>().FirstOrDefault(
+                c => c.JobDetail.Key.Name == config.JobName && c.JobDetail.Key.Group == config.GroupName
             );
 
             return exeContext != null ? exeContext.JobDetail.GetTaskContext() : jobDetail.GetTaskContext();
@@ -313,10 +313,10 @@ namespace ALog.Domain.TaskFoundation
                 return null;
             }
 
-            var jobDetail = scheduler.GetJobDetail(config.JobName, config.GroupName);
-            var jobNextFireTime = scheduler.GetTriggersOfJob(jobDetail.Name, jobDetail.Group)
-                .Where(t => t.Group == jobDetail.Group) // except for disabled trigger. PauseJob sets JobNextFireTime to null
-                .Select(t => t.GetNextFireTimeUtc())
+            var jobDetail = scheduler.GetJobDetail(new JobKey(config.JobName, config.GroupName));
+            var jobNextFireTime = scheduler.GetTriggersOfJob(jobDetail.Key)
+                .Where(t => t.Key.Group == jobDetail.Key.Group) // except for disabled trigger. PauseJob sets JobNextFireTime to null
+                .Select(t => t.GetNextFireTimeUtc().NullCond(dt => (DateTime?)dt.Value.UtcDateTime))
                 .Where(t => t.HasValue)
                 .DefaultIfEmpty(DateTime.MinValue)
                 .Min();
@@ -340,19 +340,19 @@ namespace ALog.Domain.TaskFoundation
                 return null;
             }
 
-            var jobDetail = scheduler.GetJobDetail(config.JobName, config.GroupName);
-            var jobNextFireTime = scheduler.GetTriggersOfJob(jobDetail.Name, jobDetail.Group)
-                .Where(t => t.Group == jobDetail.Group) // except for disabled trigger. PauseJob sets JobNextFireTime to null
+            var jobDetail = scheduler.GetJobDetail(new JobKey(config.JobName, config.GroupName));
+            var jobNextFireTime = scheduler.GetTriggersOfJob(jobDetail.Key)
+                .Where(t => t.Key.Group == jobDetail.Key.Group) // except for disabled trigger. PauseJob sets JobNextFireTime to null
                 .Select(t =>
                 {
                     // no hierarchy
-                    if (t is CronTrigger)
+                    if (t is ICronTrigger)
                     {
-                        return t.GetFireTimeAfter(afterTime).NullCond(dt => dt.Value.ToLocalTime());
+                        return t.GetFireTimeAfter(afterTime).NullCond(dt => (DateTime?)dt.Value.LocalDateTime);
                     }
                     else
                     {
-                        return t.GetFireTimeAfter(afterTime);
+                        return t.GetFireTimeAfter(afterTime).NullCond(dt => (DateTime?)dt.Value.UtcDateTime);
                     }
                 })
                 .Where(t => t.HasValue)

@@ -23,15 +23,15 @@ namespace ALog.Domain.TaskFoundation
         }
 
         [DataMember]
-        [BoolOptionSchema(Label = Common.Resources.AppTextID.Task_Config_CustomProcess_Enabled)]
+        [BoolOptionSchema(Label = Common.Resources.AppTextID.コマンドを実行する)]
         public bool Enabled { get; set; }
 
         [DataMember]
-        [TextOptionSchema(Label = Common.Resources.AppTextID.Task_Config_CustomProcess_Program, RelationshipParent = "Enabled")]
+        [TextOptionSchema(Label = Common.Resources.AppTextID.コマンド, RelationshipParent = "Enabled")]
         public String Program { get; set; }
 
         [DataMember]
-        [TextOptionSchema(Label = Common.Resources.AppTextID.Task_Config_CustomProcess_Arguments, RelationshipParent = "Enabled")]
+        [TextOptionSchema(Label = Common.Resources.AppTextID.引数, RelationshipParent = "Enabled")]
         public String Arguments { get; set; }
 
         /// <summary>

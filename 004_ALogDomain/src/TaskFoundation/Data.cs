@@ -10,12 +10,12 @@ namespace ALog.Domain.TaskFoundation
     {
         private static readonly string TaskContextKey = typeof(ALogTaskContext).ToString();
 
-        public static ALogTaskContext GetTaskContext(this JobDetail jobDetail)
+        public static ALogTaskContext GetTaskContext(this IJobDetail jobDetail)
         {
             return (ALogTaskContext)jobDetail.JobDataMap[TaskContextKey];
         }
 
-        public static void SetTaskContext(this JobDetail jobDetail, ALogTaskContext taskContext)
+        public static void SetTaskContext(this IJobDetail jobDetail, ALogTaskContext taskContext)
         {
             jobDetail.JobDataMap[TaskContextKey] = taskContext;
         }
@@ -26,22 +26,22 @@ namespace ALog.Domain.TaskFoundation
         private static readonly string TaskContextKey = typeof(ALogTaskContext).ToString();
         private static readonly string RunTimeParameterKey = typeof(ALogTaskRunTimeParameter).ToString();
 
-        public static ALogTaskContext GetTaskContext(this Trigger trigger)
+        public static ALogTaskContext GetTaskContext(this ITrigger trigger)
         {
             return (ALogTaskContext)trigger.JobDataMap[TaskContextKey];
         }
 
-        public static void SetTaskContext(this Trigger trigger, ALogTaskContext taskContext)
+        public static void SetTaskContext(this ITrigger trigger, ALogTaskContext taskContext)
         {
             trigger.JobDataMap[TaskContextKey] = taskContext;
         }
 
-        public static ALogTaskRunTimeParameter GetRunTimeParameter(this Trigger trigger)
+        public static ALogTaskRunTimeParameter GetRunTimeParameter(this ITrigger trigger)
         {
             return (ALogTaskRunTimeParameter)trigger.JobDataMap[RunTimeParameterKey];
         }
 
-        public static void SetRunTimeParameter(this Trigger trigger, ALogTaskRunTimeParameter runtimeParameter)
+        public static void SetRunTimeParameter(this ITrigger trigger, ALogTaskRunTimeParameter runtimeParameter)
         {
             trigger.JobDataMap[RunTimeParameterKey] = runtimeParameter;
         }

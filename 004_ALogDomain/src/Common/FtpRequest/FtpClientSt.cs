@@ -22,8 +22,8 @@ namespace ALog.Domain.Common.FtpRequest
                         RetryCnt++;
                         logger.Info("FTP retry. CheckAlive. RetryCnt = {0}. ", RetryCnt);
                     },
-                    interval: TimeSpan.FromSeconds(2),
-                    retryCount: RETRY_MAX);
+                    retryInterval: TimeSpan.FromSeconds(2),
+                    maxRetries: RETRY_MAX);
                 }
                 catch (Exception ex)
                 {
@@ -41,8 +41,8 @@ namespace ALog.Domain.Common.FtpRequest
                         RetryCnt++;
                         logger.Info("SFTP retry. CheckAlive. RetryCnt = {0}. ", RetryCnt);
                     },
-                    interval: TimeSpan.FromSeconds(2),
-                    retryCount: RETRY_MAX);
+                    retryInterval: TimeSpan.FromSeconds(2),
+                    maxRetries: RETRY_MAX);
                 }
                 catch (Exception ex)
                 {

@@ -15,7 +15,6 @@ using System.Threading;
 
 using ALog.Domain.Common.Utilities;
 using ALog.Domain.Common.Win32;
-using ALogCommon;
 
 namespace ALog.Domain.Common.Wnet
 {

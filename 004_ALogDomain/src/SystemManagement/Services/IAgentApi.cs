@@ -4,7 +4,6 @@ using ALog.Domain.LogTargets;
 using ALog.Domain.LogTargets.Common.Auditor;
 using ALog.Domain.LogTargets.Windows.Auditor;
 using ALog.Domain.SystemManagement.Models;
-using ALog.Domain.SystemManagement.WeakType;
 
 namespace ALog.Domain.SystemManagement.Services
 {

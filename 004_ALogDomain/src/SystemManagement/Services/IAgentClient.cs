@@ -1,6 +1,4 @@
 using ALog.Domain.Common;
-using ALog.Domain.Common.Credential;
-using ALog.Domain.Common.Ex;
 using ALog.Domain.LogTargets;
 
 namespace ALog.Domain.SystemManagement.Services

@@ -29,6 +29,10 @@ namespace ALog.Domain.Common {
 
         Integer = 10,
 
-        PortNumber = 11
+        PortNumber = 11,
+
+        GreaterThanOrEqualTo = 12,
+
+        NaturalNumberOnly = 13
     }
 }

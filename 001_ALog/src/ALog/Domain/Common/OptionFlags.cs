@@ -44,6 +44,8 @@ namespace ALog.Domain.Common
         /// </summary>
         BrowseLocalFiles = 0x800,
 
+        NoLabel = 0x1000,
+
 
     }
 }

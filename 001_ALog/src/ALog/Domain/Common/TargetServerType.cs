@@ -48,6 +48,12 @@ namespace ALog.Domain.Common {
         Smash = 9,
 
         [DisplayName("WorkTime"), DisplayOrder(10)]
-        WorkTime = 10
+        WorkTime = 10,
+
+        [DisplayName("Local"), DisplayOrder(11)]
+        Local = 11,
+
+        [DisplayName("Logsvr"), DisplayOrder(12)]
+        Logsvr = 12
     }
 }

@@ -6,10 +6,7 @@ using System.Reflection;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
 using ALog.Domain.Common;
-using ALog.Domain.Common.Extentions;
 using ALog.Domain.LogTargets.Common;
-using ALog.Domain.LogTargets.Common.Collector;
-using ALog.Domain.Plugin;
 using ALog.Domain.Common.Resources;
 
 namespace ALog.Domain.LogTargets

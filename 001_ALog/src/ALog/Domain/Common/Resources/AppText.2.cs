@@ -656,6 +656,23 @@ namespace ALog.Domain.Common.Resources
 		侵害時細目_メッセージID_枠                              = 100006, // メッセージID
 		侵害時細目_メッセージ_枠                                = 100007, // メッセージ
 		侵害時細目_詳細_枠                                      = 100008, // 詳細
+		ReportCategoryGroup_Default                             = 102001, // 既定
+		ErrorWindow_Suggestion_CollectorHostDoesNotExist        = 102002, // 収集対象のホストが見つかりません。(状態: {0})
+		Fmt_Task_Running_CustomProcess                          = 102003, // {0}を実行中: {1}
+		Fmt_Task_Running_MainProcess                            = 102004, // メイン処理を実行中
+		Task_Running                                            = 102005, // 実行中
+		HubDaemon_CollectorResult_1KB                           = 102006, // {0}未満
+		MISC_USER_NAME_FORMAT                                   = 102007, // ユーザー名は「ドメイン名\ユーザー名」の形式で指定してください。
+		MessageToUser_TaskName_AgentCollection                  = 102008, // {0} (エージェント形式)
+		MessageToUser_TaskName_AgentlessCollection              = 102009, // {0} (エージェントレス形式)
+		MessageToUser_TaskName_CollectLocally                   = 102010, // ローカルフォルダーからのログ収集
+		_Cancel                                                 = 102011, // キャンセルされました
+		c_at_date                                               = 102012, // 日別
+		c_at_cc_agent                                           = 102013, // 曜日別
+		c_at_agent                                              = 102014, // 時間別
+		st_date                                                 = 102015, // 日付
+		common_cc_agent                                         = 102016, // 曜日
+		tx_agent                                                = 102017, // 時間
 		#endregion
 	}
 
