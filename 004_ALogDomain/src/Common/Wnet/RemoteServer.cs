@@ -343,7 +343,7 @@ namespace ALog.Domain.Common.Wnet
         {
             // Keeps only shares whose local path is a drive root and collapses shares of the same
             // root into one, so a D:\ shared twice is measured once.
-            return GetAllSharedFolders().Where(sr => sr.LocalPath.IsDriveRoot())
+            return GetAllSharedFolders().Where(sr => PathUtil.IsDriveRoot(sr.LocalPath))
                                         .Distinct(s => s.LocalPath);
         }
         /// <summary>
@@ -358,10 +358,10 @@ namespace ALog.Domain.Common.Wnet
             // The query is lazy: share enumeration, logging and the existence check run again
             // every time the result is enumerated.
             return SharedResourceInformation.EnumerateShareInfo2(serverName)
-                .Where(s => (s.shi2_type & 0xff) == 0)
+                .Where(s => ((uint)s.shi2_type & 0xff) == 0)
                 .Select(s =>
                 {
-                    var uncpath = s.shi2_netname.ConstractUNCPath(serverName);
+                    var uncpath = CollectorUtil.ConstractUNCPath(s.shi2_netname, serverName);
                     // Strips a \\?\ prefix, e.g. \\?\D:\ becomes D:\, so IsDriveRoot sees a plain
                     // local path.
                     var localpath = s.shi2_path.NullCond(p => p.StartsWithCI(@"\\?\")) ? s.shi2_path.Substring(4) : s.shi2_path;
@@ -382,7 +382,7 @@ namespace ALog.Domain.Common.Wnet
         /// </summary>
         public IEnumerable<SharedResource> GetSharedFolders(string folderPath)
         {
-            var uncPath = folderPath.ConstractUNCPath(serverName);
+            var uncPath = CollectorUtil.ConstractUNCPath(folderPath, serverName);
 
             // Rejects UNC paths of 248 characters or more before touching the file system.
             if (uncPath.Length >= 248)
@@ -408,7 +408,7 @@ namespace ALog.Domain.Common.Wnet
 
         public bool DirectoryExists(string folderPath)
         {
-            string remotepath = folderPath.ConstractUNCPath(serverName);
+            string remotepath = CollectorUtil.ConstractUNCPath(folderPath, serverName);
 
             return System.IO.Directory.Exists(remotepath);
         }
@@ -425,10 +425,10 @@ namespace ALog.Domain.Common.Wnet
         {
             // Expands special environment variables first, so a path that begins with one is
             // checked against the drive it expands to.
-            string pathExpanded = path.ReplaceSpecialEnvironmentVariablesInPath();
+            string pathExpanded = CollectorUtil.ReplaceSpecialEnvironmentVariablesInPath(path);
             // Only the root matters; D:\Logs\Security.evtx is checked as D:\ through its UNC form.
             var drstr = Path.GetPathRoot(pathExpanded);
-            string remotepath = drstr.ConstractUNCPath(serverName);
+            string remotepath = CollectorUtil.ConstractUNCPath(drstr, serverName);
 
             if (!System.IO.Directory.Exists(remotepath))
             {
@@ -443,9 +443,9 @@ namespace ALog.Domain.Common.Wnet
         /// <param name="path"></param>
         public void ValidateNotRootDirectory(string path, string pathType)
         {
-            string pathExpanded = path.ReplaceSpecialEnvironmentVariablesInPath();
-            string remotepath = path.ConstractUNCPath(serverName);
-            if (remotepath.IsDriveRoot())
+            string pathExpanded = CollectorUtil.ReplaceSpecialEnvironmentVariablesInPath(path);
+            string remotepath = CollectorUtil.ConstractUNCPath(path, serverName);
+            if (PathUtil.IsDriveRoot(remotepath))
             {
                 throw new ALogUseCaseException((MessageID)57045, pathExpanded, pathType);
             }

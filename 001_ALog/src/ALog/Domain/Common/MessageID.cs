@@ -759,5 +759,6 @@ namespace ALog.Domain.Common
 		[ExtraInfo( MsgLevel.Error )]       Task_CustomProcess_ExceptionCatch = 292029,
 		[ExtraInfo( MsgLevel.Error )]       Task_TaskProcessFailed = 292030,
 		[ExtraInfo( MsgLevel.Warn )]        Task_TaskProcessFailed_Cancelled = 292031,
+		[ExtraInfo( MsgLevel.Error )]       InvalidFilePathChars = 292032,
 	}
 }
