@@ -761,5 +761,7 @@ namespace ALog.Domain.Common
 		[ExtraInfo( MsgLevel.Error )]       Task_TaskProcessFailed = 292030,
 		[ExtraInfo( MsgLevel.Warn )]        Task_TaskProcessFailed_Cancelled = 292031,
 		[ExtraInfo( MsgLevel.Error )]       InvalidFilePathChars = 292032,
+		[ExtraInfo( MsgLevel.Warn )]        M024 = 293001,
+		[ExtraInfo( MsgLevel.Error )]       AlogCollector_FailedLogic = 293002,
 	}
 }

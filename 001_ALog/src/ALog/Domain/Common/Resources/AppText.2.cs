@@ -673,6 +673,7 @@ namespace ALog.Domain.Common.Resources
 		st_date                                                 = 102015, // 日付
 		common_cc_agent                                         = 102016, // 曜日
 		tx_agent                                                = 102017, // 時間
+		LABEL_ORACLE_TITLE                                      = 103001, // Oracle
 		#endregion
 	}
 
