@@ -107,7 +107,7 @@ namespace Lextm.SharpSnmpPro.Mib
             {
                 _values = value;
                 int size = _values.IdComponents.Count;
-                Parent = EntityFactory.Resolve(Module, _values.IdComponents[size - 2].Name, (uint)_values.IdComponents[size - 2].Number, this);
+                Parent = OidEntity.Create(Module, _values.IdComponents[size - 2].Name, (uint)_values.IdComponents[size - 2].Number, this);
                 Value = (uint)_values.IdComponents[size - 1].Number;
             }
         }
@@ -131,7 +131,7 @@ namespace Lextm.SharpSnmpPro.Mib
         /// <param name="registry">Error registry.</param>
         public void Validate(ICollection<IConstruct> knownConstructs, ErrorRegistry registry)
         {
-            OidValidationHelper.Validate(this, Values, knownConstructs, registry);
+            Validator.Validate(this, Values, knownConstructs, registry);
         }
 
         /// <summary>

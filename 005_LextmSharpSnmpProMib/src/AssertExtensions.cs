@@ -134,7 +134,7 @@ namespace Lextm.SharpSnmpPro.Mib
                     throw new InvalidEntityException();
                 }
         
-                return outlist[0].ToSmiEntity(true);
+                return Validation.Validator.GetEntity(outlist[0], true);
             }
 
             if (input is FullQualifiedValue fullQualifiedValue)
@@ -146,7 +146,7 @@ namespace Lextm.SharpSnmpPro.Mib
                     throw new InvalidEntityException();
                 }
         
-                return outlist[0].ToSmiEntity(true);
+                return Validation.Validator.GetEntity(outlist[0], true);
             }
 
             return null;

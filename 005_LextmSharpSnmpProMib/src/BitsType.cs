@@ -9,7 +9,7 @@ namespace Lextm.SharpSnmpPro.Mib
     /// BITS type.
     /// </summary>
     [DebuggerDisplay("{Name} [BITS]")]
-    public class BitsType : ITypeReferrer, ISmiType
+    public class BitsType : IDerivedType, ISmiType
     {
         private ISmiType _baseType;
 

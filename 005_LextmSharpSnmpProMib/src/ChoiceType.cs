@@ -81,7 +81,7 @@ namespace Lextm.SharpSnmpPro.Mib
             {
                 try
                 {
-                    type.Subtype.Resolve(knownContructs, false);
+                    type.Subtype.핓(knownContructs, false);
                 }
                 catch (NotResolvedException nre)
                 {

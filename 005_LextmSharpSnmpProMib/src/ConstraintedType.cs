@@ -83,13 +83,13 @@ namespace Lextm.SharpSnmpPro.Mib
                 BaseType.Name = Name;
                 BaseType.Module = Module;
             }
-            var resolved = BaseType.SmiType(knownConstructs);
+            var resolved = BaseType.핓(knownConstructs);
             if (BaseType is UnknownType)
             {
                 BaseType = resolved;
             }
 
-            if (!(BaseType is MySmiType))
+            if (!(BaseType is ISatisfiableType))
             {
                 throw new NotResolvedException(Name);
             }

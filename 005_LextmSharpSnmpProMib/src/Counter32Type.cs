@@ -9,7 +9,7 @@ namespace Lextm.SharpSnmpPro.Mib
     /// Counter32 type.
     /// </summary>
     [DebuggerDisplay("{Name}")]
-    public class Counter32Type: MySmiType, ISmiType
+    public class Counter32Type: ISatisfiableType, ISmiType
     {
         #region ISimpleType Members
 
@@ -57,7 +57,7 @@ namespace Lextm.SharpSnmpPro.Mib
         /// </summary>
         /// <param name="data">The data.</param>
         /// <returns>True if success, false otherwise.</returns>
-        public bool Matches(ISnmpData data)
+        public bool IsSatisfiedBy(ISnmpData data)
         {
             return data.TypeCode == SnmpType.Counter32;
         }

@@ -9,7 +9,7 @@ namespace Lextm.SharpSnmpPro.Mib
     /// Counter64 type.
     /// </summary>
     [DebuggerDisplay("{Name}")]
-    public class Counter64Type: MySmiType, ISmiType
+    public class Counter64Type: ISatisfiableType, ISmiType
     {
         #region ISimpleType Members
 
@@ -58,7 +58,7 @@ namespace Lextm.SharpSnmpPro.Mib
         /// </summary>
         /// <param name="data">The data.</param>
         /// <returns>True if success, false otherwise.</returns>
-        public bool Matches(ISnmpData data)
+        public bool IsSatisfiedBy(ISnmpData data)
         {
             return data.TypeCode == SnmpType.Counter64;
         }

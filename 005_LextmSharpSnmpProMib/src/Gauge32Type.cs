@@ -8,7 +8,7 @@ namespace Lextm.SharpSnmpPro.Mib
     /// Gauge32 type.
     /// </summary>
     [DebuggerDisplay("{Name}")]
-    public class Gauge32Type: MySmiType, ISmiType
+    public class Gauge32Type: ISatisfiableType, ISmiType
     {
         #region ISimpleType Members
 
@@ -57,7 +57,7 @@ namespace Lextm.SharpSnmpPro.Mib
         /// </summary>
         /// <param name="data">The data.</param>
         /// <returns>True if success, false otherwise.</returns>
-        public bool Matches(ISnmpData data)
+        public bool IsSatisfiedBy(ISnmpData data)
         {
             return data.TypeCode == SnmpType.Gauge32;
         }

@@ -1,6 +1,6 @@
 /*
  * Represents one table index entry and checks it against known definitions. Validate looks up the
- * DefinedValue name among the known constructs and requires an assignment whose 핢() result is an
+ * DefinedValue name among the known constructs and requires an assignment whose TypeInName is an
  * object type. It stores and validates that object as Type, then judges the last type its syntax
  * resolves to. Missing definitions are errors that end with InvalidEntityException, while
  * unsuitable types or implied use only add warnings.
@@ -85,7 +85,7 @@ namespace Lextm.SharpSnmpPro.Mib
                 throw new InvalidEntityException();                
             }
             
-            global::핓.해 assignment = found as global::핓.해;
+            OidAssignment assignment = found as OidAssignment;
             if (assignment == null)
             {
                 registry.AddError(ErrorCategory.MissingIndex,
@@ -93,8 +93,8 @@ namespace Lextm.SharpSnmpPro.Mib
                 throw new InvalidEntityException(); 
             }
 
-            // The cast throws if 핢() returns something other than an ObjectTypeMacro.
-            this.Type = (ObjectTypeMacro)assignment.핢();
+            // The cast throws if TypeInName holds something other than an ObjectTypeMacro.
+            this.Type = (ObjectTypeMacro)assignment.TypeInName;
             this.Type.Validate(knownConstructs, registry);
             ISmiType lastType = this.Type.ResolvedSyntax.GetLastType();
             // Identity, object identifier, octet string, integer and IP address types, plus one

@@ -1,7 +1,7 @@
 /*
  * Describes an integer SMI type that may be limited to a list of named numbers, along with its
- * source position and owning module. 핓 tests whether an SNMP value fits the type, and Append
- * writes a textual form of it, listing each named number when a list is present.
+ * source position and owning module. IsSatisfiedBy tests whether an SNMP value fits the type, and Append
+ * writes a textual form of it.
  */
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -16,7 +16,7 @@ namespace Lextm.SharpSnmpPro.Mib
     /// Int32 type
     /// </summary>
     [DebuggerDisplay("{Name} [Integer32]")]
-    public class IntegerType : global::핈.핈핅, ISmiType, IConstruct, global::핓.핈
+    public class IntegerType : ISatisfiableType, ISmiType, IConstruct
     {
         private IList<ISmiValue> _namedNumberList;
         private string _name;
@@ -93,7 +93,7 @@ namespace Lextm.SharpSnmpPro.Mib
             }
         }
 
-        public bool 핓(ISnmpData data)
+        public bool IsSatisfiedBy(ISnmpData data)
         {
             // Only Integer32 data can match; with no named-number list every Integer32 passes.
             if (data.TypeCode != SnmpType.Integer32)
@@ -116,20 +116,8 @@ namespace Lextm.SharpSnmpPro.Mib
         public void Append(StringBuilder typeName)
         {
             typeName.Append(d.fv.핿픸());
-            // Without a list only the base text is written; with one, each item is formatted from
-            // its name and value between opening and closing text.
-            if (NamedNumberList != null)
-            {
-                typeName.Append(d.fv.핋항());
-                foreach (NamedNumber item in NamedNumberList)
-                {
-                    typeName.AppendFormat(d.fv.핋픯(), item.Name, item.Value);
-                }
-                // Removes the last character written by the final item's format before the closing
-                // text is appended.
-                typeName.Length--;
-                typeName.Append(d.fv.핋해());
-            }
+            // The named-number listing is not written: its texts sit behind string-table entries
+            // that exist nowhere (see README).
         }
     }
 }

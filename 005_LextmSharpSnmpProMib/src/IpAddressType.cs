@@ -13,7 +13,7 @@ namespace Lextm.SharpSnmpPro.Mib
     /// Ip address type.
     /// </summary>
     [DebuggerDisplay("{Name}")]
-    public class IpAddressType : global::핈.핈핅, ISmiType, IConstruct
+    public class IpAddressType : ISatisfiableType, ISmiType, IConstruct
     {
         private int _line;
         private int _charPositionInLine;
@@ -70,7 +70,7 @@ namespace Lextm.SharpSnmpPro.Mib
             }
         }
 
-        public bool 핓(ISnmpData data)
+        public bool IsSatisfiedBy(ISnmpData data)
         {
             return data.TypeCode == SnmpType.IPAddress;
         }

@@ -214,38 +214,38 @@ namespace Lextm.SharpSnmpPro.Mib
                 return;
             }
 
-            // Constructs that are not 핓.해 assignments are only recorded, with no entity or trap
+            // Constructs that are not OidAssignment ones are only recorded, with no entity or trap
             // made from them.
-            global::핓.해 assignment = construct as global::핓.해;
+            OidAssignment assignment = construct as OidAssignment;
             if (assignment == null)
             {
                 return;
             }
 
-            IEntity entity = assignment.핢() as IEntity;
+            IEntity entity = assignment.TypeInName as IEntity;
             if (entity == null)
             {
-                TrapTypeMacro trap = assignment.핢() as TrapTypeMacro;
+                TrapTypeMacro trap = assignment.TypeInName as TrapTypeMacro;
                 if (trap == null)
                 {
                     return;
                 }
 
-                // A trap keeps any module it already has; otherwise it takes the assignment's 하()
-                // module or, failing that, this one.
+                // A trap keeps any module it already has; otherwise it takes the assignment's
+                // Module or, failing that, this one.
                 if (trap.Module == null)
                 {
-                    trap.Module = assignment.하() ?? this;
+                    trap.Module = assignment.Module ?? this;
                 }
-                trap.Name = assignment.핈();
-                trap.Line = assignment.핿();
-                trap.CharPositionInLine = assignment.햌();
+                trap.Name = assignment.Name;
+                trap.Line = assignment.Line;
+                trap.CharPositionInLine = assignment.CharPositionInLine;
                 Traps.Add(trap);
                 return;
             }
 
-            entity.Name = assignment.핈();
-            SequenceValue sequence = assignment.픭() as SequenceValue;
+            entity.Name = assignment.Name;
+            SequenceValue sequence = assignment.Value as SequenceValue;
             // A single-element value such as { parent 3 } makes the element's name a parent node
             // created with arc 0 and the number this entity's own arc.
             if (sequence != null && sequence.Values.Count == 1)
@@ -257,10 +257,10 @@ namespace Lextm.SharpSnmpPro.Mib
                     // kind throws InvalidCastException.
                     NamedBit bit = (NamedBit)sequence.Values[0].Value;
                     entity.Value = (uint)bit.Number;
-                    entity.Parent = global::핈.핈핟.핓(this, sequence.Values[0].Name, 0u, entity);
+                    entity.Parent = OidEntity.Create(this, sequence.Values[0].Name, 0u, entity);
                     AddConstruct(entity.Parent);
-                    entity.Line = assignment.핿();
-                    entity.CharPositionInLine = assignment.햌();
+                    entity.Line = assignment.Line;
+                    entity.CharPositionInLine = assignment.CharPositionInLine;
                     Entities.Add(entity);
                     return;
                 }
@@ -272,15 +272,15 @@ namespace Lextm.SharpSnmpPro.Mib
                 }
 
                 entity.Value = (uint)number.Value.Value;
-                entity.Parent = global::핈.핈핟.핓(this, sequence.Values[0].Name, 0u, entity);
+                entity.Parent = OidEntity.Create(this, sequence.Values[0].Name, 0u, entity);
                 AddConstruct(entity.Parent);
-                entity.Line = assignment.핿();
-                entity.CharPositionInLine = assignment.햌();
+                entity.Line = assignment.Line;
+                entity.CharPositionInLine = assignment.CharPositionInLine;
                 Entities.Add(entity);
                 return;
             }
 
-            IdComponentList components = assignment.픭() as IdComponentList;
+            IdComponentList components = assignment.Value as IdComponentList;
             if (components == null)
             {
                 return;
@@ -290,11 +290,11 @@ namespace Lextm.SharpSnmpPro.Mib
             // a fixed separator, and the component number becomes the entity's arc.
             if (components.IdComponents.Count == 1)
             {
-                entity.Line = assignment.핿();
-                entity.CharPositionInLine = assignment.햌();
+                entity.Line = assignment.Line;
+                entity.CharPositionInLine = assignment.CharPositionInLine;
                 entity.Module = this;
                 entity.Value = (uint)components.IdComponents[0].Number;
-                entity.Parent = global::핈.핈핟.핓(this, components.DefinedValue.Module + d.fv.행() + components.DefinedValue.Value, 0u, entity);
+                entity.Parent = OidEntity.Create(this, components.DefinedValue.Module + d.fv.행() + components.DefinedValue.Value, 0u, entity);
                 AddConstruct(entity.Parent);
                 Entities.Add(entity);
                 return;
@@ -308,18 +308,18 @@ namespace Lextm.SharpSnmpPro.Mib
 
             // With two or more components the entity receives the whole list; no parent node is
             // created or recorded by this method in that case.
-            entity.Line = assignment.핿();
-            entity.CharPositionInLine = assignment.햌();
+            entity.Line = assignment.Line;
+            entity.CharPositionInLine = assignment.CharPositionInLine;
             entity.Module = this;
-            IdComponentList values = assignment.픭() as IdComponentList;
+            IdComponentList values = assignment.Value as IdComponentList;
             entity.Values = values;
             Entities.Add(entity);
         }
 
         private void AddConstruct(IConstruct construct)
         {
-            global::핈.핈핟 node = construct as global::핈.핈핟;
-            // Duplicates are skipped only for 핈.핈핟 nodes, judged by the list's equality check, so
+            OidEntity node = construct as OidEntity;
+            // Duplicates are skipped only for OidEntity nodes, judged by the list's equality check, so
             // a parent shared by several entities is stored once; other constructs are added every
             // time.
             if (node != null && Constructs.Contains(construct))

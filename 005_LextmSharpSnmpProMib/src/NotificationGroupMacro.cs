@@ -14,7 +14,7 @@ using Lextm.SharpSnmpPro.Mib.Validation;
 namespace Lextm.SharpSnmpPro.Mib
 {
     [DebuggerDisplay("{Name}")]
-    public class NotificationGroupMacro : ISmiType
+    public class NotificationGroupMacro : ISmiType, IEntity
     {
         private VerificationStatus verified;
         private EntityStatus status;
@@ -113,7 +113,7 @@ namespace Lextm.SharpSnmpPro.Mib
             {
                 values = value;
                 var count = values.IdComponents.Count;
-                Parent = Module.GetKnownConstruct(values.IdComponents[count - 2].Name, (uint)values.IdComponents[count - 2].Number, this);
+                Parent = OidEntity.Create(Module, values.IdComponents[count - 2].Name, (uint)values.IdComponents[count - 2].Number, this);
                 Value = (uint)values.IdComponents[count - 1].Number;
             }
         }

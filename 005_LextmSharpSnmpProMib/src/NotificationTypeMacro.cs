@@ -18,7 +18,7 @@ namespace Lextm.SharpSnmpPro.Mib
     /// Reference: RFC 2578, 7.10. Definition of NOTIFICATION-TYPE.
     /// </summary>
     [DebuggerDisplay("{Name}")]
-    public class NotificationTypeMacro : ISmiType
+    public class NotificationTypeMacro : ISmiType, IEntity
     {
         private VerificationStatus verified;
         private Module module;
@@ -68,7 +68,7 @@ namespace Lextm.SharpSnmpPro.Mib
             {
                 values = value;
                 var count = values.IdComponents.Count;
-                Parent = Module.GetKnownConstruct(values.IdComponents[count - 2].Name, (uint)values.IdComponents[count - 2].Number, this);
+                Parent = OidEntity.Create(Module, values.IdComponents[count - 2].Name, (uint)values.IdComponents[count - 2].Number, this);
                 Value = (uint)values.IdComponents[count - 1].Number;
             }
         }
@@ -105,7 +105,7 @@ namespace Lextm.SharpSnmpPro.Mib
 
                 // Variables is not cleared at the start of Validate, so every verified run appends
                 // the resolved entities again.
-                Variables.Add(Validator.GetTypedObject(constructs[0], true));
+                Variables.Add(Validator.GetEntity(constructs[0], true));
             }
         }
 

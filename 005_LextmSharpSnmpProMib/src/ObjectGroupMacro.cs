@@ -5,7 +5,6 @@ using System.Text;
 
 using Lextm.SharpSnmpLib;
 using Lextm.SharpSnmpPro.Mib.Analysis;
-using Lextm.SharpSnmpPro.Mib.Internal;
 using Lextm.SharpSnmpPro.Mib.Validation;
 
 namespace Lextm.SharpSnmpPro.Mib
@@ -59,14 +58,14 @@ namespace Lextm.SharpSnmpPro.Mib
                 _values = value;
 
                 int valueCount = _values.IdComponents.Count;
-                Parent = ConstructResolver.Find(this.Module, _values.IdComponents[valueCount - 2].Name, (uint)_values.IdComponents[valueCount - 2].Number, this);
+                Parent = OidEntity.Create(this.Module, _values.IdComponents[valueCount - 2].Name, (uint)_values.IdComponents[valueCount - 2].Number, this);
 
                 Value = (uint)_values.IdComponents[valueCount - 1].Number;
             }
         }
         public void Validate(ICollection<IConstruct> knownConstructs, ErrorRegistry registry)
         {
-            Utilities.Validate(this, Values, knownConstructs, registry);
+            Validator.Validate(this, Values, knownConstructs, registry);
         }
 
         public EntityStatus Status { get; set; }

@@ -5,7 +5,6 @@ using System.Text;
 
 using Lextm.SharpSnmpLib;
 using Lextm.SharpSnmpPro.Mib.Analysis;
-using Lextm.SharpSnmpPro.Mib.Internal;
 using Lextm.SharpSnmpPro.Mib.Validation;
 
 namespace Lextm.SharpSnmpPro.Mib
@@ -14,7 +13,7 @@ namespace Lextm.SharpSnmpPro.Mib
     /// Represents an object identifier value.
     /// </summary>
     [DebuggerDisplay("{Name}")]
-    public class ObjectIdentifierMacro : IEntity, IConstruct, IValidatable, IDataMatcher, ISmiType
+    public class ObjectIdentifierMacro : IEntity, IConstruct, IValidatable, ISatisfiableType, ISmiType
     {
         #region Properties
 
@@ -49,7 +48,7 @@ namespace Lextm.SharpSnmpPro.Mib
                 }
                 else
                 {
-                    Parent = ConstructResolver.Find(Module, _value.DefinedValue?.Value, 0, this);
+                    Parent = OidEntity.Create(Module, _value.DefinedValue?.Value, 0, this);
                 }
                 Module.Constructs.Add(Parent);
                 Value = (uint)_value.IdComponents[valueCount - 1].Number;
@@ -101,14 +100,14 @@ namespace Lextm.SharpSnmpPro.Mib
 
         public void Validate(ICollection<IConstruct> knownConstructs, ErrorRegistry registry)
         {
-            Utilities.Validate(this, Values, knownConstructs, registry);
+            Validator.Validate(this, Values, knownConstructs, registry);
         }
 
         public void Append(StringBuilder typeName)
         {
         }
 
-        public bool IsMatch(ISnmpData data)
+        public bool IsSatisfiedBy(ISnmpData data)
         {
             return false;
         }

@@ -122,6 +122,20 @@ internal class ObjectIdentityEntity : IEntity, IConstruct, IValidatable, System.
     return Equals(this, obj as ObjectIdentityEntity);
   }
 
+  VerificationStatus IEntity.Verified
+  {
+    get { return Status; }
+    set { Status = value; }
+  }
+
+  IdComponentList IEntity.Values
+  {
+    get { return IdComponentList; }
+    set { IdComponentList = value; }
+  }
+
+  string IEntity.Description => string.Empty;
+
   public string Identifier => Name;
 
 	public string QualifiedName => string.Empty;

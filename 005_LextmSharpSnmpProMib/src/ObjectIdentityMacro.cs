@@ -5,7 +5,6 @@ using System.Text;
 
 using Lextm.SharpSnmpLib;
 using Lextm.SharpSnmpPro.Mib.Analysis;
-using Lextm.SharpSnmpPro.Mib.Internal;
 using Lextm.SharpSnmpPro.Mib.Validation;
 
 namespace Lextm.SharpSnmpPro.Mib
@@ -14,7 +13,7 @@ namespace Lextm.SharpSnmpPro.Mib
     /// Represents an object identifier value.
     /// </summary>
     [DebuggerDisplay("{Name}")]
-    public class ObjectIdentityMacro : IEntity, IConstruct, IValidatable, IDataMatcher, ISmiType
+    public class ObjectIdentityMacro : IEntity, IConstruct, IValidatable, ISatisfiableType, ISmiType
     {
         #region Properties
 
@@ -90,17 +89,17 @@ namespace Lextm.SharpSnmpPro.Mib
                 _value = value;
 
                 int valueCount = _value.IdComponents.Count;
-                Parent = ConstructResolver.Find(this.Module, _value.IdComponents[valueCount - 2].Name, (uint)_value.IdComponents[valueCount - 2].Number, this);
+                Parent = OidEntity.Create(this.Module, _value.IdComponents[valueCount - 2].Name, (uint)_value.IdComponents[valueCount - 2].Number, this);
 
                 Value = (uint)_value.IdComponents[valueCount - 1].Number;
             }
         }
         public void Validate(ICollection<IConstruct> knownConstructs, ErrorRegistry registry)
         {
-            Utilities.Validate(this, Values, knownConstructs, registry);
+            Validator.Validate(this, Values, knownConstructs, registry);
         }
 
-        public bool IsMatch(ISnmpData data)
+        public bool IsSatisfiedBy(ISnmpData data)
         {
             return data.TypeCode == SnmpType.ObjectIdentifier;
         }

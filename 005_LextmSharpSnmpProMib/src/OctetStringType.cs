@@ -15,7 +15,7 @@ namespace Lextm.SharpSnmpPro.Mib
     /// OctetStringType
     /// </summary>
     [DebuggerDisplay("{Name} [OCTET STRING]")]
-    public class OctetStringType : Predefined, ISmiType, IConstruct, ITypeChecker
+    public class OctetStringType : ISmiType, IConstruct, ISatisfiableType
     {
         private string _name;
         private int _line;
@@ -90,7 +90,7 @@ namespace Lextm.SharpSnmpPro.Mib
         /// Checks whether the data fits this octet string type.
         /// </summary>
         /// <param name="data"></param>
-        public bool Check(ISnmpData data)
+        public bool IsSatisfiedBy(ISnmpData data)
         {
             if (data.TypeCode != SnmpType.OctetString)
             {

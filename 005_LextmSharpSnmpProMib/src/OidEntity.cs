@@ -172,6 +172,20 @@ class OidEntity : IEntity, IConstruct, IValidatable, IEquatable<OidEntity>
     return Equals(this, obj as OidEntity);
   }
 
+  VerificationStatus IEntity.Verified
+  {
+    get { return Status; }
+    set { Status = value; }
+  }
+
+  IdComponentList IEntity.Values
+  {
+    get { return IdComponentList; }
+    set { IdComponentList = value; }
+  }
+
+  string IEntity.Description => string.Empty;
+
   public string Identifier => Name;
 
 	public string QualifiedName => string.Empty;

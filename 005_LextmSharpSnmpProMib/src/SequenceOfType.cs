@@ -3,7 +3,7 @@ using System.Diagnostics;
 namespace Lextm.SharpSnmpPro.Mib
 {
     [DebuggerDisplay("{Name} [SEQUENCE OF]")]
-    public class SequenceOfType : ISmiType, IConstruct, 핓.핿
+    public class SequenceOfType : ISmiType, IConstruct, IConstraintHolder
     {
         Module module;
         Constraint constraint;

@@ -118,7 +118,8 @@ namespace Lextm.SharpSnmpPro.Mib
                 }
                 catch (NotResolvedException ex)
                 {
-                    throw new NotResolvedException(d.fv.픭햓() + eleType.Name + d.fv.픭향(), ex) { Type = this };
+                    // The message's surrounding texts sit behind string-table entries that exist nowhere (see README).
+                    throw new NotResolvedException(eleType.Name, ex) { Type = this };
                 }
             }
         }

@@ -3,7 +3,7 @@ using System.Diagnostics;
 namespace Lextm.SharpSnmpPro.Mib
 {
     [DebuggerDisplay("{Name}")]
-    public class SetOfType : ISmiType, IConstruct, 핓.핿
+    public class SetOfType : ISmiType, IConstruct, IConstraintHolder
     {
         Module module;
         string name;

@@ -18,24 +18,24 @@ namespace Lextm.SharpSnmpPro.Mib
             while (tmp != null)
             {
                 // handle value constraint
-                핓.핿 test = tmp as 핓.핿;
-                if (test != null && test.핓() != null && !test.핓().Verify(data))
+                IConstraintHolder test = tmp as IConstraintHolder;
+                if (test != null && test.Constraint != null && !test.Constraint.Verify(data))
                 {
                     return false;
                 }
 
                 // terminate
-                핈.핈핅 t = tmp as 핈.핈핅;
+                ISatisfiableType t = tmp as ISatisfiableType;
                 if (t != null)
                 {
-                    return t.핓(data);
+                    return t.IsSatisfiedBy(data);
                 }
 
                 // continue
-                핈.핈핡 c = tmp as 핈.핈핡;
+                IDerivedType c = tmp as IDerivedType;
                 if (c != null)
                 {
-                    tmp = c.핢();
+                    tmp = c.BaseType;
                     continue;
                 }
 
@@ -57,10 +57,10 @@ namespace Lextm.SharpSnmpPro.Mib
             while (tmp != null)
             {
                 // terminate
-                핈.핈핅 t = tmp as 핈.핈핅;
+                ISatisfiableType t = tmp as ISatisfiableType;
                 if (t != null)
                 {
-                    var result = t.핓(b);
+                    var result = t.IsSatisfiedBy(b);
                     if (!result)
                     {
                         throw new InvalidOperationException(d.fv.햍() + b.GetType().FullName);
@@ -80,7 +80,7 @@ namespace Lextm.SharpSnmpPro.Mib
                     if (selected.NamedNumberList != null)
                     {
                         var tmpInt32 = ((Integer32)b).ToInt32();
-                        foreach (var num in selected.NamedNumberList)
+                        foreach (NamedNumber num in selected.NamedNumberList)
                         {
                             if (((NumberLiteralValue)num.Value).Value == tmpInt32)
                             {
@@ -93,7 +93,7 @@ namespace Lextm.SharpSnmpPro.Mib
                 }
 
                 // continue
-                핈.핈핡 c = tmp as 핈.핈핡;
+                IDerivedType c = tmp as IDerivedType;
                 if (c != null)
                 {
                     if (decoder == null)
@@ -101,7 +101,7 @@ namespace Lextm.SharpSnmpPro.Mib
                         decoder = DecoderRegistry.GetDecoder(c.Module.Name + d.fv.픴() + c.Name);
                     }
 
-                    tmp = c.핢();
+                    tmp = c.BaseType;
                     continue;
                 }
 
@@ -245,7 +245,7 @@ namespace Lextm.SharpSnmpPro.Mib
 
         static bool IsTerminal(this ISmiType a)
         {
-            return a is 핈.핈핅 || a is SequenceType || a is ChoiceType || a is 핈.핈핒;
+            return a is ISatisfiableType || a is SequenceType || a is ChoiceType;
         }
 
         static bool IsResolvedAssignment(this ISmiType a)
@@ -463,18 +463,18 @@ namespace Lextm.SharpSnmpPro.Mib
             ISmiType tmp = type;
             while (tmp != null)
             {
-                핈.핈핡 c = tmp as 핈.핈핡;
+                IDerivedType c = tmp as IDerivedType;
                 if (c == null)
                 {
                     break;
                 }
 
-                if (c.핢() == null)
+                if (c.BaseType == null)
                 {
                     return tmp;
                 }
 
-                tmp = c.핢();
+                tmp = c.BaseType;
             }
 
             return tmp;

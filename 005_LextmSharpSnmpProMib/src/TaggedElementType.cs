@@ -42,12 +42,12 @@ namespace Lextm.SharpSnmpPro.Mib
                 throw new NotResolvedException(Strings.TypeIn + Name + Strings.NotFound){ Type = this };
             }
             
-            BaseType = ((Type) temp).BaseType;
+            BaseType = ((TypeAssignment) temp).BaseType;
         }
 
         private bool IsWanted(IConstruct item)
         {
-            return item.Name == Name && item is Type;
+            return item.Name == Name && item is TypeAssignment;
         }
     }
 }

@@ -78,8 +78,8 @@ namespace Lextm.SharpSnmpPro.Mib
                     }
                     else
                     {
-                        var temp = DescriptionNode as TextualValue;
-                        _description = temp == null ? string.Empty : temp.GetString();
+                        var temp = DescriptionNode as StringValue;
+                        _description = temp == null ? string.Empty : temp.Value;
                     }
                 }
 
@@ -111,8 +111,8 @@ namespace Lextm.SharpSnmpPro.Mib
                     }
                     else
                     {
-                        var temp = ReferenceNode as TextualValue;
-                        _reference = temp == null ? string.Empty : temp.GetString();
+                        var temp = ReferenceNode as StringValue;
+                        _reference = temp == null ? string.Empty : temp.Value;
                     }
                 }
 

@@ -77,7 +77,7 @@ namespace Lextm.SharpSnmpPro.Mib
                 ((IConstruct) BaseType).Name = Name;
                 ((IConstruct) BaseType).Module = Module;
             }
-            var fixedType2 = SmiTypeExtensions.FixType(BaseType, knownConstructs, false);
+            var fixedType2 = SmiTypeExtensions.핓(BaseType, knownConstructs, false);
             if (BaseType is UnknownType)
             {
                 BaseType = fixedType2;
@@ -104,7 +104,7 @@ namespace Lextm.SharpSnmpPro.Mib
         public void Append(StringBuilder typeName)
         {
             if (BaseType == null) return;
-            typeName.AppendFormat(StringResources.GetTypeAssignmentFormat(), Name);
+            typeName.AppendFormat(Strings.GetTypeAssignmentFormat(), Name);
             BaseType.Append(typeName);
         }
     }

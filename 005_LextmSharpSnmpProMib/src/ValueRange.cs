@@ -56,25 +56,25 @@ namespace Lextm.SharpSnmpPro.Mib
         {
             if (NoMaxValue)
             {
-                MaxValue = SmiValueLimits.GetMaxValue(data);
+                MaxValue = DefaultExtensions.Max(data);
             }
             if (NoMinValue)
             {
-                MinValue = SmiValueLimits.GetMinValue(data);
+                MinValue = DefaultExtensions.Min(data);
             }
 
             if (MaxValue == null)
             {
-                return SmiValueComparer.IsEqual(MinValue, data);
+                return AssertExtensions.Equals(MinValue, data);
             }
 
             var lessChecked = LessThan
-                                  ? SmiValueComparer.IsLessThan(MinValue, data)
-                                  : SmiValueComparer.IsLessThanOrEqual(MinValue, data);
+                                  ? AssertExtensions.LessThan(MinValue, data)
+                                  : AssertExtensions.LessEquals(MinValue, data);
 
             var greaterChecked = GreaterThan
-                                     ? SmiValueComparer.IsGreaterThan(MaxValue, data)
-                                     : SmiValueComparer.IsGreaterThanOrEqual(MaxValue, data);
+                                     ? AssertExtensions.GreaterThan(MaxValue, data)
+                                     : AssertExtensions.GreaterEquals(MaxValue, data);
             return lessChecked && greaterChecked;
         }
     }

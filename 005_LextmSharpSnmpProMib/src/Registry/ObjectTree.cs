@@ -14,9 +14,6 @@ using System.Diagnostics;
 using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
-using Lextm.SharpSnmpPro.Mib.Entities;
-using Lextm.SharpSnmpPro.Mib.Macros;
-using Lextm.SharpSnmpPro.Mib.Types;
 using Lextm.SharpSnmpPro.Mib.Validation;
 
 namespace Lextm.SharpSnmpPro.Mib.Registry
@@ -79,9 +76,9 @@ namespace Lextm.SharpSnmpPro.Mib.Registry
         {
             // The three top-level nodes have no parent; every other node is reached from one of
             // them by Search.
-            var zeroDotZero = new Definition(DefaultLabels.ZeroDotZero, null);
-            var ccitt = new Definition(DefaultLabels.Ccitt, null);
-            var joint = new Definition(DefaultLabels.Joint, null);
+            var zeroDotZero = new Definition(Validator.Iso, null);
+            var ccitt = new Definition(Validator.Ccitt, null);
+            var joint = new Definition(Validator.JointIsoCcitt, null);
             _roots.Add(zeroDotZero);
             _roots.Add(ccitt);
             _roots.Add(joint);
@@ -612,7 +609,7 @@ namespace Lextm.SharpSnmpPro.Mib.Registry
                     // that fail stay in place and are recorded as broken.
                     for (int i = 0; i < Inner.Constructs.Count; i++)
                     {
-                        if (Inner.Constructs[i] is ObjectGroup group)
+                        if (Inner.Constructs[i] is ObjectGroupMacro group)
                         {
                             try
                             {
@@ -628,7 +625,7 @@ namespace Lextm.SharpSnmpPro.Mib.Registry
                             continue;
                         }
 
-                        if (Inner.Constructs[i] is ObjectIdentifierDefinitor idf)
+                        if (Inner.Constructs[i] is ObjectIdentifierMacro idf)
                         {
                             try
                             {
@@ -674,7 +671,7 @@ namespace Lextm.SharpSnmpPro.Mib.Registry
             {
                 // Imported symbols are matched by exact ordinal name, and object groups are never
                 // returned as importable constructs.
-                return Inner.Constructs.FirstOrDefault(item => string.CompareOrdinal(item.Name, symbolName) == 0 && !(item is ObjectGroup));
+                return Inner.Constructs.FirstOrDefault(item => string.CompareOrdinal(item.Name, symbolName) == 0 && !(item is ObjectGroupMacro));
             }
 
             internal bool IsValidated
@@ -799,12 +796,12 @@ namespace Lextm.SharpSnmpPro.Mib.Registry
 
             private void Integrate(ErrorRegistry collector)
             {
-                if (Inner.ImplicitEntities.Count == 0)
+                if (Inner.ExtraEntities.Count == 0)
                 {
                     return;
                 }
 
-                foreach (var entity in Inner.ImplicitEntities)
+                foreach (var entity in Inner.ExtraEntities)
                 {
                     collector.AddWarning(
                         WarningCategory.ImplicitNodeCreation,
