@@ -2,7 +2,7 @@
  * Holds the parsed parts of a notification group: the notification values it lists, its status,
  * description, reference and position in the object tree. Module must be set before Values,
  * because the Values setter resolves the second-to-last identifier component through
- * Module.GetKnownConstruct into Parent and takes the last component's number as Value. Validate
+ * OidEntity.Create into Parent and takes the last component's number as Value. Validate
  * checks only those identifier components; the notification entries are not resolved here.
  */
 using System;
