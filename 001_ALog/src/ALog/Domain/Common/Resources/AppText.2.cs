@@ -648,6 +648,32 @@ namespace ALog.Domain.Common.Resources
 		#region 試験用
 		SampleID1                                               = 99998, // 試験用ID1
 		SampleID2                                               = 99999, // 試験用ID2
+		c_def_manager_server                                    = 100001, // マネージャーサーバー
+		侵害時細目_ログレベル_枠                                = 100002, // ログレベル
+		侵害時細目_発生日時_枠                                  = 100003, // 発生日時
+		侵害時細目_サーバ名_枠                                  = 100004, // サーバー名
+		侵害時細目_サーバ種別_枠                                = 100005, // サーバー種別
+		侵害時細目_メッセージID_枠                              = 100006, // メッセージID
+		侵害時細目_メッセージ_枠                                = 100007, // メッセージ
+		侵害時細目_詳細_枠                                      = 100008, // 詳細
+		ReportCategoryGroup_Default                             = 102001, // 既定
+		ErrorWindow_Suggestion_CollectorHostDoesNotExist        = 102002, // 収集対象のホストが見つかりません。(状態: {0})
+		Fmt_Task_Running_CustomProcess                          = 102003, // {0}を実行中: {1}
+		Fmt_Task_Running_MainProcess                            = 102004, // メイン処理を実行中
+		Task_Running                                            = 102005, // 実行中
+		HubDaemon_CollectorResult_1KB                           = 102006, // {0}未満
+		MISC_USER_NAME_FORMAT                                   = 102007, // ユーザー名は「ドメイン名\ユーザー名」の形式で指定してください。
+		MessageToUser_TaskName_AgentCollection                  = 102008, // {0} (エージェント形式)
+		MessageToUser_TaskName_AgentlessCollection              = 102009, // {0} (エージェントレス形式)
+		MessageToUser_TaskName_CollectLocally                   = 102010, // ローカルフォルダーからのログ収集
+		_Cancel                                                 = 102011, // キャンセルされました
+		c_at_date                                               = 102012, // 日別
+		c_at_cc_agent                                           = 102013, // 曜日別
+		c_at_agent                                              = 102014, // 時間別
+		st_date                                                 = 102015, // 日付
+		common_cc_agent                                         = 102016, // 曜日
+		tx_agent                                                = 102017, // 時間
+		LABEL_ORACLE_TITLE                                      = 103001, // Oracle
 		#endregion
 	}
 
