@@ -148,7 +148,7 @@ namespace ALog.Domain.LogTargets.Syslog.Core
 
             string messageString = CreateInformMessage(receivedTime, e);
 
-            SyslogMessageEx message = new SyslogMessageEx(TimeUtil.Now(), e.Sender, Facility.FacilityValue.Local0, Severity.SeverityValue.Informational, messageString);
+            SyslogMessageEx message = new SyslogMessageEx(TimeUtil.Now(), e.Sender, Facility.FacilityValue.local0, Severity.SeverityValue.Informational, messageString);
 
             statCollectorManager.AggregateReadByte(message.RemoteEndPoint.Address.ToString(), message.Received, message.FrameSize);
 
@@ -181,7 +181,7 @@ namespace ALog.Domain.LogTargets.Syslog.Core
 
             string messageString = CreateTrapV2Message(receivedTime, e);
 
-            SyslogMessageEx message = new SyslogMessageEx(TimeUtil.Now(), e.Sender, Facility.FacilityValue.Local0, Severity.SeverityValue.Informational, messageString);
+            SyslogMessageEx message = new SyslogMessageEx(TimeUtil.Now(), e.Sender, Facility.FacilityValue.local0, Severity.SeverityValue.Informational, messageString);
 
             statCollectorManager.AggregateReadByte(message.RemoteEndPoint.Address.ToString(), message.Received, message.FrameSize);
 
@@ -242,7 +242,7 @@ namespace ALog.Domain.LogTargets.Syslog.Core
 
             string messageString = CreateTrapV1Message(receivedTime, e);
 
-            SyslogMessageEx message = new SyslogMessageEx(TimeUtil.Now(), e.Sender, Facility.FacilityValue.Local0, Severity.SeverityValue.Informational, messageString);
+            SyslogMessageEx message = new SyslogMessageEx(TimeUtil.Now(), e.Sender, Facility.FacilityValue.local0, Severity.SeverityValue.Informational, messageString);
 
             statCollectorManager.AggregateReadByte(message.RemoteEndPoint.Address.ToString(), message.Received, message.FrameSize);
 
