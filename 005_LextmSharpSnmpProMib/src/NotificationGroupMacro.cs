@@ -2,7 +2,7 @@
  * Holds the parsed parts of a notification group: the notification values it lists, its status,
  * description, reference and position in the object tree. Module must be set before Values,
  * because the Values setter resolves the second-to-last identifier component through
- * Module.GetKnownConstruct into Parent and takes the last component's number as Value. Validate
+ * OidEntity.Create into Parent and takes the last component's number as Value. Validate
  * checks only those identifier components; the notification entries are not resolved here.
  */
 using System;
@@ -14,7 +14,7 @@ using Lextm.SharpSnmpPro.Mib.Validation;
 namespace Lextm.SharpSnmpPro.Mib
 {
     [DebuggerDisplay("{Name}")]
-    public class NotificationGroupMacro : ISmiType
+    public class NotificationGroupMacro : ISmiType, IEntity
     {
         private VerificationStatus verified;
         private EntityStatus status;
@@ -113,7 +113,7 @@ namespace Lextm.SharpSnmpPro.Mib
             {
                 values = value;
                 var count = values.IdComponents.Count;
-                Parent = Module.GetKnownConstruct(values.IdComponents[count - 2].Name, (uint)values.IdComponents[count - 2].Number, this);
+                Parent = OidEntity.Create(Module, values.IdComponents[count - 2].Name, (uint)values.IdComponents[count - 2].Number, this);
                 Value = (uint)values.IdComponents[count - 1].Number;
             }
         }
