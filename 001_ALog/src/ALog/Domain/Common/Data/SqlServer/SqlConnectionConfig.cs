@@ -155,7 +155,7 @@ namespace ALog.Domain.Common.Data.SqlServer
             return !string.IsNullOrEmpty(ServerName)
                     && !string.IsNullOrEmpty(UserName)
                     && !string.IsNullOrEmpty(Password)
-                    && AuthType != SqlAuthType.Unknown;
+                    && AuthType != SqlAuthType.Undefined;
         }
 
         public SqlConnection ValidateConnectivity(bool localOnly)
