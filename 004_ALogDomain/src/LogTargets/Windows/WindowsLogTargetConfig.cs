@@ -22,50 +22,50 @@ namespace ALog.Domain.LogTargets.Windows {
         static WindowsLogTargetConfig() {
             providerValueDictionaryForV1Engine = new Dictionary<EventLogOutKinds, EventLogProviderValue[]>() {
                 { EventLogOutKinds.Security, new[] {
-                    new EventLogProviderValue(EventLogProviderKind.Security, new List<int>() { 4656, 4659, 4660, 4663 }, EventIDRangeType.Individual) } },
+                    new EventLogProviderValue(EventLogProviderKind.Security, new List<int>() { 4656, 4659, 4660, 4663 }, EventIDRangeType.EID_LIST) } },
                 { EventLogOutKinds.AccountLockout, new[] {
-                    new EventLogProviderValue(EventLogProviderKind.Security, new List<int>() { 4656, 4659, 4663 }, EventIDRangeType.Individual) } },
+                    new EventLogProviderValue(EventLogProviderKind.Security, new List<int>() { 4656, 4659, 4663 }, EventIDRangeType.EID_LIST) } },
                 { EventLogOutKinds.Authentication, new[] {
-                    new EventLogProviderValue(EventLogProviderKind.Security, new List<int>() { 4624, 4634, 4768, 4771, 4776 }, EventIDRangeType.Individual) } },
+                    new EventLogProviderValue(EventLogProviderKind.Security, new List<int>() { 4624, 4634, 4768, 4771, 4776 }, EventIDRangeType.EID_LIST) } },
                 { EventLogOutKinds.RemoteConnection, new[] {
-                    new EventLogProviderValue(EventLogProviderKind.Security, new List<int>() { 4688, 4689 }, EventIDRangeType.Individual) } },
+                    new EventLogProviderValue(EventLogProviderKind.Security, new List<int>() { 4688, 4689 }, EventIDRangeType.EID_LIST) } },
                 { EventLogOutKinds.LogonLogoff, new[] {
-                    new EventLogProviderValue(EventLogProviderKind.Security, new List<int>() { 4624, 4634 }, EventIDRangeType.Individual) } },
+                    new EventLogProviderValue(EventLogProviderKind.Security, new List<int>() { 4624, 4634 }, EventIDRangeType.EID_LIST) } },
                 { EventLogOutKinds.Monitoring, new[] {
-                    new EventLogProviderValue(EventLogProviderKind.Security, new List<int>() { 4704, 4781 }, EventIDRangeType.Range),
-                    new EventLogProviderValue(EventLogProviderKind.Security, new List<int>() { 5136, 5137, 5138, 5139, 5141 }, EventIDRangeType.Individual) } },
+                    new EventLogProviderValue(EventLogProviderKind.Security, new List<int>() { 4704, 4781 }, EventIDRangeType.EID_RANGE),
+                    new EventLogProviderValue(EventLogProviderKind.Security, new List<int>() { 5136, 5137, 5138, 5139, 5141 }, EventIDRangeType.EID_LIST) } },
                 { EventLogOutKinds.DeviceConnection, new[] {
-                    new EventLogProviderValue(EventLogProviderKind.DriverFrameworks, new List<int>() { 10 }, EventIDRangeType.Individual) } },
+                    new EventLogProviderValue(EventLogProviderKind.DriverFrameworks, new List<int>() { 10 }, EventIDRangeType.EID_LIST) } },
                 { EventLogOutKinds.Printing, new[] {
-                    new EventLogProviderValue(EventLogProviderKind.PrintService, new List<int>() { 307 }, EventIDRangeType.Individual) } },
+                    new EventLogProviderValue(EventLogProviderKind.PrintService, new List<int>() { 307 }, EventIDRangeType.EID_LIST) } },
                 { EventLogOutKinds.InstallationAndUninstallation, new[] {
-                    new EventLogProviderValue(EventLogProviderKind.Application, new List<int>() { 8, 16 }, EventIDRangeType.Individual) } },
+                    new EventLogProviderValue(EventLogProviderKind.Application, new List<int>() { 8, 16 }, EventIDRangeType.EID_LIST) } },
             };
 
             providerValueDictionaryForV2Engine = new Dictionary<EventLogOutKinds, EventLogProviderValue[]>() {
                 { EventLogOutKinds.Security, new[] {
-                    new EventLogProviderValue(EventLogProviderKind.Security, new List<int>() { 4656, 4658, 4659, 4660, 4663 }, EventIDRangeType.Individual) } },
+                    new EventLogProviderValue(EventLogProviderKind.Security, new List<int>() { 4656, 4658, 4659, 4660, 4663 }, EventIDRangeType.EID_LIST) } },
                 { EventLogOutKinds.AccountLockout, new[] {
-                    new EventLogProviderValue(EventLogProviderKind.Security, new List<int>() { 4656, 4658, 4659, 4663 }, EventIDRangeType.Individual) } },
+                    new EventLogProviderValue(EventLogProviderKind.Security, new List<int>() { 4656, 4658, 4659, 4663 }, EventIDRangeType.EID_LIST) } },
                 { EventLogOutKinds.Authentication, new[] {
-                    new EventLogProviderValue(EventLogProviderKind.Security, new List<int>() { 4624, 4634, 4768, 4771, 4776 }, EventIDRangeType.Individual) } },
+                    new EventLogProviderValue(EventLogProviderKind.Security, new List<int>() { 4624, 4634, 4768, 4771, 4776 }, EventIDRangeType.EID_LIST) } },
                 { EventLogOutKinds.RemoteConnection, new[] {
-                    new EventLogProviderValue(EventLogProviderKind.Security, new List<int>() { 4688, 4689 }, EventIDRangeType.Individual) } },
+                    new EventLogProviderValue(EventLogProviderKind.Security, new List<int>() { 4688, 4689 }, EventIDRangeType.EID_LIST) } },
                 { EventLogOutKinds.LogonLogoff, new[] {
-                    new EventLogProviderValue(EventLogProviderKind.Security, new List<int>() { 4624, 4634 }, EventIDRangeType.Individual) } },
+                    new EventLogProviderValue(EventLogProviderKind.Security, new List<int>() { 4624, 4634 }, EventIDRangeType.EID_LIST) } },
                 { EventLogOutKinds.Monitoring, new[] {
-                    new EventLogProviderValue(EventLogProviderKind.Security, new List<int>() { 4704, 4781 }, EventIDRangeType.Range),
-                    new EventLogProviderValue(EventLogProviderKind.Security, new List<int>() { 5136, 5137, 5138, 5139, 5141 }, EventIDRangeType.Individual) } },
+                    new EventLogProviderValue(EventLogProviderKind.Security, new List<int>() { 4704, 4781 }, EventIDRangeType.EID_RANGE),
+                    new EventLogProviderValue(EventLogProviderKind.Security, new List<int>() { 5136, 5137, 5138, 5139, 5141 }, EventIDRangeType.EID_LIST) } },
                 { EventLogOutKinds.DeviceConnection, new[] {
-                    new EventLogProviderValue(EventLogProviderKind.DriverFrameworks, new List<int>() { 10 }, EventIDRangeType.Individual) } },
+                    new EventLogProviderValue(EventLogProviderKind.DriverFrameworks, new List<int>() { 10 }, EventIDRangeType.EID_LIST) } },
                 { EventLogOutKinds.Printing, new[] {
-                    new EventLogProviderValue(EventLogProviderKind.PrintService, new List<int>() { 307 }, EventIDRangeType.Individual) } },
+                    new EventLogProviderValue(EventLogProviderKind.PrintService, new List<int>() { 307 }, EventIDRangeType.EID_LIST) } },
                 { EventLogOutKinds.SpecifyUsers, new[] {
-                    new EventLogProviderValue(EventLogProviderKind.UserDefined, new List<int>(), EventIDRangeType.All) } },
+                    new EventLogProviderValue(EventLogProviderKind.UserDefined, new List<int>(), EventIDRangeType.EID_ALL) } },
                 { EventLogOutKinds.StatisticalInformation, new[] {
-                    new EventLogProviderValue(EventLogProviderKind.UserDefined, new List<int>(), EventIDRangeType.All) } },
+                    new EventLogProviderValue(EventLogProviderKind.UserDefined, new List<int>(), EventIDRangeType.EID_ALL) } },
                 { EventLogOutKinds.EscalatePrivilege, new[] {
-                    new EventLogProviderValue(EventLogProviderKind.UserDefined, new List<int>(), EventIDRangeType.All) } },
+                    new EventLogProviderValue(EventLogProviderKind.UserDefined, new List<int>(), EventIDRangeType.EID_ALL) } },
             };
         }
 
@@ -99,7 +99,7 @@ namespace ALog.Domain.LogTargets.Windows {
             this.MaxFormatErrorCount = 10;
             this.IgnoreScriptLogonLogoffFormatError = false;
             this.StatisticalCollectMode = false;
-            this.EngineType = onInitialize ? WindowsTranslationEngineType.V2_0_0_0 : WindowsTranslationEngineType.None; 
+            this.EngineType = onInitialize ? WindowsTranslationEngineType.V2 : WindowsTranslationEngineType.Undefined; 
             this.UserDefinedOperationSpecs = new List<UserDefinedOperationSpec>();
         }
 
@@ -191,7 +191,7 @@ namespace ALog.Domain.LogTargets.Windows {
         public bool StatisticalCollectMode { get; set; }
 
         /// <summary>
-        /// Windowsログ変換エンジンの種類。Noneの場合は収集設定から決まる。
+        /// Windowsログ変換エンジンの種類。Undefinedの場合は収集設定から決まる。
         /// </summary>
         [DataMember]
         public WindowsTranslationEngineType EngineType { get; set; }
@@ -250,10 +250,10 @@ namespace ALog.Domain.LogTargets.Windows {
         }
 
         public WindowsTranslationEngineType GetEngineType() {
-            if (this.EngineType == WindowsTranslationEngineType.None) {
+            if (this.EngineType == WindowsTranslationEngineType.Undefined) {
                 return this.CollectorConfig.LimitedEIDCollectionEnabled ?
-                    WindowsTranslationEngineType.V1_0_1_0 :
-                    WindowsTranslationEngineType.V2_0_0_0;
+                    WindowsTranslationEngineType.V1 :
+                    WindowsTranslationEngineType.V2;
             } else {
                 return this.EngineType;
             }
@@ -264,10 +264,10 @@ namespace ALog.Domain.LogTargets.Windows {
 
             Dictionary<EventLogOutKinds, EventLogProviderValue[]> dict;
             switch (GetEngineType()) {
-            case WindowsTranslationEngineType.V1_0_1_0:
+            case WindowsTranslationEngineType.V1:
                 dict = providerValueDictionaryForV1Engine;
                 break;
-            case WindowsTranslationEngineType.V2_0_0_0:
+            case WindowsTranslationEngineType.V2:
             default:
                 dict = providerValueDictionaryForV2Engine;
                 break;

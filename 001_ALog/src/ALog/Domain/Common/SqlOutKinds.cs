@@ -1,6 +1,7 @@
 /*
  * Bit flags of database operation kinds. For example, DBSelect | DBInsert is 0x03, and Undefined
- * (0) means no kind is set.
+ * (0) means no kind is set. All is every operation kind; SystemInfo, ErrorOutput and MessageOutput
+ * are the SQL Server outputs besides the operations.
  */
 namespace ALog.Domain.Common {
 
@@ -18,5 +19,9 @@ namespace ALog.Domain.Common {
         DBLogoff = 0x20,
         DBAdmin = 0x40,
         DBRawSql = 0x80,
+        All = DBSelect | DBInsert | DBUpdate | DBDelete | DBLogon | DBLogoff | DBAdmin | DBRawSql,
+        SystemInfo = 0x100,
+        ErrorOutput = 0x200,
+        MessageOutput = 0x400,
     }
 }

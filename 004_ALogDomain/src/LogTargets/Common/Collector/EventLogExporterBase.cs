@@ -22,16 +22,16 @@ namespace ALog.Domain.LogTargets.Common.Collector
             {
                 if (IsWarpAround(startPosition, endPosition))
                 {
-                    return new EventRecordIDRange(EventRecordIDRangeType.Warped, lastPosition.EventRecordID + 1, endPosition.EventRecordID);
+                    return new EventRecordIDRange(EventRecordIDRangeType.WrapRound, lastPosition.EventRecordID + 1, endPosition.EventRecordID);
                 }
                 else
                 {
-                    return new EventRecordIDRange(EventRecordIDRangeType.Normal, lastPosition.EventRecordID + 1, endPosition.EventRecordID);
+                    return new EventRecordIDRange(EventRecordIDRangeType.InTheMiddle, lastPosition.EventRecordID + 1, endPosition.EventRecordID);
                 }
             }
             else
             {
-                return new EventRecordIDRange(EventRecordIDRangeType.StartPositionNotDetermined, startPosition.EventRecordID, endPosition.EventRecordID);
+                return new EventRecordIDRange(EventRecordIDRangeType.All, startPosition.EventRecordID, endPosition.EventRecordID);
             }
         }
 

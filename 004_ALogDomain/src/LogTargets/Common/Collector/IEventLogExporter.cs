@@ -1,8 +1,5 @@
-using ALog.Domain.Common.Diagnosis;
 using NLog;
 using ALog.Domain.Common;
-using ALog.Domain.LogTargets.Common.File;
-using ALog.Domain.LogTargets.Oracle.Collector.WIN;
 
 namespace ALog.Domain.LogTargets.Common.Collector
 {

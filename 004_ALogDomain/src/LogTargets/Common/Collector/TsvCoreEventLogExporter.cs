@@ -49,7 +49,7 @@ namespace ALog.Domain.LogTargets.Common.Collector
 
                 // ダンプしたファイルから、収集対象を再度取得する
                 param.AccessPath = newParam.ExportFileName;
-                param.ExportFlags = EventLogAPI.EventExportLogFlags.EvtxFilePath;
+                param.ExportFlags = EventLogAPI.EventExportLogFlags.EvtExportLogFilePath;
                 param.StartPosition = intermidiateLog.Start;
                 param.EndPosition = intermidiateLog.End;
 
@@ -204,7 +204,7 @@ namespace ALog.Domain.LogTargets.Common.Collector
         public string GetExtention()
         {
             return LogCollectionTypeEnumExtention.GetExtentionName(
-                WindowsEventLogExportType.TsvTextType);
+                WindowsEventLogExportType.Tsv);
         }
     }
 }

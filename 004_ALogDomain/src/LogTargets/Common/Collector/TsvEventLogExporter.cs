@@ -188,7 +188,7 @@ namespace ALog.Domain.LogTargets.Common.Collector
 
         public string GetExtention()
         {
-            return LogCollectionTypeEnumExtention.GetExtentionName(WindowsEventLogExportType.TsvTextType);
+            return LogCollectionTypeEnumExtention.GetExtentionName(WindowsEventLogExportType.Tsv);
         }
 
         /// <summary>

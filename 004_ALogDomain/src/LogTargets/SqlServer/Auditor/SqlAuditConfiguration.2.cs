@@ -1,10 +1,7 @@
 using System.Collections.Generic;
 using System.Security.Cryptography;
 using System.Data.SqlClient;
-using ALog.Domain.Common.Credential;
-using ALog.Domain.Common.Ex;
 using Ionic.Zip;
-using Rebex.Net;
 using NLog;
 using System.Security.Principal;
 

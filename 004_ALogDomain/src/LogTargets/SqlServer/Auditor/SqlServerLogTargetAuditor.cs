@@ -1,5 +1,4 @@
 using System;
-using ALog.Domain.LogTargets.SqlServer.Tracker;
 
 namespace ALog.Domain.LogTargets.SqlServer.Auditor
 {

@@ -657,6 +657,11 @@ namespace ALog.Domain.Common.Resources
 		侵害時細目_メッセージ_枠                                = 100007, // メッセージ
 		侵害時細目_詳細_枠                                      = 100008, // 詳細
 		#endregion
+		ClassLabel_Common_Server = 104001, // Server
+		MessageToUser_TargetOptions_EventLogConfiguration = 104002, // Event log configuration
+		MessageToAdmin_Options_EnableLimitedEIDCollection = 104003, // Collect only the event IDs the selected log kinds need
+		MessageToAdmin_Options_EnableLimitedEIDCollection_Help = 104004, // When checked, only events with the event IDs of the selected log kinds are collected.
+		MessageToUser_TargetOptions_EventLogExportFormat = 104005, // Event log export format
 	}
 
 	public interface IAppText{

@@ -22,14 +22,14 @@ namespace ALog.Domain.LogTargets.Windows
         public WindowsLogTargetCollectorConfig()
         {
             this.LimitedEIDCollectionEnabled = false;
-            this.ExportType = WindowsEventLogExportType.EVTX;
+            this.ExportType = WindowsEventLogExportType.Evtx;
         }
 
         [NonSerialized]
         static readonly Dictionary<WindowsEventLogExportType, Func<IEventLogExporter>> exporterMap = new Dictionary<WindowsEventLogExportType, Func<IEventLogExporter>>
         {
-            { WindowsEventLogExportType.EVTX, () => new EvtxEventLogExporter() },
-            { WindowsEventLogExportType.TSV, () => new TsvEventLogExporter() },
+            { WindowsEventLogExportType.Evtx, () => new EvtxEventLogExporter() },
+            { WindowsEventLogExportType.Tsv, () => new TsvEventLogExporter() },
         };
 
         public IEventLogExporter GetEventLogExpoter()
@@ -38,7 +38,7 @@ namespace ALog.Domain.LogTargets.Windows
             if (!exporterMap.TryGetValue(this.ExportType, out factoryMethod))
             {
                 InternalLog.GetLogger().Info("Log expoter could not be found. Try to export as Evtx format. [Format:{0}]", this.ExportType.ToString());
-                factoryMethod = exporterMap[WindowsEventLogExportType.EVTX];
+                factoryMethod = exporterMap[WindowsEventLogExportType.Evtx];
             }
 
             return factoryMethod();

@@ -5,11 +5,10 @@ using ALog.Domain.Common;
 using ALog.Domain.Common.Resources;
 using ALog.Domain.Common.Utilities;
 using ALog.Domain.Common.Win32;
-using ALog.Domain.Common.Win32.AuditPolicyAPI;
+using static ALog.Domain.Common.Win32.AuditPolicyAPI;
 using ALog.Domain.Common.Wnet;
 using ALog.Domain.LogTargets.Common.Auditor;
 using ALog.Domain.SystemManagement.Models;
-using static ALog.Domain.Common.Win32.AuditPolicyAPI.AuditPolicyConfiguration;
 
 namespace ALog.Domain.LogTargets.Windows.Auditor
 {
@@ -61,11 +60,11 @@ namespace ALog.Domain.LogTargets.Windows.Auditor
 
         private readonly Dictionary<EventLogOutKinds, IEnumerable<AuditSubCategoryKind>> OutkindAuditSubCategoryMap = new Dictionary<EventLogOutKinds, IEnumerable<AuditSubCategoryKind>>()
         {
-            { EventLogOutKinds.Logon, ObjectAccessAuditSubCategoryKinds.Concat(LogonEventAuditSubCategoryKinds) },
-            { EventLogOutKinds.SuccessfulLogon, LogonEventAuditSubCategoryKinds.Concat(AccountLogonAuditSubCategoryKinds) },
-            { EventLogOutKinds.ObjectAccess, ObjectAccessAuditSubCategoryKinds.Concat(LogonEventAuditSubCategoryKinds) },
-            { EventLogOutKinds.AccountManage, AccountManagementAuditSubCategoryKinds.Concat(PolicyChangeAuditSubCategoryKinds).Concat(LogonEventAuditSubCategoryKinds) },
-            { EventLogOutKinds.ProcessTracking, LogonEventAuditSubCategoryKinds.Concat(DetailedTrackingAuditSubCategoryKinds) }
+            { EventLogOutKinds.LogonLogoff, ObjectAccessAuditSubCategoryKinds.Concat(LogonEventAuditSubCategoryKinds) },
+            { EventLogOutKinds.Authentication, LogonEventAuditSubCategoryKinds.Concat(AccountLogonAuditSubCategoryKinds) },
+            { EventLogOutKinds.Security, ObjectAccessAuditSubCategoryKinds.Concat(LogonEventAuditSubCategoryKinds) },
+            { EventLogOutKinds.Monitoring, AccountManagementAuditSubCategoryKinds.Concat(PolicyChangeAuditSubCategoryKinds).Concat(LogonEventAuditSubCategoryKinds) },
+            { EventLogOutKinds.RemoteConnection, LogonEventAuditSubCategoryKinds.Concat(DetailedTrackingAuditSubCategoryKinds) }
         };
 
         public WindowsLogTargetAuditor(CompoundWindowsLogTargetConfig config)
@@ -192,11 +191,11 @@ namespace ALog.Domain.LogTargets.Windows.Auditor
         {
             // revert all audit settings to default OFF
             this.SetPolicyInner(
-                EventLogOutKinds.Logon |
-                EventLogOutKinds.SuccessfulLogon |
-                EventLogOutKinds.ObjectAccess |
-                EventLogOutKinds.AccountManage |
-                EventLogOutKinds.ProcessTracking,
+                EventLogOutKinds.LogonLogoff |
+                EventLogOutKinds.Authentication |
+                EventLogOutKinds.Security |
+                EventLogOutKinds.Monitoring |
+                EventLogOutKinds.RemoteConnection,
                 AuditPolicyValue.None
             );
         }
@@ -282,28 +281,28 @@ namespace ALog.Domain.LogTargets.Windows.Auditor
             // Account Management > Other Account Management Events  → Audit Policy Change
             // Detailed Tracking > Process Creation, Termination  → Audit Process Tracking
             // Policy Change > Audit Policy Change, Authorization Policy Change, Authentication Policy Change → Audit Policy Change
-            if (outKinds.HasFlag(EventLogOutKinds.ObjectAccess))
+            if (outKinds.HasFlag(EventLogOutKinds.Security))
             {
                 setPolices[AuditPolicyKind.ObjectAccess] = policyValue;
                 setPolices[AuditPolicyKind.LogonEvents] = policyValue;
             }
-            if (outKinds.HasFlag(EventLogOutKinds.SuccessfulLogon))
+            if (outKinds.HasFlag(EventLogOutKinds.Authentication))
             {
                 setPolices[AuditPolicyKind.AccountLogon] = policyValue;
                 setPolices[AuditPolicyKind.LogonEvents] = policyValue;
             }
-            if (outKinds.HasFlag(EventLogOutKinds.AccountManage))
+            if (outKinds.HasFlag(EventLogOutKinds.Monitoring))
             {
                 setPolices[AuditPolicyKind.AccountManage] = policyValue;
                 setPolices[AuditPolicyKind.PolicyChanged] = policyValue;
                 setPolices[AuditPolicyKind.LogonEvents] = policyValue;
             }
-            if (outKinds.HasFlag(EventLogOutKinds.ProcessTracking))
+            if (outKinds.HasFlag(EventLogOutKinds.RemoteConnection))
             {
                 setPolices[AuditPolicyKind.ProcessTracking] = policyValue;
                 setPolices[AuditPolicyKind.LogonEvents] = policyValue;
             }
-            if (outKinds.HasFlag(EventLogOutKinds.Logon))
+            if (outKinds.HasFlag(EventLogOutKinds.LogonLogoff))
             {
                 setPolices[AuditPolicyKind.ObjectAccess] = policyValue;
                 setPolices[AuditPolicyKind.LogonEvents] = policyValue;
