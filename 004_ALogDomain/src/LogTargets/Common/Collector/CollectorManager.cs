@@ -4,7 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using ALog.Domain.Common;
-using static ALog.Domain.Common.Definitions;
+using IO = ALog.Domain.Common.Definitions.IO;
 using ALog.Domain.Common.Utilities;
 using ALog.Domain.Common.Win32;
 using ALog.Domain.Common.Wnet;
