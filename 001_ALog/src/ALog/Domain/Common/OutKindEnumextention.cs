@@ -95,6 +95,15 @@ namespace ALog.Domain.Common
                 { EventLogOutKinds.UserDefinedSecurity, Definitions.EventLog.SecurityLogName },
                 { EventLogOutKinds.UserDefinedSystem, Definitions.EventLog.SystemLogName },
                 { EventLogOutKinds.UserDefinedApplication, Definitions.EventLog.ApplicationLogName },
+                // WindowsLogTargetConfig の種類 (読むログはそのプロバイダ表に従う)
+                { EventLogOutKinds.Security, Definitions.EventLog.SecurityLogName },
+                { EventLogOutKinds.AccountLockout, Definitions.EventLog.SecurityLogName },
+                { EventLogOutKinds.Authentication, Definitions.EventLog.SecurityLogName },
+                { EventLogOutKinds.RemoteConnection, Definitions.EventLog.SecurityLogName },
+                { EventLogOutKinds.LogonLogoff, Definitions.EventLog.SecurityLogName },
+                { EventLogOutKinds.Monitoring, Definitions.EventLog.SecurityLogName },
+                { EventLogOutKinds.Printing, Definitions.EventLog.PrintServiceLogName },
+                { EventLogOutKinds.InstallationAndUninstallation, Definitions.EventLog.ApplicationLogName },
             };
     }
 }
