@@ -22,50 +22,50 @@ namespace ALog.Domain.LogTargets.Windows {
         static WindowsLogTargetConfig() {
             providerValueDictionaryForV1Engine = new Dictionary<EventLogOutKinds, EventLogProviderValue[]>() {
                 { EventLogOutKinds.Security, new[] {
-                    new EventLogProviderValue(EventLogProviderKind.Security, new List<int>() { 4656, 4659, 4660, 4663 }, EventIDRangeType.EID_LIST) } },
+                    new EventLogProviderValue(EventLogProviderKind.Security, new List<int>() { 4656, 4659, 4660, 4663 }, EventIDRangeType.Individual) } },
                 { EventLogOutKinds.AccountLockout, new[] {
-                    new EventLogProviderValue(EventLogProviderKind.Security, new List<int>() { 4656, 4659, 4663 }, EventIDRangeType.EID_LIST) } },
+                    new EventLogProviderValue(EventLogProviderKind.Security, new List<int>() { 4656, 4659, 4663 }, EventIDRangeType.Individual) } },
                 { EventLogOutKinds.Authentication, new[] {
-                    new EventLogProviderValue(EventLogProviderKind.Security, new List<int>() { 4624, 4634, 4768, 4771, 4776 }, EventIDRangeType.EID_LIST) } },
+                    new EventLogProviderValue(EventLogProviderKind.Security, new List<int>() { 4624, 4634, 4768, 4771, 4776 }, EventIDRangeType.Individual) } },
                 { EventLogOutKinds.RemoteConnection, new[] {
-                    new EventLogProviderValue(EventLogProviderKind.Security, new List<int>() { 4688, 4689 }, EventIDRangeType.EID_LIST) } },
+                    new EventLogProviderValue(EventLogProviderKind.Security, new List<int>() { 4688, 4689 }, EventIDRangeType.Individual) } },
                 { EventLogOutKinds.LogonLogoff, new[] {
-                    new EventLogProviderValue(EventLogProviderKind.Security, new List<int>() { 4624, 4634 }, EventIDRangeType.EID_LIST) } },
+                    new EventLogProviderValue(EventLogProviderKind.Security, new List<int>() { 4624, 4634 }, EventIDRangeType.Individual) } },
                 { EventLogOutKinds.Monitoring, new[] {
-                    new EventLogProviderValue(EventLogProviderKind.Security, new List<int>() { 4704, 4781 }, EventIDRangeType.EID_RANGE),
-                    new EventLogProviderValue(EventLogProviderKind.Security, new List<int>() { 5136, 5137, 5138, 5139, 5141 }, EventIDRangeType.EID_LIST) } },
+                    new EventLogProviderValue(EventLogProviderKind.Security, new List<int>() { 4704, 4781 }, EventIDRangeType.Range),
+                    new EventLogProviderValue(EventLogProviderKind.Security, new List<int>() { 5136, 5137, 5138, 5139, 5141 }, EventIDRangeType.Individual) } },
                 { EventLogOutKinds.DeviceConnection, new[] {
-                    new EventLogProviderValue(EventLogProviderKind.DriverFrameworks, new List<int>() { 10 }, EventIDRangeType.EID_LIST) } },
+                    new EventLogProviderValue(EventLogProviderKind.DriverFrameworks, new List<int>() { 10 }, EventIDRangeType.Individual) } },
                 { EventLogOutKinds.Printing, new[] {
-                    new EventLogProviderValue(EventLogProviderKind.PrintService, new List<int>() { 307 }, EventIDRangeType.EID_LIST) } },
+                    new EventLogProviderValue(EventLogProviderKind.PrintService, new List<int>() { 307 }, EventIDRangeType.Individual) } },
                 { EventLogOutKinds.InstallationAndUninstallation, new[] {
-                    new EventLogProviderValue(EventLogProviderKind.Application, new List<int>() { 8, 16 }, EventIDRangeType.EID_LIST) } },
+                    new EventLogProviderValue(EventLogProviderKind.Application, new List<int>() { 8, 16 }, EventIDRangeType.Individual) } },
             };
 
             providerValueDictionaryForV2Engine = new Dictionary<EventLogOutKinds, EventLogProviderValue[]>() {
                 { EventLogOutKinds.Security, new[] {
-                    new EventLogProviderValue(EventLogProviderKind.Security, new List<int>() { 4656, 4658, 4659, 4660, 4663 }, EventIDRangeType.EID_LIST) } },
+                    new EventLogProviderValue(EventLogProviderKind.Security, new List<int>() { 4656, 4658, 4659, 4660, 4663 }, EventIDRangeType.Individual) } },
                 { EventLogOutKinds.AccountLockout, new[] {
-                    new EventLogProviderValue(EventLogProviderKind.Security, new List<int>() { 4656, 4658, 4659, 4663 }, EventIDRangeType.EID_LIST) } },
+                    new EventLogProviderValue(EventLogProviderKind.Security, new List<int>() { 4656, 4658, 4659, 4663 }, EventIDRangeType.Individual) } },
                 { EventLogOutKinds.Authentication, new[] {
-                    new EventLogProviderValue(EventLogProviderKind.Security, new List<int>() { 4624, 4634, 4768, 4771, 4776 }, EventIDRangeType.EID_LIST) } },
+                    new EventLogProviderValue(EventLogProviderKind.Security, new List<int>() { 4624, 4634, 4768, 4771, 4776 }, EventIDRangeType.Individual) } },
                 { EventLogOutKinds.RemoteConnection, new[] {
-                    new EventLogProviderValue(EventLogProviderKind.Security, new List<int>() { 4688, 4689 }, EventIDRangeType.EID_LIST) } },
+                    new EventLogProviderValue(EventLogProviderKind.Security, new List<int>() { 4688, 4689 }, EventIDRangeType.Individual) } },
                 { EventLogOutKinds.LogonLogoff, new[] {
-                    new EventLogProviderValue(EventLogProviderKind.Security, new List<int>() { 4624, 4634 }, EventIDRangeType.EID_LIST) } },
+                    new EventLogProviderValue(EventLogProviderKind.Security, new List<int>() { 4624, 4634 }, EventIDRangeType.Individual) } },
                 { EventLogOutKinds.Monitoring, new[] {
-                    new EventLogProviderValue(EventLogProviderKind.Security, new List<int>() { 4704, 4781 }, EventIDRangeType.EID_RANGE),
-                    new EventLogProviderValue(EventLogProviderKind.Security, new List<int>() { 5136, 5137, 5138, 5139, 5141 }, EventIDRangeType.EID_LIST) } },
+                    new EventLogProviderValue(EventLogProviderKind.Security, new List<int>() { 4704, 4781 }, EventIDRangeType.Range),
+                    new EventLogProviderValue(EventLogProviderKind.Security, new List<int>() { 5136, 5137, 5138, 5139, 5141 }, EventIDRangeType.Individual) } },
                 { EventLogOutKinds.DeviceConnection, new[] {
-                    new EventLogProviderValue(EventLogProviderKind.DriverFrameworks, new List<int>() { 10 }, EventIDRangeType.EID_LIST) } },
+                    new EventLogProviderValue(EventLogProviderKind.DriverFrameworks, new List<int>() { 10 }, EventIDRangeType.Individual) } },
                 { EventLogOutKinds.Printing, new[] {
-                    new EventLogProviderValue(EventLogProviderKind.PrintService, new List<int>() { 307 }, EventIDRangeType.EID_LIST) } },
+                    new EventLogProviderValue(EventLogProviderKind.PrintService, new List<int>() { 307 }, EventIDRangeType.Individual) } },
                 { EventLogOutKinds.SpecifyUsers, new[] {
-                    new EventLogProviderValue(EventLogProviderKind.UserDefined, new List<int>(), EventIDRangeType.EID_ALL) } },
+                    new EventLogProviderValue(EventLogProviderKind.UserDefined, new List<int>(), EventIDRangeType.All) } },
                 { EventLogOutKinds.StatisticalInformation, new[] {
-                    new EventLogProviderValue(EventLogProviderKind.UserDefined, new List<int>(), EventIDRangeType.EID_ALL) } },
+                    new EventLogProviderValue(EventLogProviderKind.UserDefined, new List<int>(), EventIDRangeType.All) } },
                 { EventLogOutKinds.EscalatePrivilege, new[] {
-                    new EventLogProviderValue(EventLogProviderKind.UserDefined, new List<int>(), EventIDRangeType.EID_ALL) } },
+                    new EventLogProviderValue(EventLogProviderKind.UserDefined, new List<int>(), EventIDRangeType.All) } },
             };
         }
 
@@ -75,7 +75,7 @@ namespace ALog.Domain.LogTargets.Windows {
 
         public WindowsLogTargetConfig(bool onInitialize) {
 
-            this.ServerType = TargetServerType.WindowsServer;
+            this.ServerType = TargetServerType.Windows;
             this.OutKinds = EventLogOutKinds.Security;
 
             this.AdjustsAuditPolicyToOutKinds = true; // 初期化時はチェック状態。

@@ -48,6 +48,18 @@ namespace ALog.Domain.Common {
         Smash = 9,
 
         [DisplayName("WorkTime"), DisplayOrder(10)]
-        WorkTime = 10
+        WorkTime = 10,
+
+        [DisplayName("Local"), DisplayOrder(11)]
+        Local = 11,
+
+        [DisplayName("Logsvr"), DisplayOrder(12)]
+        Logsvr = 12,
+
+        [DisplayName("Windows Directory Server"), DisplayOrder(13)]
+        WindowsDirectoryServer = 13,
+
+        [DisplayName("Windows File Server"), DisplayOrder(14)]
+        WindowsFileServer = 14
     }
 }

@@ -85,7 +85,7 @@ namespace ALog.Domain.LogTargets.SqlServer.Auditor
             {
                 if (isForce)
                 {
-                    this.logger.LogMessage(MessageID.I16112, ex);
+                    this.logger.LogMessage(MessageID.ACV_W_6112, ex);
                 }
                 else
                 {
@@ -396,7 +396,7 @@ namespace ALog.Domain.LogTargets.SqlServer.Auditor
                 var prevEventFileNotFound = !FileUtil.Exists(prevEventFilePath);
                 if (prevEventFileNotFound)
                 {
-                    this.logger.LogMessage(MessageID.I16110, prevEventInfo.FilePath);
+                    this.logger.LogMessage(MessageID.ACV_W_6110, prevEventInfo.FilePath);
                     if (ratio >= 0.5)
                         ratio += 0.1;
                     else
