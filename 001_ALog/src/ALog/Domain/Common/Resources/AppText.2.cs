@@ -682,6 +682,9 @@ namespace ALog.Domain.Common.Resources
 		MessageToUser_TargetOptions_EventLogExportFormat = 104005, // Event log export format
 		INFO_05_5002_EncqueingTargets64xIIIoObRecordsInLogFile_longsize_02xIIIS = 104006, // Enqueuing targets ({0} files)
 		CollectTask圧縮中row = 104007, // Compressing ({0} files)
+		AuditorName_Windows = 104008, // Windows audit settings
+		Check_Event_Log = 104009, // Event log settings
+		Check_Audit_Policy = 104010, // Audit policy settings
 	}
 
 	public interface IAppText{
