@@ -768,5 +768,13 @@ namespace ALog.Domain.Common
 		[ExtraInfo( MsgLevel.Error )]       ERRALOGOPLUPDADD_12000 = 293005,
 		[ExtraInfo( MsgLevel.Error )]       ERRALOGOPLUPDDEL_12001 = 293006,
 		[ExtraInfo( MsgLevel.Error )]       ERRALOGOPLUPDADDPDB_12005 = 293007,
+		[ExtraInfo( MsgLevel.Error )]       SharedDomain_400_2009 = 294001,
+		[ExtraInfo( MsgLevel.Info )]        SharedDomain_400_2010 = 294002,
+		[ExtraInfo( MsgLevel.Warn )]        SharedDomain_400_2012 = 294003,
+		[ExtraInfo( MsgLevel.Warn )]        SharedDomain_400_2013 = 294004,
+		[ExtraInfo( MsgLevel.Error )]       SharedDomain_400_2021 = 294005,
+		[ExtraInfo( MsgLevel.Error )]       SharedDomain_400_2025 = 294006,
+		[ExtraInfo( MsgLevel.Warn )]        SharedDomain_400_2031 = 294007,
+		[ExtraInfo( MsgLevel.Error )]       SharedDomain_400_2032 = 294008,
 	}
 }

@@ -54,6 +54,12 @@ namespace ALog.Domain.Common {
         Local = 11,
 
         [DisplayName("Logsvr"), DisplayOrder(12)]
-        Logsvr = 12
+        Logsvr = 12,
+
+        [DisplayName("Windows Directory Server"), DisplayOrder(13)]
+        WindowsDirectoryServer = 13,
+
+        [DisplayName("Windows File Server"), DisplayOrder(14)]
+        WindowsFileServer = 14
     }
 }

@@ -675,6 +675,16 @@ namespace ALog.Domain.Common.Resources
 		tx_agent                                                = 102017, // 時間
 		LABEL_ORACLE_TITLE                                      = 103001, // Oracle
 		#endregion
+		ClassLabel_Common_Server = 104001, // Server
+		MessageToUser_TargetOptions_EventLogConfiguration = 104002, // Event log configuration
+		MessageToAdmin_Options_EnableLimitedEIDCollection = 104003, // Collect only the event IDs the selected log kinds need
+		MessageToAdmin_Options_EnableLimitedEIDCollection_Help = 104004, // When checked, only events with the event IDs of the selected log kinds are collected.
+		MessageToUser_TargetOptions_EventLogExportFormat = 104005, // Event log export format
+		INFO_05_5002_EncqueingTargets64xIIIoObRecordsInLogFile_longsize_02xIIIS = 104006, // Enqueuing targets ({0} files)
+		CollectTask圧縮中row = 104007, // Compressing ({0} files)
+		AuditorName_Windows = 104008, // Windows audit settings
+		Check_Event_Log = 104009, // Event log settings
+		Check_Audit_Policy = 104010, // Audit policy settings
 	}
 
 	public interface IAppText{
