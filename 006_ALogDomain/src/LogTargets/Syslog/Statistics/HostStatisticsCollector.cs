@@ -88,7 +88,7 @@ namespace ALog.Domain.LogTargets.Syslog.Statistics
         {
             lock (lockObj)
             {
-                yield return new string[] { "LastUpdate", $"{Common.Utilities.TimeUtil.Now():yyyy/MM/dd HH:mm}" };
+                yield return new string[] { "LastUpdate", $"{ALog.Domain.Common.Utilities.TimeUtil.Now():yyyy/MM/dd HH:mm}" };
 
                 foreach (var k in this.statDictionary)
                 {
