@@ -2,13 +2,15 @@
  * Stand-in for the Windows service control manager functions of advapi32 and for the kernel32
  * console functions GetConsoleWindow and FreeConsole, so that the host's install, uninstall,
  * pause, resume and dalviren jobs run under Mono on Linux. It is not the Windows library.
- * Each installed service is a file <name>.service (key=value lines) in the folder named by the
+ * Each installed service is a file <lower-cased name>.service (key=value lines) in the folder named by the
  * environment variable SCM_STANDIN_DIR, else the folder "scm" beside this library. StartService
  * runs the service's command line under "mono-service --no-daemon" in a new session and records
- * its pid; ControlService(STOP) sends it SIGTERM (mono-service then calls OnStop).
+ * its pid (with MONO_PATH set to the program's folder); ControlService(STOP) sends it SIGTERM
+ * (mono-service then calls OnStop).
  * Errors are reported as Win32 codes through errno, which Mono hands to GetLastWin32Error.
  */
 #define _GNU_SOURCE
+#include <ctype.h>
 #include <dlfcn.h>
 #include <errno.h>
 #include <fcntl.h>
@@ -79,9 +81,14 @@ static const char *folder(void)
     return path;
 }
 
+/* Service names are case-insensitive, as on Windows (Mono's registry hands them back lower-cased). */
 static void file(char *out, const char *name, const char *ext)
 {
-    snprintf(out, 4096, "%s/%s.%s", folder(), name, ext);
+    char lower[256];
+    size_t i;
+    for (i = 0; name[i] && i < sizeof lower - 1; i++) lower[i] = tolower((unsigned char)name[i]);
+    lower[i] = 0;
+    snprintf(out, 4096, "%s/%s.%s", folder(), lower, ext);
 }
 
 static int load(const char *name, Service *s)
@@ -236,7 +243,10 @@ BOOL StartServiceW(Handle *h, DWORD argc, const WCHAR **args)
             sigset_t none;
             sigemptyset(&none);
             sigprocmask(SIG_SETMASK, &none, NULL);
+            char *slash = argv[3] ? strrchr(argv[3], '/') : NULL;
             setsid();
+            /* mono-service's AppDomain loads the program's own assemblies from MONO_PATH. */
+            if (slash) { *slash = 0; setenv("MONO_PATH", argv[3], 1); *slash = '/'; }
             null = open("/dev/null", O_RDONLY);
             dup2(null, 0);
             dup2(open(log, O_WRONLY | O_CREAT | O_APPEND, 0644), 1);
