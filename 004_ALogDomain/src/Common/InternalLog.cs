@@ -535,6 +535,7 @@ namespace ALog.Domain.Common
         {
             protected override void Write(LogEventInfo logEvent)
             {
+                System.Diagnostics.Trace.WriteLine(RenderLogEvent(Layout, logEvent));
             }
         }
 

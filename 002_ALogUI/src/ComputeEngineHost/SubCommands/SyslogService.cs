@@ -4,6 +4,7 @@ using ALog.Domain.Common;
 using ALog.Domain.Common.Utilities;
 using ALog.Domain.Common.Win32;
 using ALog.UI.SyslogServiceHost;
+using ALog.UI.SyslogServiceHost.DebugCode;
 using System.ServiceProcess;
 using CommandLine;
 
@@ -15,6 +16,9 @@ namespace ALog.UI.ComputeEngineHost.SubCommands
         {
             [Option("svc_name", Required = false)]
             public string ServiceName { get; set; }
+
+            [Option("debug_form", Required = false, HelpText = "Host the engine in the debug window instead of as a service.")]
+            public bool DebugForm { get; set; }
         }
         private readonly Options opts;
 
@@ -44,6 +48,13 @@ namespace ALog.UI.ComputeEngineHost.SubCommands
             var appData = new DalvirenAppData(appDataDirPath);
 
             var engine = new SyslogEngine(appData);
+
+            if (opts.DebugForm)
+            {
+                InternalLog.AddDebugLogger();
+                System.Windows.Forms.Application.Run(new SyslogEngineHostDebugForm(engine));
+                return (ExitCode)0;
+            }
 
             var syslogEngineService = new SyslogEngineService(engine);
 
