@@ -27,7 +27,12 @@ namespace SyslogDomainTest
             try
             {
                 var code = -1;
-                var ui = new Thread(() => code = ProgramTests.RunMain("dalviren", "--svc_name", service, "--debug_form").Item1);
+                Exception error = null;
+                var ui = new Thread(() =>
+                {
+                    try { code = ProgramTests.RunMain("dalviren", "--svc_name", service, "--debug_form").Item1; }
+                    catch (Exception ex) { error = ex; }
+                });
                 ui.SetApartmentState(ApartmentState.STA);
                 ui.Start();
 
@@ -42,7 +47,7 @@ namespace SyslogDomainTest
                         form.Controls.Find("tab_Debug", false)[0].Enabled
                         && form.Controls.Find("rtext_LogOutput", false)[0].Text.Contains("setup finished.")));
                 }
-                Assert.True(ready);
+                Assert.True(ready, error?.ToString());
 
                 form.BeginInvoke(new Action(form.Close));
                 Assert.True(ui.Join(60000));
