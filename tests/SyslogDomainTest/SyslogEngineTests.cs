@@ -85,7 +85,7 @@ namespace SyslogDomainTest
             {
                 using (var client = new TcpClient("127.0.0.1", port))
                 {
-                    var frames = Encoding.ASCII.GetBytes("17 <13>octet one two12 <11>octet two<14>newline three\n");
+                    var frames = Encoding.ASCII.GetBytes("17 <13>octet one two13 <11>octet two<14>newline three\n");
                     client.GetStream().Write(frames, 0, frames.Length);
                 }
             });
@@ -124,15 +124,14 @@ namespace SyslogDomainTest
             var collector = new HostStatisticCollectorManager();
             var writer = new StatisticsFileWriter(collector, path, folder, new ALog.Domain.Common.NullLog());
             var now = DateTime.Now;
-            collector.AggregateReadByte("127.0.0.1", now, 100);
-            collector.AggregateReadByte("127.0.0.1", now, 50);
+            collector.AggregateReadByte("127.0.0.1", now, 1048576);
+            collector.AggregateReadByte("127.0.0.1", now, 524288);
             collector.AggregateReadByte("127.0.0.2", now, 7);
             writer.Write();
 
             var text = File.ReadAllText(path);
-            Assert.Contains("127.0.0.1", text);
-            Assert.Contains("150", text);
-            Assert.Contains("127.0.0.2", text);
+            Assert.Contains($"\"127.0.0.1\",\"{now:yyyy/MM/dd}\",\"1.500MB\"", text);
+            Assert.Contains($"\"127.0.0.2\",\"{now:yyyy/MM/dd}\",\"0.000MB\"", text);
 
             writer.Rotate();
             Assert.Single(Directory.GetFiles(Path.Combine(folder, "old")));

@@ -58,7 +58,9 @@ namespace ALog.Domain.LogTargets.Syslog.Core
         {
             var message = new StringBuilder();
             message.Append($"[Cipher:{stream.CipherAlgorithm}][CipherStrength:{stream.CipherStrength}]");
-            message.Append($"[Hash:{stream.HashAlgorithm}][HashStrength:{stream.HashStrength}]");
+            // Mono's SslStream names no hash for AEAD cipher suites and has no revocation status.
+            if (Environment.OSVersion.Platform != PlatformID.Unix)
+                message.Append($"[Hash:{stream.HashAlgorithm}][HashStrength:{stream.HashStrength}]");
             message.Append(
                 $"[KeyExchange:{stream.KeyExchangeAlgorithm}][KeyExchangeStrength:{stream.KeyExchangeStrength}]");
             message.Append($"[Protocol:{stream.SslProtocol}]");
@@ -85,7 +87,8 @@ namespace ALog.Domain.LogTargets.Syslog.Core
         private string DisplayCertificateInformation(SslStream stream)
         {
             var message = new StringBuilder();
-            message.Append($"[CertificateRevocationStatus:{stream.CheckCertRevocationStatus}]");
+            if (Environment.OSVersion.Platform != PlatformID.Unix)
+                message.Append($"[CertificateRevocationStatus:{stream.CheckCertRevocationStatus}]");
             var localCertificate = stream.LocalCertificate;
             if (stream.LocalCertificate != null)
             {
