@@ -728,6 +728,7 @@ namespace ALog.Domain.Common
 		[ExtraInfo( MsgLevel.Error )]       SYS_005 = 290002,
 		[ExtraInfo( MsgLevel.Error )]       DC_BASEUOW_DATASOURCE_OPEN_FAILD = 290003,
 		[ExtraInfo( MsgLevel.Error )]       DC_SERIALIZER_DATASOURCE_LOCK_FAILED = 290004,
+		[ExtraInfo( MsgLevel.Warn )]        SSC_R_001 = 291001,
 		[ExtraInfo( MsgLevel.Error )]       Core_ExceptionHandling_CannotWatchFreeSpace_ErrorLevel = 292001,
 		[ExtraInfo( MsgLevel.Error )]       Core_ExceptionHandling_CannotWatchFreeSpace_Fail = 292002,
 		[ExtraInfo( MsgLevel.Warn )]        Core_ExceptionHandling_CannotWatchFreeSpace_NoPath = 292003,
