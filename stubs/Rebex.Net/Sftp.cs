@@ -106,17 +106,17 @@ namespace Rebex.Net
 
         public void CreateDirectory(string path)
         {
-            Client.CreateDirectory(path);
+            Client.CreateDirectory(FullPath(path));
         }
 
         public bool DirectoryExists(string path)
         {
-            return Client.Exists(path) && Client.GetAttributes(path).IsDirectory;
+            return Client.Exists(FullPath(path)) && Client.GetAttributes(FullPath(path)).IsDirectory;
         }
 
         public bool FileExists(string path)
         {
-            return Client.Exists(path) && Client.GetAttributes(path).IsRegularFile;
+            return Client.Exists(FullPath(path)) && Client.GetAttributes(FullPath(path)).IsRegularFile;
         }
 
         /// <summary>The entries of the current directory, "." and ".." included.</summary>
@@ -127,27 +127,35 @@ namespace Rebex.Net
 
         public void DeleteFile(string path)
         {
-            Client.DeleteFile(path);
+            Client.DeleteFile(FullPath(path));
         }
 
         public void Rename(string fromPath, string toPath)
         {
-            Client.RenameFile(fromPath, toPath);
+            Client.RenameFile(FullPath(fromPath), FullPath(toPath));
         }
 
         public Stream GetDownloadStream(string remotePath)
         {
-            return Client.OpenRead(remotePath);
+            return Client.OpenRead(FullPath(remotePath));
         }
 
         public DateTime GetFileDateTime(string remotePath)
         {
-            return Client.GetLastWriteTime(remotePath);
+            return Client.GetLastWriteTime(FullPath(remotePath));
         }
 
         public void Dispose()
         {
             Disconnect();
+        }
+
+        /// <summary>
+        /// A relative path is taken from the current directory, which SSH.NET keeps on this side.
+        /// </summary>
+        private string FullPath(string path)
+        {
+            return path.StartsWith("/", StringComparison.Ordinal) ? path : Client.WorkingDirectory.TrimEnd('/') + "/" + path;
         }
 
         private SftpClient Client
