@@ -186,7 +186,7 @@ namespace ALog.Domain.Common.Wnet
                         {
                             LogName = n,
                             Path = config.LogFilePath,
-                            Archives = config.LogMode == EventLogAPI.EventLogMode.AutoBackup,
+                            Archives = config.LogMode == EventLogAPI.EventLogMode.EVT_LOG_AUTO_BACKUP,
                             MaxSizeInMB = config.MaximumSizeInBytes / 1024 / 1024,
                         };
                     }
