@@ -75,7 +75,7 @@ namespace ALog.Domain.LogTargets.Windows {
 
         public WindowsLogTargetConfig(bool onInitialize) {
 
-            this.ServerType = TargetServerType.WindowsServer;
+            this.ServerType = TargetServerType.Windows;
             this.OutKinds = EventLogOutKinds.Security;
 
             this.AdjustsAuditPolicyToOutKinds = true; // 初期化時はチェック状態。
@@ -99,7 +99,7 @@ namespace ALog.Domain.LogTargets.Windows {
             this.MaxFormatErrorCount = 10;
             this.IgnoreScriptLogonLogoffFormatError = false;
             this.StatisticalCollectMode = false;
-            this.EngineType = onInitialize ? WindowsTranslationEngineType.V2_0_0_0 : WindowsTranslationEngineType.None; 
+            this.EngineType = onInitialize ? WindowsTranslationEngineType.V2 : WindowsTranslationEngineType.Undefined; 
             this.UserDefinedOperationSpecs = new List<UserDefinedOperationSpec>();
         }
 
@@ -191,7 +191,7 @@ namespace ALog.Domain.LogTargets.Windows {
         public bool StatisticalCollectMode { get; set; }
 
         /// <summary>
-        /// Windowsログ変換エンジンの種類。Noneの場合は収集設定から決まる。
+        /// Windowsログ変換エンジンの種類。Undefinedの場合は収集設定から決まる。
         /// </summary>
         [DataMember]
         public WindowsTranslationEngineType EngineType { get; set; }
@@ -250,10 +250,10 @@ namespace ALog.Domain.LogTargets.Windows {
         }
 
         public WindowsTranslationEngineType GetEngineType() {
-            if (this.EngineType == WindowsTranslationEngineType.None) {
+            if (this.EngineType == WindowsTranslationEngineType.Undefined) {
                 return this.CollectorConfig.LimitedEIDCollectionEnabled ?
-                    WindowsTranslationEngineType.V1_0_1_0 :
-                    WindowsTranslationEngineType.V2_0_0_0;
+                    WindowsTranslationEngineType.V1 :
+                    WindowsTranslationEngineType.V2;
             } else {
                 return this.EngineType;
             }
@@ -264,10 +264,10 @@ namespace ALog.Domain.LogTargets.Windows {
 
             Dictionary<EventLogOutKinds, EventLogProviderValue[]> dict;
             switch (GetEngineType()) {
-            case WindowsTranslationEngineType.V1_0_1_0:
+            case WindowsTranslationEngineType.V1:
                 dict = providerValueDictionaryForV1Engine;
                 break;
-            case WindowsTranslationEngineType.V2_0_0_0:
+            case WindowsTranslationEngineType.V2:
             default:
                 dict = providerValueDictionaryForV2Engine;
                 break;

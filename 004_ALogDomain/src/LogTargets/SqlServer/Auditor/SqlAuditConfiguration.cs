@@ -93,7 +93,7 @@ namespace ALog.Domain.LogTargets.SqlServer.Auditor
             {
                 if (isForce)
                 {
-                    logger.LogMessage(MessageID.MSGID_16111, ex);
+                    logger.LogMessage(MessageID.ACV_W_6111, ex);
                 }
                 else
                 {
@@ -386,7 +386,7 @@ namespace ALog.Domain.LogTargets.SqlServer.Auditor
 
                 if (prevAuditFileNotFound)
                 {
-                    logger.LogMessage(MessageID.MSGID_16110, prevAuditInfo.FilePath);
+                    logger.LogMessage(MessageID.ACV_W_6110, prevAuditInfo.FilePath);
 
 
                     // If the collection target ratio has already reached 0.5, it is raised by 0.1 at a time.

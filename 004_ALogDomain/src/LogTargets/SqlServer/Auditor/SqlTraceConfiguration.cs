@@ -299,7 +299,7 @@ namespace ALog.Domain.LogTargets.SqlServer.Auditor
 
                     if (prevTraceFileNotFound)
                     {
-                        logger.LogMessage(MessageID.WarnTraceFileNotFound, prevTraceInfo.FilePath);
+                        logger.LogMessage(MessageID.ACV_W_6110, prevTraceInfo.FilePath);
                     }
                 }
             }
