@@ -54,12 +54,12 @@ namespace ALog.Domain.LogTargets.Windows.Auditor
 
                 if ( !Directory.Exists(folderPath) )
                 {
-                    throw new ALogUseCaseException(MessageID.M57030);
+                    throw new ALogUseCaseException(MessageID.DOM_E_7030);
                 }
 
                 if ( folderPath.Length >= 248 )
                 {
-                    throw new ALogUseCaseException(MessageID.M57028);
+                    throw new ALogUseCaseException(MessageID.DOM_E_7028);
                 }
 
                 var di = Directory.GetAccessControl(folderPath, AccessControlSections.All);
@@ -94,19 +94,19 @@ namespace ALog.Domain.LogTargets.Windows.Auditor
             }
             catch (SecurityException ex)
             {
-                throw new ALogUseCaseException(MessageID.M57027, ex);
+                throw new ALogUseCaseException(MessageID.DOM_E_7027, ex);
             }
             catch (UnauthorizedAccessException ex)
             {
-                throw new ALogUseCaseException(MessageID.M57027, ex);
+                throw new ALogUseCaseException(MessageID.DOM_E_7027, ex);
             }
             catch (DirectoryNotFoundException ex)
             {
-                throw new ALogUseCaseException(MessageID.M57030, ex);
+                throw new ALogUseCaseException(MessageID.DOM_E_7030, ex);
             }
             catch (Exception ex)
             {
-                throw new ALogUseCaseException(MessageID.M57029, ex, ex.Message);
+                throw new ALogUseCaseException(MessageID.DOM_E_7029, ex, ex.Message);
             }
         }
 
@@ -143,12 +143,12 @@ namespace ALog.Domain.LogTargets.Windows.Auditor
 
                 if ( !Directory.Exists(folderPath) )
                 {
-                    throw new ALogUseCaseException(MessageID.M57030);
+                    throw new ALogUseCaseException(MessageID.DOM_E_7030);
                 }
 
                 if ( folderPath.Length >= 248 )
                 {
-                    throw new ALogUseCaseException(MessageID.M57028);
+                    throw new ALogUseCaseException(MessageID.DOM_E_7028);
                 }
 
                 var di = Directory.GetAccessControl(folderPath, AccessControlSections.All);
@@ -185,7 +185,7 @@ namespace ALog.Domain.LogTargets.Windows.Auditor
                             }
                             catch (Win32Exception ex)
                             {
-                                throw new ALogUseCaseException(MessageID.M57031, ex, entry.Account);
+                                throw new ALogUseCaseException(MessageID.DOM_E_7031, ex, entry.Account);
                             }
 
                             FileSystemAuditRule newrule = new FileSystemAuditRule(
@@ -204,19 +204,19 @@ namespace ALog.Domain.LogTargets.Windows.Auditor
             }
             catch (SecurityException ex)
             {
-                throw new ALogUseCaseException(MessageID.M57027, ex);
+                throw new ALogUseCaseException(MessageID.DOM_E_7027, ex);
             }
             catch (UnauthorizedAccessException ex)
             {
-                throw new ALogUseCaseException(MessageID.M57027, ex);
+                throw new ALogUseCaseException(MessageID.DOM_E_7027, ex);
             }
             catch (DirectoryNotFoundException ex)
             {
-                throw new ALogUseCaseException(MessageID.M57030, ex);
+                throw new ALogUseCaseException(MessageID.DOM_E_7030, ex);
             }
             catch (Exception ex)
             {
-                throw new ALogUseCaseException(MessageID.M100004, ex, folderPath);
+                throw new ALogUseCaseException(MessageID.MGR_E_0004, ex, folderPath);
             }
 
             return true;
