@@ -39,7 +39,7 @@ namespace SyslogDomainTest
         }
 
         // Starts an SnmpServer on a free loopback port, lets send use it, and returns the messages handed on.
-        private static List<SyslogMessageEx> Run(SnmpConfig config, ListLog log, Action<UdpClient, IPEndPoint> send)
+        private static List<SyslogMessageEx> Run(SnmpConfig config, ListLog log, Action<UdpClient, IPEndPoint> send, int expected = 0)
         {
             config.Enabled = true;
             using (var probe = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
@@ -54,7 +54,8 @@ namespace SyslogDomainTest
                 using (var client = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
                 {
                     send(client, new IPEndPoint(IPAddress.Loopback, config.Port));
-                    Thread.Sleep(500);
+                    SpinWait.SpinUntil(() => messages.Count >= expected, 10000);
+                    Thread.Sleep(300);
                 }
             }
             finally
@@ -75,7 +76,7 @@ namespace SyslogDomainTest
         [Fact]
         public void V1AndV2cTrapsArriveAsLocal0Messages()
         {
-            var messages = Run(new SnmpConfig(), new ListLog(), (c, s) => { Send(c, s, V1Trap); Thread.Sleep(200); Send(c, s, V2Trap); });
+            var messages = Run(new SnmpConfig(), new ListLog(), (c, s) => { Send(c, s, V1Trap); Thread.Sleep(200); Send(c, s, V2Trap); }, 2);
 
             Assert.Equal(2, messages.Count);
             Assert.All(messages, m => Assert.Equal((int)Facility.FacilityValue.local0, m.Facility.ToInt()));
@@ -93,10 +94,10 @@ namespace SyslogDomainTest
             var messages = Run(new SnmpConfig(), new ListLog(), (c, s) =>
             {
                 Send(c, s, Inform);
-                c.Client.ReceiveTimeout = 3000;
+                c.Client.ReceiveTimeout = 10000;
                 var from = new IPEndPoint(IPAddress.Any, 0);
                 response = c.Receive(ref from);
-            });
+            }, 1);
 
             Assert.Contains(" Inform received. Ver=V2 User=public Enterprise=iso.3.6.1.4.1.8072.2.3.0.1", Assert.Single(messages).Text);
             // The Response PDU (0xA2) carries the inform's request ID and variable bindings.
@@ -121,7 +122,7 @@ namespace SyslogDomainTest
                 AuthType = SnmpAuthType.SHA, AuthPassphrase = "authpass1", PrivacyType = SnmpPrivacyType.AES, PrivacyPassphrase = "privpass1",
             });
             var log = new ListLog();
-            var messages = Run(config, log, (c, s) => Send(c, s, V3UnknownUser, V3Trap));
+            var messages = Run(config, log, (c, s) => Send(c, s, V3UnknownUser, V3Trap), 1);
 
             Assert.Contains(" Ver=V3 User=alice Enterprise=iso.3.6.1.4.1.8072.2.3.0.1 UpTime=1234 ", Assert.Single(messages).Text);
             Assert.Contains("unknown SNMPv3 user: mallory", log.All);
@@ -131,7 +132,7 @@ namespace SyslogDomainTest
         public void MalformedDatagramIsLoggedAndReceivingGoesOn()
         {
             var log = new ListLog();
-            var messages = Run(new SnmpConfig(), log, (c, s) => Send(c, s, "30050201", V2Trap));
+            var messages = Run(new SnmpConfig(), log, (c, s) => Send(c, s, "30050201", V2Trap), 1);
 
             Assert.Single(messages);
             Assert.Contains("Exception occurred: ", log.All);
