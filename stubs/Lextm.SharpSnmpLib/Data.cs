@@ -164,7 +164,7 @@ namespace Lextm.SharpSnmpLib
     }
 
     /// <summary>Makes the typed data from its BER encoding.</summary>
-    public static class DataFactory
+    internal static class DataFactory
     {
         public static ISnmpData CreateSnmpData(Stream stream)
         {
@@ -341,7 +341,7 @@ namespace Lextm.SharpSnmpLib
         public override string ToString() => ToIPAddress().ToString();
     }
 
-    public sealed class Opaque : ISnmpData
+    internal sealed class Opaque : ISnmpData
     {
         private readonly byte[] raw;
         public Opaque(byte[] raw) { this.raw = raw; }
@@ -351,7 +351,7 @@ namespace Lextm.SharpSnmpLib
     }
 
     /// <summary>NULL and the v2 exception values noSuchObject/noSuchInstance/endOfMibView (no content).</summary>
-    public sealed class Null : ISnmpData
+    internal sealed class Null : ISnmpData
     {
         public Null() : this(SnmpType.Null) { }
         internal Null(SnmpType type) { TypeCode = type; }
@@ -361,7 +361,7 @@ namespace Lextm.SharpSnmpLib
     }
 
     /// <summary>A constructed value (SEQUENCE or PDU): its items.</summary>
-    public sealed class Sequence : ISnmpData
+    internal sealed class Sequence : ISnmpData
     {
         private readonly byte[] content;
 

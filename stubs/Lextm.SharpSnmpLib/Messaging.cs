@@ -378,7 +378,7 @@ namespace Lextm.SharpSnmpLib.Messaging
     {
         private readonly Listener listener;
         private readonly IPEndPoint endpoint;
-        private UdpClient client;
+        private volatile UdpClient client;
 
         public ListenerBinding(Listener listener, IPEndPoint endpoint)
         {
@@ -395,8 +395,9 @@ namespace Lextm.SharpSnmpLib.Messaging
 
         public void Stop()
         {
-            client?.Close();
+            UdpClient closing = client;
             client = null;
+            closing?.Close();
         }
 
         public void SendResponse(byte[] data, IPEndPoint receiver) => client?.Send(data, data.Length, receiver);
@@ -415,7 +416,7 @@ namespace Lextm.SharpSnmpLib.Messaging
                 {
                     continue;
                 }
-                catch (Exception) when (udp.Client == null || !ReferenceEquals(client, udp))
+                catch (Exception) when (!ReferenceEquals(client, udp))
                 {
                     return;
                 }
