@@ -28,7 +28,17 @@ namespace SyslogDomainTest
 
         public void Dispose()
         {
-            RunMain("uninstall");
+            Run("uninstall");
+        }
+
+        // Program.Main puts its I18N in the thread's logical call context; a thread of its own keeps it from later tests.
+        static (int, string, string) Run(params string[] args)
+        {
+            var result = default((int, string, string));
+            var thread = new Thread(() => result = RunMain(args));
+            thread.Start();
+            thread.Join();
+            return result;
         }
 
         static string AppRoot(string service)
@@ -38,7 +48,7 @@ namespace SyslogDomainTest
 
         void Install(params string[] more)
         {
-            var (code, _, error) = RunMain(new[] { "install", "-s", name, "-d", dir, "-w", port.ToString() }.Concat(more).ToArray());
+            var (code, _, error) = Run(new[] { "install", "-s", name, "-d", dir, "-w", port.ToString() }.Concat(more).ToArray());
             Assert.True(code == 0, error);
         }
 
@@ -82,7 +92,7 @@ namespace SyslogDomainTest
             Assert.True(Receives());
 
             var other = SyslogEngineTests.NewFolder();
-            Assert.Equal(0, RunMain("install", "-s", name + "b", "-d", other).Item1);
+            Assert.Equal(0, Run("install", "-s", name + "b", "-d", other).Item1);
             Assert.Equal(other, AppRoot(name + "b"));
             Assert.True(new WindowsServiceManager().ServiceExists(name + "b"));
         }
@@ -90,7 +100,7 @@ namespace SyslogDomainTest
         [Fact]
         public void InstallWithABadPortRegistersNothing()
         {
-            var (code, _, error) = RunMain("install", "-s", name, "-d", dir, "-w", "abc");
+            var (code, _, error) = Run("install", "-s", name, "-d", dir, "-w", "abc");
             Assert.Equal(2, code);
             Assert.Contains("invalid port number", error);
             Assert.Null(AppRoot(name));
@@ -102,7 +112,7 @@ namespace SyslogDomainTest
         {
             Install("-b");
             Assert.True(Receives());
-            Assert.Equal(0, RunMain("pause").Item1);
+            Assert.Equal(0, Run("pause").Item1);
             Assert.True(PortFree());
             Assert.Contains("teardown finished.", File.ReadAllText(Path.Combine(dir, "log", "internal.log")));
         }
@@ -111,7 +121,7 @@ namespace SyslogDomainTest
         public void ResumeStartsTheService()
         {
             Install();
-            Assert.Equal(0, RunMain("resume").Item1);
+            Assert.Equal(0, Run("resume").Item1);
             Assert.True(Receives());
         }
 
@@ -120,7 +130,7 @@ namespace SyslogDomainTest
         {
             Install("-b");
             Assert.True(Receives());
-            Assert.Equal(0, RunMain("uninstall").Item1);
+            Assert.Equal(0, Run("uninstall").Item1);
             Assert.True(PortFree());
             Assert.False(new WindowsServiceManager().ServiceExists(name));
             Assert.Null(AppRoot(name));
