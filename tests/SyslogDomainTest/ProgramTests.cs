@@ -20,7 +20,12 @@ namespace SyslogDomainTest
             Console.SetError(error);
             try
             {
-                return ((int)main.Invoke(null, new object[] { args }), output.ToString(), error.ToString());
+                // Program.Main puts its I18N in the thread's logical call context; a thread of its own keeps it from later tests.
+                var code = 0;
+                var thread = new System.Threading.Thread(() => code = (int)main.Invoke(null, new object[] { args }));
+                thread.Start();
+                thread.Join();
+                return (code, output.ToString(), error.ToString());
             }
             finally
             {

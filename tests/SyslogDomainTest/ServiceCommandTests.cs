@@ -31,15 +31,7 @@ namespace SyslogDomainTest
             Run("uninstall");
         }
 
-        // Program.Main puts its I18N in the thread's logical call context; a thread of its own keeps it from later tests.
-        static (int, string, string) Run(params string[] args)
-        {
-            var result = default((int, string, string));
-            var thread = new Thread(() => result = RunMain(args));
-            thread.Start();
-            thread.Join();
-            return result;
-        }
+        static (int, string, string) Run(params string[] args) => RunMain(args);
 
         static string AppRoot(string service)
         {
