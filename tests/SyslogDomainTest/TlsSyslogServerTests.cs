@@ -3,7 +3,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Net.Security;
 using System.Net.Sockets;
-using System.Reflection;
 using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Threading;
@@ -15,39 +14,39 @@ namespace SyslogDomainTest
 {
     public class TlsSyslogServerTests
     {
-        // A self-signed test certificate made with openssl, in a PKCS#12 file that Mono can read.
-        private static X509Certificate2 MakeCertificate()
+        // A self-signed test certificate made with openssl, put with its key into Mono's machine store
+        // as README says; returns its thumbprint.
+        private static string PutCertificateInStore()
         {
             var folder = SyslogEngineTests.NewFolder();
-            void Run(string args)
+            void Run(string program, string args)
             {
-                using (var p = Process.Start(new ProcessStartInfo("openssl", args) { UseShellExecute = false, RedirectStandardError = true }))
+                var info = new ProcessStartInfo(program, args) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
+                using (var p = Process.Start(info))
                 {
+                    p.StandardOutput.ReadToEnd();
                     p.StandardError.ReadToEnd();
                     p.WaitForExit();
+                    Assert.Equal(0, p.ExitCode);
                 }
             }
-            Run($"req -x509 -newkey rsa:2048 -nodes -subj /CN=localhost -days 1 -keyout {folder}/key.pem -out {folder}/cert.pem");
-            Run($"pkcs12 -export -certpbe PBE-SHA1-3DES -keypbe PBE-SHA1-3DES -macalg sha1 -passout pass:test -inkey {folder}/key.pem -in {folder}/cert.pem -out {folder}/cert.pfx");
-            return new X509Certificate2(Path.Combine(folder, "cert.pfx"), "test");
+            Run("openssl", $"req -x509 -newkey rsa:2048 -nodes -subj /CN=localhost -days 1 -keyout {folder}/key.pem -out {folder}/cert.pem");
+            Run("openssl", $"pkcs12 -export -certpbe PBE-SHA1-3DES -keypbe PBE-SHA1-3DES -macalg sha1 -passout pass:test -inkey {folder}/key.pem -in {folder}/cert.pem -out {folder}/cert.pfx");
+            Run("openssl", $"x509 -in {folder}/cert.pem -outform der -out {folder}/cert.cer");
+            Run("certmgr", $"-add -c -m My {folder}/cert.cer");
+            Run("certmgr", $"-importKey -c -m -p test My {folder}/cert.pfx");
+            return new X509Certificate2(Path.Combine(folder, "cert.cer")).Thumbprint;
         }
 
         [Fact]
         public void TlsFramesArriveAfterTheHandshake()
         {
-            var certificate = MakeCertificate();
-            using (var store = new X509Store("My", StoreLocation.LocalMachine))
-            {
-                store.Open(OpenFlags.ReadWrite);
-                store.Add(certificate);
-            }
+            var thumbprint = PutCertificateInStore();
 
             var received = new BlockingCollectionOfMessages();
             var port = SyslogEngineTests.FreePort();
             var server = new TlsSyslogServer("127.0.0.1", port, 2048, received.Add, CancellationToken.None)
-                .WithServerCertificationParams("My", certificate.Thumbprint.ToLower());
-            // Mono's store keeps no private key with the certificate: give the server the one with its key.
-            typeof(TlsSyslogServer).GetField("certification", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(server, certificate);
+                .WithServerCertificationParams("My", thumbprint.ToLower());
             server.Start();
             try
             {
