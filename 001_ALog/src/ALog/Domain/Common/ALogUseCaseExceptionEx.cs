@@ -18,6 +18,11 @@ namespace ALog.Domain.Common {
         /// ログメッセージ
         /// </summary>
         private ALogMessage aLogMessage;
+
+        /// <summary>
+        /// シリアル化から復元したメッセージ詳細
+        /// </summary>
+        private string messageDetail;
         #endregion
 
         #region Constructor
@@ -26,7 +31,9 @@ namespace ALog.Domain.Common {
         /// </summary>
         /// <param name="info">シリアル化情報</param>
         /// <param name="context">コンテキスト情報</param>
-        public ALogUseCaseExceptionEx(SerializationInfo info, StreamingContext context) : base(info, context) { }
+        public ALogUseCaseExceptionEx(SerializationInfo info, StreamingContext context) : base(info, context) {
+            messageDetail = info.GetString("ALogUseCaseExceptionEx.MessageDetail");
+        }
 
         /// <summary>
         /// コンストラクタです。
@@ -49,8 +56,20 @@ namespace ALog.Domain.Common {
         /// </summary>
         public override string MessageDetailForUser {
             get {
-                return aLogMessage.MessageDetail;
+                return aLogMessage != null ? aLogMessage.MessageDetail : messageDetail;
             }
+        }
+        #endregion
+
+        #region Method
+        /// <summary>
+        /// シリアル化情報を設定します。
+        /// </summary>
+        /// <param name="info">シリアル化情報</param>
+        /// <param name="context">コンテキスト情報</param>
+        public override void GetObjectData(SerializationInfo info, StreamingContext context) {
+            base.GetObjectData(info, context);
+            info.AddValue("ALogUseCaseExceptionEx.MessageDetail", MessageDetailForUser);
         }
         #endregion
     }
