@@ -124,7 +124,7 @@ namespace ALog.Domain.Common
         /// <summary>
         /// パスワード
         /// </summary>
-        [DataMember, XmlIgnore]
+        [IgnoreDataMember, XmlIgnore]
         [TextOptionSchema(Label = AppTextID.パスワード, Flags = OptionFlags.HideChars, Constraint = OptionConstraintType.RequiredShortText)]
         public string Password
         {
@@ -137,7 +137,7 @@ namespace ALog.Domain.Common
         /// <summary>
         /// 暗号化したパスワード（WCFでは暗号化したものを送用するため）
         /// </summary>
-        [IgnoreDataMember]
+        [DataMember]
         public string PasswordEncrypted { get; set; }
 
 
