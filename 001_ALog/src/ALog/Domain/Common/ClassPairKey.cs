@@ -22,8 +22,8 @@ namespace ALog.Domain.Common
 
         bool IEquatable<ClassPairKey<T, U>>.Equals(ClassPairKey<T, U> obj)
         {
-            if (primaryKey != obj.primaryKey) return false;
-            if (secondaryKey != obj.secondaryKey) return false;
+            if (!object.Equals(primaryKey, obj.primaryKey)) return false;
+            if (!object.Equals(secondaryKey, obj.secondaryKey)) return false;
             return true;
         }
 

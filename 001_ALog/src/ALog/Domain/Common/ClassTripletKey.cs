@@ -25,9 +25,9 @@ namespace ALog.Domain.Common
 
         bool IEquatable<ClassTripletKey<T, U, V>>.Equals(ClassTripletKey<T, U, V> obj)
         {
-            if (primaryKey != obj.primaryKey) return false;
-            if (secondaryKey != obj.secondaryKey) return false;
-            if (thirdKey != obj.thirdKey) return false;
+            if (!object.Equals(primaryKey, obj.primaryKey)) return false;
+            if (!object.Equals(secondaryKey, obj.secondaryKey)) return false;
+            if (!object.Equals(thirdKey, obj.thirdKey)) return false;
             return true;
         }
 
