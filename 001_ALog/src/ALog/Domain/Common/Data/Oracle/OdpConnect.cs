@@ -81,9 +81,9 @@ namespace ALog.Domain.Common.Data.Oracle
             }
             catch (Exception e)
             {
-                // A build failure is logged and not rethrown; _con then stays null, Open is
-                // skipped, and the method returns with no connection.
+                // A build failure is logged and rethrown, so no connection is opened.
                 this._mLogger.LogMessage(MessageID.ACV_E_4008, e);
+                throw;
             }
 
             try
@@ -172,8 +172,8 @@ namespace ALog.Domain.Common.Data.Oracle
         {
             if (this._con != null)
             {
-                // Only an open connection is closed and disposed; in any other state the reference
-                // is just cleared, so the next _connect builds a new one.
+                // An open connection is closed and disposed; in any other state it is disposed and
+                // the reference cleared, so the next _connect builds a new one.
                 if (this._con.State == ConnectionState.Open)
                 {
                     try
@@ -189,6 +189,10 @@ namespace ALog.Domain.Common.Data.Oracle
                     {
                         this._con.Dispose();
                     }
+                }
+                else
+                {
+                    this._con.Dispose();
                 }
                 this._con = null;
             }
