@@ -300,12 +300,12 @@ namespace ALog.Domain.Common
                 if ((target.StartDateTime >= StartDateTime) &&
                     (target.StartDateTime <= EndDateTime))
                 {
-                    yield return new DateTimeRange(StartDate.Value, target.StartDate.Value);
+                    yield return new DateTimeRange(StartDateTime.Value, target.StartDateTime.Value);
                 }
                 if ((target.EndDateTime >= StartDateTime) &&
                     (target.EndDateTime <= EndDateTime))
                 {
-                    yield return new DateTimeRange(EndDate.Value, target.EndDate.Value);
+                    yield return new DateTimeRange(target.EndDateTime.Value, EndDateTime.Value);
                 }
 
                 // この文は不要といえば不要だが、switch文に見せる意味でコメントしておく
