@@ -169,6 +169,7 @@ namespace ALog.Domain.Common
                             p.CancelOutputRead();
                             p.CancelErrorRead();
                             p.Kill();
+                            p.WaitForExit();
                             ExitCode = p.ExitCode;
 
                             (OnCancel ?? new ExitHandle(DefaultOnCancel)).Invoke(this);
@@ -176,6 +177,7 @@ namespace ALog.Domain.Common
                         }
                     }
 
+                    p.WaitForExit();
                     p.CancelOutputRead();
                     p.CancelErrorRead();
 
