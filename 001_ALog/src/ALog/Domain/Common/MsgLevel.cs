@@ -29,6 +29,6 @@ namespace ALog.Domain.Common {
         Error = 5,
         
         [ExtraLevelInfo(AppTextID.MsgResultLevel6, AppTextID.MsgLogLevel6)]
-        Fatal = 5
+        Fatal = 6
     }
 }
