@@ -194,7 +194,7 @@ namespace ALog.Domain.Common
                         {
                             Name = info.classType.Name,
                             ExclusiveSelectorValue = info.classType.FullName,
-                            Options = new OptionSchemaToObjectMap(info.classType).ToSchemaList()
+                            Options = new OptionSchemaToObjectMap(info.classType, uowFactory, productKind).ToSchemaList()
                         };
                         listSchema.Options.Add(derivedSchema);
                     }
