@@ -72,7 +72,7 @@ namespace ALog.Domain.Common
                 {
                     yield return new DateTimeRange(
                         new DateTime(date.Year, date.Month, date.Day,
-                            range.StartTime.Hour, range.StartTime.Minute, range.StartTime.Second, 0),
+                            range.StartTime.Hour, range.StartTime.Minute, range.StartTime.Second, range.StartTime.Millisecond),
                         new DateTime(date.Year, date.Month, date.Day,
                             range.EndTime.Hour, range.EndTime.Minute, range.EndTime.Second, range.EndTime.Millisecond));
                 }
