@@ -69,7 +69,11 @@ namespace ALog.Domain.Common.User {
 				if(attr != null && attr.IsEqualName(key)) {
 					var unabbreviate = Nullable.GetUnderlyingType(pi.PropertyType);
 					if(unabbreviate != null) {
-						SetValue(obj, pi, value, unabbreviate);
+						if(string.IsNullOrEmpty(value)) {
+							pi.SetValue(obj, null, null);
+						} else {
+							SetValue(obj, pi, value, unabbreviate);
+						}
 					} else {
 						SetValue(obj, pi, value, pi.PropertyType);
 					}
