@@ -351,10 +351,10 @@ namespace ALog.Domain.Common.User
         }
 
         /// <summary>
-        /// Compares the lists ignoring order: the counts must be equal, and the distinct union must
-        /// have exactly as many items as the first list. For ["a","b"] and ["b","a"], both counts
-        /// are 2 and the union has 2 items, so they match. For ["a","b"] and ["b","c"], the union
-        /// has 3 items, so they differ.
+        /// Compares the lists ignoring order: the counts must be equal, and both lists, once sorted,
+        /// must hold the same items in the same sequence, so repeated ids count. For ["a","b"] and
+        /// ["b","a"], both sort to ["a","b"], so they match. For ["a","b"] and ["b","c"], the sorted
+        /// lists differ, so they differ.
         /// </summary>
         public static bool EqualsGroupIds(List<string> one, List<string> other)
         {
@@ -367,7 +367,8 @@ namespace ALog.Domain.Common.User
                 return false;
             }
 
-            return (one.Count == other.Count) && (one.Union(other).Count() == one.Count);
+            return (one.Count == other.Count) &&
+                one.OrderBy(x => x, StringComparer.Ordinal).SequenceEqual(other.OrderBy(x => x, StringComparer.Ordinal));
         }
 
         public override int GetHashCode()
