@@ -83,7 +83,7 @@ namespace ALog.Domain.Common
         // ReSharper disable once NonReadonlyFieldInGetHashCode
         public override int GetHashCode()
         {
-            return LogName.GetHashCode() ^ EventMapperKey.GetHashCode();
+            return StringComparer.CurrentCultureIgnoreCase.GetHashCode(LogName) ^ EventMapperKey.GetHashCode();
         }
     }
 }
