@@ -67,9 +67,9 @@ namespace ALog.Domain.Common.Utilities.CabinetFile
 
         public override int GetHashCode()
         {
-            // Size is unsigned, so values above Int32.MaxValue are clamped instead of cast:
-            // 3,000,000,000 yields 2,147,483,647 rather than a negative hash.
-            return Size > Int32.MaxValue ? Int32.MaxValue : (int) Size;
+            // Built from Path and Name with the same case-insensitive comparison that Equals uses.
+            return StringComparer.CurrentCultureIgnoreCase.GetHashCode(Path ?? "")
+                ^ StringComparer.CurrentCultureIgnoreCase.GetHashCode(Name ?? "");
         }
         public override bool Equals(object obj)
         {
@@ -86,9 +86,9 @@ namespace ALog.Domain.Common.Utilities.CabinetFile
         public static bool operator ==(TFile a, TFile b)
         {
             // The cast to object keeps this check from calling the operator again. A null left
-            // operand yields false whatever b is.
+            // operand yields true only when b is null as well.
             if ((object) a == null)
-                return false;
+                return (object) b == null;
             return a.Equals(b);
         }
 
