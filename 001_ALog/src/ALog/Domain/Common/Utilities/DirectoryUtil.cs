@@ -39,7 +39,7 @@ namespace ALog.Domain.Common.Utilities
             // for "C:\logs\app.log" it creates "C:\logs" if needed and returns it.
             var directoryPath = Path.GetDirectoryName(filePath);
             if (directoryPath == null) return null;
-            CreateIfNotExists(directoryPath);
+            if (directoryPath.Length > 0) CreateIfNotExists(directoryPath);
             return directoryPath;
         }
 
@@ -191,9 +191,9 @@ namespace ALog.Domain.Common.Utilities
             }
             catch
             {
+                // A failed edit leaves the folder's descriptor as it was: nothing is written back.
+                return;
             }
-            // Any exception raised while modifying the rules is discarded, and the descriptor is
-            // still written back with whatever rules were applied before the failure.
             Directory.SetAccessControl(path, folderInfo);
         }
 
