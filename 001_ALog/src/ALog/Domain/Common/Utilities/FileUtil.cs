@@ -293,11 +293,26 @@ namespace ALog.Domain.Common.Utilities
                     var processes = RestartManagerAPI.EnumerateProcessesUsingFiles(new[] { filePath }).ToList();
                     foreach (var process in processes)
                     {
-                        // Each process becomes its own data entry keyed by its id, e.g.
-                        // "ProcessID1234", and is disposed once recorded.
-                        ex.AddData($"ProcessID{process?.Id}",
-                            $"[Name:{process?.ProcessName}][MainModule:{process?.MainModule?.FileName}]");
-                        process?.Dispose();
+                        try
+                        {
+                            // Each process becomes its own data entry keyed by its id, e.g.
+                            // "ProcessID1234", and is disposed once recorded.
+                            string mainModule;
+                            try
+                            {
+                                mainModule = process?.MainModule?.FileName;
+                            }
+                            catch (Exception)
+                            {
+                                mainModule = null;
+                            }
+                            ex.AddData($"ProcessID{process?.Id}",
+                                $"[Name:{process?.ProcessName}][MainModule:{mainModule}]");
+                        }
+                        finally
+                        {
+                            process?.Dispose();
+                        }
                     }
 
                     // A true result tells the callers that probing the next candidate path is
