@@ -15,8 +15,11 @@ namespace ALog.Domain.Common.Utilities
         public Tout Convert(Tin src)
         {
             Tout dest;
-            if (cache.TryGetValue(src, out dest))
-                return dest;
+            lock (cache)
+            {
+                if (cache.TryGetValue(src, out dest))
+                    return dest;
+            }
 
             lock (cache)
             {
