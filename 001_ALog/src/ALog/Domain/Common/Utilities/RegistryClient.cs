@@ -19,6 +19,10 @@ namespace ALog.Domain.Common.Utilities
         {
             using (RegistryKey thisKey = this.baseKey.OpenSubKey(this.subKeyPath))
             {
+                if (thisKey == null)
+                {
+                    throw new System.ArgumentException(string.Format("Registry key [{0}] is not defined.", this.subKeyPath));
+                }
                 return thisKey.Name;
             }
         }
