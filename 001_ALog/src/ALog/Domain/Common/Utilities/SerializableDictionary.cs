@@ -29,7 +29,7 @@ namespace ALog.Domain.Common.Utilities
 
             while (!(reader.NodeType == XmlNodeType.EndElement))
             {
-                reader.ReadStartElement("Entity");
+                reader.ReadStartElement("KeyValuePair");
                 
                 reader.ReadStartElement("Key");
                 var deserializedKey = (TKey)outerSerializer.Deserialize(reader);
