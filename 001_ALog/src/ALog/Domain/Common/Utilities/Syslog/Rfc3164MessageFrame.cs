@@ -59,7 +59,7 @@ namespace ALog.Domain.Common.Utilities.Syslog
             string msg;
             if (NeedTruncate == false)
             {
-                msg = message;
+                msg = message ?? string.Empty;
             }
             else
             {
@@ -87,7 +87,7 @@ namespace ALog.Domain.Common.Utilities.Syslog
             builder.Append(day);
             builder.Append(@" ");
 
-            var time = source.ToString(@"HH:mm:ss");
+            var time = source.ToString(@"HH:mm:ss", CultureInfo.InvariantCulture);
             builder.Append(time);
             return builder.ToString();
         }
