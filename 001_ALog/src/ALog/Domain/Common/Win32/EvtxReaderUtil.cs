@@ -27,7 +27,7 @@ namespace ALog.Domain.Common.Win32
                             EventLogReadFlag.EVENTLOG_SEEK_READ | EventLogReadFlag.EVENTLOG_FORWARDS_READ,
                             currentRecordNumber,
                             buffer,
-                            (uint)dwMinimumBytesToRead, out readBytes, out dwMinimumBytesToRead))
+                            (uint)buffer.Length, out readBytes, out dwMinimumBytesToRead))
                 {
                     break;
                 }
