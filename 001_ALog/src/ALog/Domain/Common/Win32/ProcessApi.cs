@@ -124,7 +124,10 @@ namespace ALog.Domain.Common.Win32
                 return null;
             }
 
-            return GetParentProcess(process.Handle);
+            using (process)
+            {
+                return GetParentProcess(process.Handle);
+            }
         }
 
         public static Process GetParentProcess(IntPtr handle)
