@@ -41,7 +41,7 @@ namespace ALog
             {
                 get
                 {
-                    switch (range.RangeType)
+                    switch (range?.RangeType)
                     {
                         case EventRecordIDRangeType.InTheMiddle:
                         case EventRecordIDRangeType.WrapRound:
@@ -57,7 +57,7 @@ namespace ALog
             /// ログ検索の起始値．
             /// 検索条件に起始値がない場合は0を返却する
             /// </summary>
-            public ulong StartPosition { get { return range.startPosition; } }
+            public ulong StartPosition { get { return range?.startPosition ?? 0; } }
 
             #region standard methods
             public EventQueryObject()
@@ -223,7 +223,7 @@ namespace ALog
                 StringBuilder result = new StringBuilder();
                 result.Append((isAllAccept) ? "*" : string.Join(" ",debugItem.Select(item=>$"{item.Key}:{item.Value}").ToArray()));
                 result.Append(" ");
-                result.Append($" Range:{this.range.RangeType} {this.range.startPosition}-{this.range.endPosition}");
+                result.Append($" Range:{this.range?.RangeType} {this.range?.startPosition}-{this.range?.endPosition}");
                 return result.ToString();
             }
             #endregion
