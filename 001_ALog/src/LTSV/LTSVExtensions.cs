@@ -31,7 +31,7 @@ namespace LTSV
             {
                 result = value == null ? p : Convert.ChangeType(value, p.GetType());
             }
-            catch (FormatException)
+            catch (Exception ex) when (ex is FormatException || ex is OverflowException)
             {
                 result = p;
             }
@@ -43,20 +43,23 @@ namespace LTSV
             try
             {
                 // Nullable targets such as int? are unwrapped to int because Convert.ChangeType
-                // cannot produce Nullable<T>; a null or unparsable string gives null.
+                // cannot produce Nullable<T>; a null or unparsable string gives the target type's
+                // default (null for a reference or Nullable<T> target).
                 var type = binder.Type.IsGenericType && binder.Type.GetGenericTypeDefinition() == typeof(Nullable<>) ?
                               binder.Type.GetGenericArguments().First() :
                               binder.Type;
-                result = value == null ? null : Convert.ChangeType(value, type);
+                result = value == null ? DefaultFor(binder.Type) : Convert.ChangeType(value, type);
             }
-            catch (FormatException)
+            catch (Exception ex) when (ex is FormatException || ex is OverflowException)
             {
-                result = null;
+                result = DefaultFor(binder.Type);
             }
             return true;
         }
 
         public override string ToString() => value ?? "";
+
+        private static object DefaultFor(Type t) => t.IsValueType ? Activator.CreateInstance(t) : null;
     }
 
     public static class LtsvExtensions
@@ -66,7 +69,7 @@ namespace LTSV
             // A property whose value is null is written as "Name:" with nothing after the colon.
             return string.Join("\t",
                 obj.GetType().GetProperties()
-                    .Where(x => x.CanRead)
+                    .Where(x => x.CanRead && x.GetIndexParameters().Length == 0)
                     .Select(pi => pi.Name + ":" + pi.GetValue(obj)?.ToString()));
         }
     }
