@@ -40,7 +40,7 @@ namespace ALog.Domain.Common.Utilities
         {
             byte[] buffer = new byte[MaxSignatureSize];
 
-            using (FileStream fs = new FileStream(filePath, FileMode.Open))
+            using (FileStream fs = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             {
                 fs.Read(buffer, 0, buffer.Length);
             }
