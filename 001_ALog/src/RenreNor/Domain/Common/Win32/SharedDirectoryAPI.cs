@@ -27,7 +27,7 @@ namespace ALog.Domain.Common.Win32
                                                  int level,
                                                  out IntPtr bufPtr);
 
-        [DllImport("netapi32.dll", SetLastError = true)]
+        [DllImport("netapi32.dll", SetLastError = true, CharSet = CharSet.Unicode)]
         public static extern uint NetShareSetInfo(string servername, string netname, uint level, IntPtr buffer, out uint parm_err);
 
         //지정된 경로에 공유 생성
@@ -132,6 +132,7 @@ namespace ALog.Domain.Common.Win32
 
                 var serverUncName = PathUtil.GetUncServerName(serverName);
                 int returnCode = NetShareAdd(serverUncName, 502, buffPtr.DangerousGetHandle(), IntPtr.Zero);
+                Marshal.DestroyStructure(buffPtr.DangerousGetHandle(), typeof(SHARE_INFO_502));
 
                 // ERROR_ALREADY_SHARED:2118
                 if (returnCode != 0 && returnCode != 2118)
