@@ -156,7 +156,7 @@ namespace ALog.UI.ComputeEngineHost.SubCommands
 
         private static string CreateUsageString(PropertyInfo member, string longName, char? shortName, string option, bool required)
         {
-            if (string.IsNullOrEmpty(longName) && shortName != null)
+            if (string.IsNullOrEmpty(longName) && shortName == null)
             {
                 return null;
             }
