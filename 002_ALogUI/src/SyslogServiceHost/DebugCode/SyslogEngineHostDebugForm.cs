@@ -180,9 +180,14 @@ namespace ALog.UI.SyslogServiceHost.DebugCode
             if (syslogEngine != null)
             {
                 // Setup runs on the pool. The continuation has no options, so it runs on the UI
-                // thread however Setup ends, and t is never inspected.
+                // thread however Setup ends, and a failed Setup is reported and leaves the tabs disabled.
                 Task.Run(() => syslogEngine.Setup()).ContinueWith(t =>
                 {
+                    if (t.IsFaulted)
+                    {
+                        AppendLineToLogOutputAreaWithTime("Setup failed: " + t.Exception.GetBaseException().Message);
+                        return;
+                    }
                     InitializeCombo(combo_WatchDogs, syslogEngine.DogHouse.EnumerateDogs(), wd => wd.Name);
                     tab_Debug.Enabled = true;
                 }, uiScheduler);
@@ -197,10 +202,23 @@ namespace ALog.UI.SyslogServiceHost.DebugCode
             // order is what lets a Close passed as afterStopAction succeed.
             Task.Factory.StartNew(() =>
             {
-                syslogEngine.TearDown("DebugForm close", 180000);
-                Trace.Listeners.Remove(MyListenerName);
-                isFinalized = true;
-            }).ContinueWith(t => afterStopAction(), uiScheduler);
+                try
+                {
+                    syslogEngine.TearDown("DebugForm close", 180000);
+                }
+                finally
+                {
+                    Trace.Listeners.Remove(MyListenerName);
+                    isFinalized = true;
+                }
+            }).ContinueWith(t =>
+            {
+                if (t.IsFaulted)
+                {
+                    AppendLineToLogOutputAreaWithTime("TearDown failed: " + t.Exception.GetBaseException().Message);
+                }
+                afterStopAction();
+            }, uiScheduler);
         }
 
         private void ListenTraceMessage()
@@ -383,7 +401,6 @@ namespace ALog.UI.SyslogServiceHost.DebugCode
                 {
                     InternalLog.InitializeLoggersThreadStatus(null, true, "debug-user", "debug-server", "debug-serverType", 0L,
                         new UnitOfWorkFactory(iso => new NullUnitOfWork()));
-                    InternalLog.GetLogger().LogMessage((MessageID)130003L, new object[] { "test", "test error" });
                     InternalLog.GetLogger().LogMessage((MessageID)130003L, new object[] { "test", "test error" });
                 });
             });
