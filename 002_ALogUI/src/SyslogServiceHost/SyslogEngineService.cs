@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Reflection;
 using System.ServiceProcess;
 using System.Threading.Tasks;
@@ -50,10 +51,18 @@ namespace ALog.UI.SyslogServiceHost
         protected override void OnStart(string[] args)
         {
             // RUN THE SETUP IN ANOTHER THREAD
-            Task.Run(() =>
+            Task setupTask = Task.Run(() =>
             {
                 OnStartInner();
-            }).Wait(15000); // Give it 15 seconds to start
+            });
+            if (!setupTask.Wait(15000)) // Give it 15 seconds to start
+            {
+                setupTask.ContinueWith(t =>
+                {
+                    EventLog.WriteEntry(t.Exception.ToString(), EventLogEntryType.Error);
+                    Stop();
+                }, TaskContinuationOptions.OnlyOnFaulted);
+            }
 
         }
 
