@@ -110,8 +110,11 @@ namespace ALog.Infrastructure.DataProvider.Foundation.Groonga
                         RecordBatch recordBatch = arrowStreamReaderForFooter.ReadNextRecordBatch();
                         while (recordBatch != null)
                         {
-                            endAction?.Invoke();
-                            isEndActionExecuted = true;
+                            if (!isEndActionExecuted)
+                            {
+                                endAction?.Invoke();
+                                isEndActionExecuted = true;
+                            }
                             yield return new GroongaRecordBatch(recordBatch, true);
                             recordBatch = arrowStreamReaderForFooter.ReadNextRecordBatch();
                         }
