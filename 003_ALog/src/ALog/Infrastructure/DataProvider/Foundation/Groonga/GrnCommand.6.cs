@@ -31,7 +31,7 @@ namespace ALog.Infrastructure.DataProvider.Foundation.Groonga
             {
                 throw new Exception($"{rtnData[0][3]}: {methodName}");
             }
-            return Convert.ToBoolean(rtnData[0][1].ToString());
+            return Convert.ToBoolean(rtnData[1].ToString());
         }
         /// <summary>
         /// 返回DataReader的规定实体
@@ -90,7 +90,7 @@ namespace ALog.Infrastructure.DataProvider.Foundation.Groonga
         {
             bool r;
             IInternalLog logger = InternalLog.GetLogger();
-            int cacheLimit = 100;
+            int? cacheLimit = null;
             void logErr(IInternalLog log, Exception ex)
             {
                 log.Info("SafeUnmap Error:");
@@ -118,7 +118,10 @@ namespace ALog.Infrastructure.DataProvider.Foundation.Groonga
                 #region 最终处理
                 try
                 {
-                    SetCacheLimit(cacheLimit);
+                    if (cacheLimit.HasValue)
+                    {
+                        SetCacheLimit(cacheLimit.Value);
+                    }
                 }
                 catch (Exception ex)
                 {
