@@ -40,6 +40,7 @@ namespace ALog.Infrastructure.DataProvider.Foundation.Groonga
         public GrnDataReaderController(string command, Dictionary<string, string> param, IEnumerable<GroongaRecordBatch> rtnData)
         {
             NormalDataReader = new GrnNormalDataReader(command, rtnData);
+            DrillDownDataReaders = new Dictionary<string, GrnDrillDownDataReader>();
         }
 
         int GetReturnCode(dynamic rtnData)
