@@ -91,7 +91,7 @@ namespace ALog.Infrastructure.DataProvider.Foundation.Groonga
                     }
 
                     // 終了時刻がすでに存在しているなら抜ける
-                    if (leastTime < TimeUtil.Now() && leastTime.AddSeconds(TimeWaitSeconds) > TimeUtil.Now())
+                    if (leastTime <= TimeUtil.Now() && leastTime.AddSeconds(TimeWaitSeconds) > TimeUtil.Now())
                     {
                         break;
                     }
