@@ -43,17 +43,21 @@ namespace ALog.Infrastructure.DataProvider.Foundation
                     if (dataContext == null)
                     {
                         txMeasure = Stopwatch.StartNew();
+                        TContext context = default(TContext);
                         try
                         {
-                            dataContext = CreateDataContext();
-                            dataContext.Open(ConnectionInfo, IsolationLv, this);
+                            context = CreateDataContext();
+                            context.Open(ConnectionInfo, IsolationLv, this);
+                            dataContext = context;
                         }
                         catch (OperationCanceledException)
                         {
+                            context?.Dispose();
                             throw;
                         }
                         catch (Exception e)
                         {
+                            context?.Dispose();
                             e.AddData("Elapsed(sec)", txMeasure.Elapsed.TotalSeconds.ToString("N3"));
                             e.AddData("DataSource", ConnectionInfo.ToString());
                             e.AddData("IsoLv", IsolationLv);
