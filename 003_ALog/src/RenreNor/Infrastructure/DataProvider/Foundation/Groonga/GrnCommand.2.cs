@@ -34,10 +34,10 @@ namespace ALog.Infrastructure.DataProvider.Foundation.Groonga
             }
 
             // タイムアウト時間を書き込み。
-            param.Add("request_id", GetRequestId());
-            param.Add(PARAMETER_NAME_OF_REQUEST_TIMEOUT, TIMEOUT_SECONDS_FOR_LONG_QUERY.ToString());
-            param.Add("lock_table", "yes");
-            param.Add("input_type", "apache-arrow");
+            param["request_id"] = GetRequestId();
+            param[PARAMETER_NAME_OF_REQUEST_TIMEOUT] = TIMEOUT_SECONDS_FOR_LONG_QUERY.ToString();
+            param["lock_table"] = "yes";
+            param["input_type"] = "apache-arrow";
             var paramString = ConvertParam(param);
 
             // groongaサーバにパラメータ送る。

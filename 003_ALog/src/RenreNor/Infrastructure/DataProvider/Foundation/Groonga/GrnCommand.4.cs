@@ -81,8 +81,8 @@ namespace ALog.Infrastructure.DataProvider.Foundation.Groonga
         public bool ColumnCreate(Dictionary<string, string> param)
         {
             //パラメータを作る
-            param.Add("request_id", GetRequestId());
-            param.Add(PARAMETER_NAME_OF_REQUEST_TIMEOUT, TIMEOUT_SECONDS_FOR_LONG_QUERY.ToString());
+            param["request_id"] = GetRequestId();
+            param[PARAMETER_NAME_OF_REQUEST_TIMEOUT] = TIMEOUT_SECONDS_FOR_LONG_QUERY.ToString();
             string convertedParams = ConvertParam(param);
 
             var res = AccessServer("column_create", convertedParams, TIMEOUT_MILLISECONDS_FOR_LONG_QUERY);

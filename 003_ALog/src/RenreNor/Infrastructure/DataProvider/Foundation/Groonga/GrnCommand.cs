@@ -148,9 +148,9 @@ namespace ALog.Infrastructure.DataProvider.Foundation.Groonga
             }
             #endregion
 
-            param.Add("request_id", GetRequestId());
-            param.Add(PARAMETER_NAME_OF_REQUEST_TIMEOUT, TIMEOUT_SECONDS_FOR_LONG_QUERY.ToString());
-            param.Add("lock_table", "yes");
+            param["request_id"] = GetRequestId();
+            param[PARAMETER_NAME_OF_REQUEST_TIMEOUT] = TIMEOUT_SECONDS_FOR_LONG_QUERY.ToString();
+            param["lock_table"] = "yes";
 
             var data = ConvertParam(param);
 
