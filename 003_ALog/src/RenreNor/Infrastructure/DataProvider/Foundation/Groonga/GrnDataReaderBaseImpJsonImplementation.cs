@@ -115,6 +115,7 @@ namespace ALog.Infrastructure.DataProvider.Foundation.Groonga
 
             if (_countOfRecordsActuallyTaken == 0)
             {
+                _field = new List<KeyValuePair<string, GroongaField>>();
                 return;
             }
 
