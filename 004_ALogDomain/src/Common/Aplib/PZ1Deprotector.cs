@@ -115,7 +115,8 @@ namespace ALog.Domain.Common.Aplib
                 }
                 var result = ExtractFilesWithVerification(entryPackDict, outDirPath, beginningTarget, lastAddedComputerSid);
                 // PZ1を解凍した結果、別の端末による pz1 が含まれていた場合、警告を報告する	
-                if (exParam.VerifiesLastModifiedInThisComputer && lastAddedComputerSid != thisComputerSid)
+                bool extractionSucceeded = result.ResultCode == new PZ1Result().ResultCode || result.ResultCode == 216;
+                if (extractionSucceeded && exParam.VerifiesLastModifiedInThisComputer && lastAddedComputerSid != thisComputerSid)
                 {
                     // この警告を受け取った処理は、ファイルが展開されている場合は、常に展開された各ファイルの最終更新日時をこのPCに有ったものに変更する必要がある
                     return result.SetResultCode(215); // (W0215 Modified in other computer)
