@@ -2,7 +2,7 @@
  * Creates temporary files and scratch folders under random names in a given folder, drawing new
  * names until one is free and failing after 1001 collisions. Each instance owns one scratch folder
  * and deletes it with its contents on Dispose or in the finalizer. Deletion errors are rethrown
- * unless the constructor allowed giving up.
+ * from Dispose unless the constructor allowed giving up.
  */
 using System;
 using System.IO;
@@ -88,8 +88,8 @@ namespace ALog.Domain.Common.Aplib.Utils
 				}
 				catch
 				{
-					// Swallows any deletion error only when AllowsToGiveUpSweeping is true.
-					if (!AllowsToGiveUpSweeping) throw;
+					// Swallows any deletion error in the finalizer, or when AllowsToGiveUpSweeping is true.
+					if (disposing && !AllowsToGiveUpSweeping) throw;
 				}
 			}
 		}
