@@ -212,7 +212,7 @@ namespace ALog.Domain.Common.FtpRequest
             {
                 using (Stream st = response.GetResponseStream())
                 {
-                    using (FileStream fs = Utilities.FileUtil.Open(localPath, FileMode.OpenOrCreate, FileAccess.Write, FileShare.None))
+                    using (FileStream fs = Utilities.FileUtil.Open(localPath, FileMode.Create, FileAccess.Write, FileShare.None))
                     {
                         int len = 0;
                         do
@@ -290,6 +290,8 @@ namespace ALog.Domain.Common.FtpRequest
                     int count = 0;
                     byte[] transBuf = new byte[mStreamSize];
                     Encoding enc = Encoding.GetEncoding("UTF-8");
+                    Decoder dec = enc.GetDecoder();
+                    char[] charBuf = new char[enc.GetMaxCharCount(transBuf.Length)];
                     Stopwatch sw = new Stopwatch();
                     if (LimitFunc)
                     {
@@ -298,11 +300,11 @@ namespace ALog.Domain.Common.FtpRequest
                     do
                     {
                         count = st.Read(transBuf, 0, transBuf.Length);
-                        work += enc.GetString(transBuf, 0, count);
+                        work += new string(charBuf, 0, dec.GetChars(transBuf, 0, count, charBuf, 0));
                         if (LimitFunc)
                         {
                             // タイムアウト
-                            if (sw.Elapsed.Seconds > mFtpTimeout)
+                            if (sw.Elapsed.TotalSeconds > mFtpTimeout)
                             {
                                 break;
                             }
@@ -339,7 +341,7 @@ namespace ALog.Domain.Common.FtpRequest
                         directory.nodetype = NODETYPE.FILE;
                     else if (kind == "d")
                         directory.nodetype = NODETYPE.DIR;
-                    else if (kind == "|")
+                    else if (kind == "l")
                         directory.nodetype = NODETYPE.SYMLINK;
                     else
                     {
