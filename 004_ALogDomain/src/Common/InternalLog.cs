@@ -176,7 +176,13 @@ namespace ALog.Domain.Common
             {
                 NLog.LogManager.ConfigurationReloaded += (sender, e) =>
                 {
-                    AddDebugLogger(false);
+                    var rc = NLog.LogManager.Configuration;
+                    rc.AddTarget("ALogDebugMemoryTarget", t);
+                    DebugRule = new LoggingRule("*", LogLevel.Off, t);
+                    UpdateDebugLoggerStatus(true, true, true, true, true, true);
+                    rc.LoggingRules.Insert(0, DebugRule);
+                    NLog.LogManager.Configuration = rc;
+                    NLog.LogManager.ReconfigExistingLoggers();
                 };
             }
 
