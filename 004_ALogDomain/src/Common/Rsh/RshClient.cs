@@ -163,7 +163,7 @@ namespace ALog.Domain.Common.Rsh
             localMachineUserParameter = config.RemoteUserAccount;
             this.config.RemoteUserAccount = config.RemoteUserAccount;
             this.config.RemoteUserPassword = config.RemoteUserPassword;
-            this.config.LocalPort = ((config.LocalPort >= DEFAULT_REMOTE_PORT && config.LocalPort <= 1023) || (config.LocalPort >= 49151 && config.LocalPort <= 65535)) ? config.LocalPort : 1023;
+            this.config.LocalPort = ((config.LocalPort > DEFAULT_REMOTE_PORT && config.LocalPort <= 1023) || (config.LocalPort > 49151 && config.LocalPort <= 65535)) ? config.LocalPort : 1023;
         }
 
         /// <summary>
@@ -210,6 +210,11 @@ namespace ALog.Domain.Common.Rsh
             TcpListener errorPortListener = null;
 
             ReceiveMessages = new List<string>();
+            isErrorPortReceived = false;
+            lock (this)
+            {
+                errorMessages.Clear();
+            }
 
             logger.Info("Run rsh command: {0}", command);
 
@@ -406,7 +411,7 @@ namespace ALog.Domain.Common.Rsh
             string errorListenerPort = errorListenerPortNo.ToString("#");
 
             // タイムアウト時はSocketExceptionが発生する。※この場合は異常扱い
-            socket.ReceiveTimeout = (COMMAND_TIMEOUT * 1000);
+            socket.ReceiveTimeout = COMMAND_TIMEOUT;
 
             try
             {
