@@ -46,7 +46,7 @@ namespace ALog.Domain.Common
         /// DataContractSerizerが解釈できないEnumのため文字列として扱っている。
         /// </remarks>
         [DataMember(Name = "MessageID")]
-        public string MessageIDToDisplay { get { return this.MessageID.ToString(); } }
+        public string MessageIDToDisplay { get { return this.MessageID.ToString(); } private set { } }
 
 
         /// <summary>
@@ -68,7 +68,7 @@ namespace ALog.Domain.Common
         /// ソリューション
         /// </summary>
         [DataMember]
-        public string Solution { get { return MessageID.ToSolution(); } }
+        public string Solution { get { return MessageID.ToSolution(); } private set { } }
 
         /// <summary>
         /// ログソースを無効化するメソッド
