@@ -25,7 +25,7 @@ namespace ALog.Domain.Common
         {
             get
             {
-                return MaxLength < ContentBody.Length ? ContentBody.Substring(0, MaxLength) : ContentBody;
+                return MaxLength > 0 && MaxLength < ContentBody.Length ? ContentBody.Substring(0, MaxLength) : ContentBody;
             }
             set
             {
@@ -34,7 +34,7 @@ namespace ALog.Domain.Common
         }
 
         [DataMember]
-        private int ContentLength { get { return ContentBody.Length; } }
+        private int ContentLength { get { return ContentBody.Length; } set { } }
 
         /// <summary>
         /// SharePointへのアップロード後、
@@ -49,7 +49,7 @@ namespace ALog.Domain.Common
         {
             get
             {
-                return MaxLength < DetailBody.Length ? DetailBody.Substring(0, MaxLength) : DetailBody;
+                return MaxLength > 0 && MaxLength < DetailBody.Length ? DetailBody.Substring(0, MaxLength) : DetailBody;
             }
             set
             {
@@ -58,7 +58,7 @@ namespace ALog.Domain.Common
         }
 
         [DataMember]
-        private int DetailLength { get { return DetailBody.Length; } }
+        private int DetailLength { get { return DetailBody.Length; } set { } }
 
         public SystemLogEntityLimited(SystemLogEntity entity, int maxLength = 0)
         {
