@@ -231,7 +231,7 @@ namespace ALog.Domain.LogTargets.Common.Collector
                             ExportArchivedLog(winEvtLog, _taskId, _targetServerId, outputDir,
                                 _previousStatus, _currentSession, out outPath);
 
-                            if (outPath != NullExportedEventLog.GetInstance())
+                            if (outPath != NullExportedEventLog.GetInstance() && FileUtil.Exists(outPath.FileName))
                             {
                                 ExportedFiles.Add(outPath.FileName);
                                 logger.Info(
@@ -333,7 +333,10 @@ namespace ALog.Domain.LogTargets.Common.Collector
                     ExportArchivedLog(winEvtLog, _taskId, _targetServerId, outputDir, _previousStatus,
                         _currentSession, out exported);
                     CurrentStatus.AddReadFile(winEvtLog.LocalPath);
-                    ExportedFiles.Add(exported.FileName);
+                    if (!string.IsNullOrEmpty(exported.FileName) && FileUtil.Exists(exported.FileName))
+                    {
+                        ExportedFiles.Add(exported.FileName);
+                    }
                     logger.Info("Archived raw log was collected. " + winEvtLog.AccessPath + " >> " +
                                 exported.FileName + " " + winEvtLog.ToPositionString());
                 }
