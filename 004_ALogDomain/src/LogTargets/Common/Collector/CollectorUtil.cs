@@ -179,6 +179,10 @@ namespace ALog.Domain.LogTargets.Common.Collector
 
         private static bool GuidTryParse(string taskId, out Guid inGuid)
         {
+            if (taskId == null) {
+                inGuid = Guid.Empty;
+                return false;
+            }
             try {
                 inGuid = new Guid(taskId);
                 return true;
