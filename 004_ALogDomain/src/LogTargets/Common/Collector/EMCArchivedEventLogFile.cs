@@ -32,9 +32,11 @@ namespace ALog.Domain.LogTargets.Common.Collector
                     EventRecord current = first, next;
                     while ((next = elogReader.ReadEvent()) != null)
                     {
+                        current.Dispose();
                         current = next;
                     }
                     End = new EventLogCursol(current.TimeCreated ?? EventLogCursol.InvalidDateTime, (ulong)(current.RecordId ?? 0));
+                    current.Dispose();
                 }
 
                 return true;
