@@ -103,8 +103,8 @@ namespace ALog.Domain.LogTargets.Common.Collector
         {
             HeaderDirty = 0x0001,
             HeaderWrapped = 0x0002,
-            LogFullWritten = 0x0003,
-            ArchiveSet = 0x0004,
+            LogFullWritten = 0x0004,
+            ArchiveSet = 0x0008,
         }
 
         public void Read(String path)
@@ -123,9 +123,9 @@ namespace ALog.Domain.LogTargets.Common.Collector
                 {
                     // 読み込み先へシーク
                     Int32 recSize = reader.ReadInt32() - 4;
-                    Int64 bodyPos = reader.BaseStream.Seek(recSize, SeekOrigin.Current);
+                    Byte[] bodyBytes = reader.ReadBytes(recSize);
 
-                    GCHandle gcHandle2 = GCHandle.Alloc(bodyPos, GCHandleType.Pinned);
+                    GCHandle gcHandle2 = GCHandle.Alloc(bodyBytes, GCHandleType.Pinned);
                     LastReadBody = (EVENTLOGRECORD)Marshal.PtrToStructure(gcHandle2.AddrOfPinnedObject(), typeof(EVENTLOGRECORD));
                     gcHandle2.Free();
                 }
