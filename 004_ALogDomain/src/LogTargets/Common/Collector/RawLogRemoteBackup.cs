@@ -68,7 +68,7 @@ namespace ALog.Domain.LogTargets.Common.Collector
                     var baseName = Path.GetFileName(inputDir);
                     var destDir = Path.Combine(this.backupFolder, baseName);
                     LoggedIO.CheckAndCreateDirectory(destDir);
-                    foreach (var encodedFile in EnumerateFiles(inputDir, this.defaultFileExtension))
+                    foreach (var encodedFile in EnumerateFiles(inputDir, this.targetExtension))
                     {
                         var fileName = Path.GetFileName(encodedFile);
 
@@ -116,7 +116,7 @@ namespace ALog.Domain.LogTargets.Common.Collector
         {
             try
             {
-                return DirectoryUtil.GetFiles(targetDir, "*.zip", SearchOption.AllDirectories);
+                return DirectoryUtil.GetFiles(targetDir, extension, SearchOption.AllDirectories);
             }
             catch(Exception ex)
             {
