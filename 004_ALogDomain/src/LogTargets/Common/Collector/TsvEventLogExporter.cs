@@ -36,6 +36,7 @@ namespace ALog.Domain.LogTargets.Common.Collector
             EventLogCursol startBuffer = EventLogCursol.NullCursol;
             EventLogCursol endBuffer = EventLogCursol.NullCursol;
             ulong count = 0;
+            string lastExportedXml = string.Empty;
 
             EvtxLogHandle session = param.Session != null ? param.Session.Handle : EvtxLogHandle.Zero;
             using (new StopWatchUtil(logger, "call EventExportLog()")) {
@@ -75,13 +76,14 @@ namespace ALog.Domain.LogTargets.Common.Collector
                                     if (!startBuffer.IsValid()) {
                                         startBuffer = new EventLogCursol(xmlbuffer.ToString());
                                     }
+                                    lastExportedXml = xmlbuffer.ToString();
                                     sh.Close();
                                     count++;
                                 }
                             }
 
                             if (count != 0) {
-                                endBuffer = new EventLogCursol(xmlbuffer.ToString());
+                                endBuffer = new EventLogCursol(lastExportedXml);
                             }
 
                             int lastwin32error = Marshal.GetLastWin32Error();
