@@ -73,7 +73,7 @@ namespace ALog.Domain.LogTargets.Common.Collector {
                 LastPosition = lastPosition,
                 LogName = setting.LogName
             };
-            return setting.Expoter.Export(param, out exportedEventLog);
+            return this.exporter.Export(param, out exportedEventLog);
         }
 
         public string ToPositionString() {
