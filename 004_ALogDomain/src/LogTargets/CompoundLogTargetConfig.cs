@@ -113,6 +113,8 @@ namespace ALog.Domain.LogTargets
             ctconfig.Version = Version;
             ctconfig.ManagerServerID = ManagerServerID;
             ctconfig.ConnectStatus = ConnectStatus;
+            ctconfig.ShareFolderNameToCreate = ShareFolderNameToCreate;
+            ctconfig.SqlWorkDBConnectionConfig = SqlWorkDBConnectionConfig;
 
             return ctconfig;
         }
@@ -203,7 +205,7 @@ namespace ALog.Domain.LogTargets
         {
             //リモートホスト名のコレクションが空または、1つだけの状態はこのメソッドの呼び出しには相応しくない。
             //最低**2ホスト名が登録されている状況**を期待している
-            if (Server.NameCollection == null || Server.NameCollection.Count == 1 )
+            if (Server.NameCollection == null || Server.NameCollection.Count <= 1 )
             {
                 yield return this;
                 yield break;
