@@ -131,7 +131,7 @@ namespace ALog.Domain.LogTargets
                     {
                         vectorValue = ObjectToOptions(p, val, "Get", "get_Length", bindingFlags);
                     }
-                    else if (p.PropertyType.IsGenericType)
+                    else if (p.PropertyType.IsGenericType && Nullable.GetUnderlyingType(p.PropertyType) == null)
                     {
                         vectorValue = ObjectToOptions(p, val, "get_Item", "get_Count", bindingFlags);
                     }
@@ -223,6 +223,11 @@ namespace ALog.Domain.LogTargets
             for (int i = 0; i < count; ++i)
             {
                 var v2 = getItemMethod.Invoke(val, new object[] { i });
+                if (v2 == null)
+                {
+                    options.Add(new Option() { Name = propInfo.Name, VectorValue = null });
+                    continue;
+                }
                 var t2 = v2.GetType();
 
                 if (t2.Namespace == "System" || t2.IsEnum)
@@ -231,7 +236,8 @@ namespace ALog.Domain.LogTargets
                 }
                 else
                 {
-                    options.Add(new Option() { Name = propInfo.Name, VectorValue = ToBaseObjectOptions(v2, bindingFlags, true)});
+                    var elemType = propInfo.PropertyType.IsArray ? propInfo.PropertyType.GetElementType() : propInfo.PropertyType.GetGenericArguments()[0];
+                    options.Add(new Option() { Name = propInfo.Name, VectorValue = ToBaseObjectOptions(v2, bindingFlags, true), Type = elemType != t2 ? t2.FullName : null });
                 }
 
             }
@@ -263,7 +269,9 @@ namespace ALog.Domain.LogTargets
                 }
                 else if (subopt.VectorValue != null)
                 {
-                    targetObj = ToDerivedObject(argumentType, subopt.VectorValue, bindingFlags);
+                    var dm = SingletoneBase<DerivedClassManager>.GetInstance();
+                    var elemType = string.IsNullOrEmpty(subopt.Type) ? argumentType : dm.GetLoadedTypesByFullName(argumentType, subopt.Type);
+                    targetObj = ToDerivedObject(elemType, subopt.VectorValue, bindingFlags);
                 }
 
                 addMethod.Invoke(instance, new object[] { targetObj });
@@ -294,7 +302,7 @@ namespace ALog.Domain.LogTargets
                 }
                 else if (t.Namespace == "System")
                 {
-                    tobj = Convert.ChangeType(tobjstr, t);
+                    tobj = typeof(IConvertible).IsAssignableFrom(t) ? Convert.ChangeType(tobjstr, t) : TypeDescriptor.GetConverter(t).ConvertFromString(tobjstr);
                 }
 
                 return tobj;
@@ -389,7 +397,9 @@ namespace ALog.Domain.LogTargets
                     }
                     else
                     {
-                        param = ToDerivedObject(elementType, optionList[i].VectorValue, bindingFlags);
+                        var dm = SingletoneBase<DerivedClassManager>.GetInstance();
+                        var elemType = string.IsNullOrEmpty(optionList[i].Type) ? elementType : dm.GetLoadedTypesByFullName(elementType, optionList[i].Type);
+                        param = ToDerivedObject(elemType, optionList[i].VectorValue, bindingFlags);
                     }
                 }
 
