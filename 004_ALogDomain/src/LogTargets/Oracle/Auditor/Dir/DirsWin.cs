@@ -79,6 +79,7 @@ namespace ALog.Domain.LogTargets.Oracle.Auditor.Dir
                         catch (Exception exception)
                         {
                             errorList.Add(exception.Message + ":" + path);
+                            retVal = false;
                         }
                     }
                     bool subFolderResult = true;
@@ -89,7 +90,10 @@ namespace ALog.Domain.LogTargets.Oracle.Auditor.Dir
                     }, TimeSpan.FromMilliseconds(500), 20);
                     foreach (var directory in directories)
                     {
-                        subFolderResult = Delete(directory, force, ref errorList);
+                        if (!Delete(directory, force, ref errorList))
+                        {
+                            subFolderResult = false;
+                        }
                     }
                     if (!subFolderResult)
                     {
@@ -100,6 +104,7 @@ namespace ALog.Domain.LogTargets.Oracle.Auditor.Dir
             catch (Exception except)
             {
                 errorList.Add(except.Message + ":" + path);
+                retVal = false;
             }
             return retVal;
         }
@@ -127,9 +132,12 @@ namespace ALog.Domain.LogTargets.Oracle.Auditor.Dir
             {
                 if (Icount == folderList.Count) //採取済み対象の場合は、一旦削除してから作成
                 {
-                    if (Directory.Exists(path))
+                    if (Directory.Exists(folder))
                     {
-                        DirsWinSt.Delete(folder, true, ref errorList);
+                        if (!DirsWinSt.Delete(folder, true, ref errorList))
+                        {
+                            return false;
+                        }
                     }
                 }
                 isSucceeded = DirsWinSt.Create(folder);
@@ -148,7 +156,7 @@ namespace ALog.Domain.LogTargets.Oracle.Auditor.Dir
             {
                 try
                 {
-                    Directory.Delete(path, true);
+                    Directory.Delete(path, force);
                 }
                 catch
                 {
