@@ -706,6 +706,11 @@ namespace ALog.Domain.LogTargets.Oracle.Auditor.Execute
                             break;  // 監査設定を抜ける
                         }
                     }
+                    else
+                    {
+                        result = false;
+                        break;  // 監査設定を抜ける
+                    }
 
                 }
                 queryNum = queryNum + 1;
