@@ -47,7 +47,10 @@ namespace ALog.Domain.LogTargets.Oracle.Auditor.Execute
                     throw new ALogUseCaseException(ALog.Domain.Common.MessageID.ACV_E_4015);
                 }
 
-                GetInfo(mParam.IsCDB, mParam.DbName, ref tb);
+                if (!GetInfo(mParam.IsCDB, mParam.DbName, ref tb))
+                {
+                    throw new InvalidOperationException("GetInfo failed. A required value could not be retrieved.");
+                }
 
                 mParam.mLogger.Info("GetInfo successful. ");
             }
