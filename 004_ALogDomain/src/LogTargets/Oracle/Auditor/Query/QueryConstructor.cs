@@ -196,7 +196,7 @@ namespace ALog.Domain.LogTargets.Oracle.Auditor.Query
                         if (matched == false)
                         {
                             mParam.mLogger.LogMessage(MessageID.M024, schemaName);
-                            break;
+                            continue;
                         }
 
 
