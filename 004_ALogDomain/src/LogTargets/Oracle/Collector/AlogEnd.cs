@@ -107,6 +107,8 @@ namespace ALog.Domain.LogTargets.Oracle.Collector
                 return; 
             }
 
+            bool tempDirExisted = System.IO.Directory.Exists(mParam.TempDir);
+
             //Delete the Temp folder.
             DirectoryUtil.DeleteIfExists(mParam.TempDir, true);
 
@@ -153,7 +155,7 @@ namespace ALog.Domain.LogTargets.Oracle.Collector
 
                 //Rn file delete of SES file (final log collection file, not deleted due to processing down)
                 malog_ftp.FtpRemoveByExtention_OnGUID("[SES]", ".rn");
-                if (System.IO.Directory.Exists(mParam.TempDir))
+                if (tempDirExisted)
                 {
                     malog_ftp.FtpRemoveByExtention(null, ".rn");
                 }
@@ -178,7 +180,7 @@ namespace ALog.Domain.LogTargets.Oracle.Collector
 
                 //Rn file delete of SES file (final log collection file, not deleted due to processing down)
                 malog_filecntl.RemoveByExtention(mParam.InDir + "\\[SES]", ".rn", ref dellist);
-                if (System.IO.Directory.Exists(mParam.TempDir))
+                if (tempDirExisted)
                 {
                     malog_filecntl.RemoveByExtention(mParam.InDir, ".rn", ref dellist);
                 }
