@@ -44,7 +44,13 @@ namespace ALog.Domain.LogTargets.Oracle.Collector
             //set start position of file
             if (string.IsNullOrEmpty(seekitem.spid))
             {
-                vll_startpos = mXmlEnc.GetByteCount(head.Substring(0, head.IndexOf("<AuditRecord>", StringComparison.Ordinal)));
+                int vli_recpos = head.IndexOf("<AuditRecord>", StringComparison.Ordinal);
+                //No audit record written yet, process on a later pass
+                if (vli_recpos < 0)
+                {
+                    return;
+                }
+                vll_startpos = mXmlEnc.GetByteCount(head.Substring(0, vli_recpos));
                 seekitem.spid = AlogLogCutSt.GetSessionIdFromXml(head, filename);
             }
             else
