@@ -39,7 +39,7 @@ namespace ALog.Domain.LogTargets.Oracle.Collector.DB
         {
             //出力ファイル名の作成
             mParam.auttracefile_wk_body = Ulibstr.CreatFileNameBody(mParam);
-            mParam.auttracefile_wk = mParam.TempDir + @"\" + mParam.cuttracefile_wk_body + @"[Aut].000.aut.wk";
+            mParam.auttracefile_wk = mParam.TempDir + @"\" + mParam.auttracefile_wk_body + @"[Aut].000.aut.wk";
 
             // PutTraceLogDb receives true only when the connection object is an OdpConnect.
             bool isOdp = false;
