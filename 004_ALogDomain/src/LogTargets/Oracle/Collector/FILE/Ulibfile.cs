@@ -125,7 +125,7 @@ namespace ALog.Domain.LogTargets.Oracle.Collector.FILE
 
                 fs.Seek(nowseekpos, SeekOrigin.Begin);
 
-                for (int i=0; i < loopcnt; i++)
+                while (targetseekpos < endseekpos)
                 {
                     var buffsize = endseekpos - targetseekpos;
                     if (buffsize <= 0)
@@ -139,7 +139,11 @@ namespace ALog.Domain.LogTargets.Oracle.Collector.FILE
                     }
 
                     byte[] buff = new byte[buffsize];
-                    fs.Read(buff, 0, buff.Length);
+                    int readlen = fs.Read(buff, 0, buff.Length);
+                    if (readlen <= 0)
+                        break;
+                    if (readlen < buff.Length)
+                        Array.Resize(ref buff, readlen);
 
                     var backlen = 0;
                     if (calc)
@@ -149,6 +153,8 @@ namespace ALog.Domain.LogTargets.Oracle.Collector.FILE
                         logger.Debug(string.Format("[getEndPos] filename => {0} nowseekpos => {1}, endseekpos => {2}, enc => {3} buffLength => {4} backlen => {5}", filename, nowseekpos.ToString(), endseekpos.ToString(), enc.EncodingName, buff.Length, backlen));
                         fs.Seek(-backlen, SeekOrigin.Current);
                     }
+                    if (buff.Length - backlen <= 0)
+                        break;
 
                    
                     //file path
