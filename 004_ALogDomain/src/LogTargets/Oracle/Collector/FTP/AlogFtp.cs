@@ -107,7 +107,7 @@ namespace ALog.Domain.LogTargets.Oracle.Collector.FTP
         {
             foreach (var file in ftpfiles)
             {
-                if (!file.Contains(suffix)) continue;
+                if (!file.EndsWith(suffix, StringComparison.Ordinal)) continue;
                 FtpFile ftpfile = new FtpFile
                 {
                     FileName = file
