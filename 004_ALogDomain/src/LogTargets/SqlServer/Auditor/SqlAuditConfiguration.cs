@@ -307,7 +307,7 @@ namespace ALog.Domain.LogTargets.SqlServer.Auditor
                 }
             }
 
-            return sb.ToString();
+            return sb.Length > 0 ? "(" + sb.ToString() + ")" + Environment.NewLine : "";
         }
 
         private bool HasServerAuditSpecification()
@@ -392,7 +392,7 @@ namespace ALog.Domain.LogTargets.SqlServer.Auditor
                     // If the collection target ratio has already reached 0.5, it is raised by 0.1 at a time.
                     if (ratio >= 0.5)
                     {
-                        ratio += 0.1;
+                        ratio = Math.Min(ratio + 0.1, 1.0);
                     }
                     else
                     {

@@ -398,7 +398,7 @@ namespace ALog.Domain.LogTargets.SqlServer.Auditor
                 {
                     this.logger.LogMessage(MessageID.ACV_W_6110, prevEventInfo.FilePath);
                     if (ratio >= 0.5)
-                        ratio += 0.1;
+                        ratio = Math.Min(ratio + 0.1, 1.0);
                     else
                         ratio *= 2;
                     this.logger.Info("Change SQL Server extended event session ratio ({0:P})", ratio);
