@@ -363,7 +363,7 @@ namespace ALog.Domain.LogTargets.SqlServer.Auditor
                     }
                 }
             }
-            var ret = sb.ToString();
+            var ret = sb.Length > 0 ? "(" + sb.ToString() + ") " : "";
             return ret;
         }
 
