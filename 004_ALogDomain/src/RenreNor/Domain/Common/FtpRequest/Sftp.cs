@@ -83,10 +83,9 @@ namespace ALog.Domain.Common.FtpRequest
         /// <param name="fileOrFolder">パス</param>
         public bool Exists(string fileOrFolder,string childFolder)
         {
+            CurrentDirectoryUpdate(childFolder);
             try
             {
-                CurrentDirectoryUpdate(childFolder);
-
                 var list = mSftpClient.GetList();
 
                 mLogger.Info("SFTP:IsExistDirectory=" + mSftpClient.RemoteEndPoint + mSftpClient.GetCurrentDirectory() + "/" + fileOrFolder);
@@ -140,8 +139,15 @@ namespace ALog.Domain.Common.FtpRequest
             {
                 mSftpClient.ChangeDirectory(Folder);
             }
-            mLogger.Info("SFTP:DeleteFile=" + file);
-            mSftpClient.DeleteFile(file);
+            try
+            {
+                mLogger.Info("SFTP:DeleteFile=" + file);
+                mSftpClient.DeleteFile(file);
+            }
+            finally
+            {
+                CurrentDirectoryRollback(Folder);
+            }
         }
 
         /// <summary>
@@ -155,17 +161,24 @@ namespace ALog.Domain.Common.FtpRequest
                 mSftpClient.ChangeDirectory(Folder);
             }
 
-            SftpItemCollection list = mSftpClient.GetList();
-
-            foreach (SftpItem item in list)
+            try
             {
-                if (item.IsDirectory == true)
+                SftpItemCollection list = mSftpClient.GetList();
+
+                foreach (SftpItem item in list)
                 {
+                    if (item.IsDirectory == true)
+                    {
+                    }
+                    else
+                    {
+                        mSftpClient.DeleteFile(item.Name);
+                    }
                 }
-                else
-                {
-                    mSftpClient.DeleteFile(item.Name);
-                }
+            }
+            finally
+            {
+                CurrentDirectoryRollback(Folder);
             }
         }
 
@@ -176,10 +189,9 @@ namespace ALog.Domain.Common.FtpRequest
         public List<string> FileListup(string ChildFolder)
         {
             List<string> FileList = new List<string>();
+            CurrentDirectoryUpdate(ChildFolder);
             try
             {
-                CurrentDirectoryUpdate(ChildFolder);
-
                 mLogger.Info("SFTP:FileListup=" + mSftpClient.RemoteEndPoint + mSftpClient.GetCurrentDirectory());
 
                 SftpItemCollection list = mSftpClient.GetList();
@@ -210,10 +222,9 @@ namespace ALog.Domain.Common.FtpRequest
         /// <param name="ChildFolder"></param>
         public void Rename(string BeforeName, string AfterName, string ChildFolder = null)
         {
+            CurrentDirectoryUpdate(ChildFolder);
             try
             {
-                CurrentDirectoryUpdate(ChildFolder);
-
                 mLogger.Info("SFTP:Rename BeforeName=" + BeforeName + "  AfterName=" + AfterName);
 
                 if (mSftpClient.FileExists(AfterName))
@@ -237,14 +248,13 @@ namespace ALog.Domain.Common.FtpRequest
         /// <returns>true:成功 false:失敗</returns>
         public bool DownloadFile(string file, string localPath, string ChildFolder, out DateTime LastModifiedDateTime)
         {
+            CurrentDirectoryUpdate(ChildFolder);
             try
             {
-                CurrentDirectoryUpdate(ChildFolder);
-
                 mLogger.Info("SFTP:DownloadFile=" + file);
                 var buff = new Byte[mStreamSize];
                 using (var output = mSftpClient.GetDownloadStream(file))
-                using (var downloadFs = FileUtil.Open(localPath, FileMode.OpenOrCreate, FileAccess.Write, FileShare.None))
+                using (var downloadFs = FileUtil.Open(localPath, FileMode.Create, FileAccess.Write, FileShare.None))
                 {
                     int bytes_read;
                     do
@@ -271,10 +281,9 @@ namespace ALog.Domain.Common.FtpRequest
         {
             long size = 0;
 
+            CurrentDirectoryUpdate(ChildFolder);
             try
             {
-                CurrentDirectoryUpdate(ChildFolder);
-
                 mLogger.Info("SFTP:GetAllFileSize=" + mSftpClient.RemoteEndPoint + mSftpClient.GetCurrentDirectory());
 
                 var list = mSftpClient.GetList();
@@ -292,7 +301,6 @@ namespace ALog.Domain.Common.FtpRequest
                             continue;
                         }
                         size += GetAllFileSize(item.Name);
-                        mSftpClient.ChangeDirectory("..");
 
                     }
                 }
@@ -300,6 +308,10 @@ namespace ALog.Domain.Common.FtpRequest
             catch
             {
                 throw;
+            }
+            finally
+            {
+                CurrentDirectoryRollback(ChildFolder);
             }
 
             return size;
@@ -375,17 +387,19 @@ namespace ALog.Domain.Common.FtpRequest
         public static bool CheckAlive(string Server, string PortNo
             , string path, IInternalLog logger)
         {
-            Rebex.Net.Sftp sftpClient = new Rebex.Net.Sftp();
-            if (string.IsNullOrEmpty(PortNo))
+            using (Rebex.Net.Sftp sftpClient = new Rebex.Net.Sftp())
             {
-                sftpClient.Connect(Server);
-            }
-            else
-            {
-                sftpClient.Connect(Server, int.Parse(PortNo));
-            }
+                if (string.IsNullOrEmpty(PortNo))
+                {
+                    sftpClient.Connect(Server);
+                }
+                else
+                {
+                    sftpClient.Connect(Server, int.Parse(PortNo));
+                }
 
-            return true;
+                return true;
+            }
 
         }
     }
