@@ -33,7 +33,7 @@ namespace ALog.Domain.Common.Wnet
 
             // 既存のアクセス許可を残し、新しいアクセス許可を追加する   
 
-            DirectoryUtil.AddAce(path, userName, System.Security.AccessControl.FileSystemRights.Modify);
+            DirectoryUtil.AddAce(path, userName, accessRights);
         }
 
         /// <summary>
