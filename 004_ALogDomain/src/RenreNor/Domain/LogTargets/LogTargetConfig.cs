@@ -82,6 +82,7 @@ namespace ALog.Domain.LogTargets
         public string ServerTypeName
         {
             get { return this.ServerType.ToShortProductName(); }
+            private set { }
         }
 
         [IgnoreDataMember]
