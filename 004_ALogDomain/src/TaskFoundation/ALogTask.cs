@@ -54,7 +54,15 @@ namespace ALog.Domain.TaskFoundation
             var instanceId = this.taskContext.GenerateInstanceID();
             var mpInfo = this.taskContext.MainProcessInfo;
             InternalLog.InitializeLoggersThreadStatus(mpInfo.Identifier, true, Environment.UserName, mpInfo.ServerName, mpInfo.ServerType, instanceId, this.taskContext.SystemLogUowFactory);
-            this.taskContext.StartNewInstance(instanceId, mpInfo, this.isManualRun);
+            try
+            {
+                this.taskContext.StartNewInstance(instanceId, mpInfo, this.isManualRun);
+            }
+            catch
+            {
+                InternalLog.FinalizeLoggersThreadStatus();
+                throw;
+            }
             // Fetched again now that the thread's logger state is set up for this run.
             this.logger = InternalLog.GetLogger();
         }
