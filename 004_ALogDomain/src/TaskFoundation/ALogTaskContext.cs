@@ -159,12 +159,17 @@ namespace ALog.Domain.TaskFoundation
                 };
                 // The result is written before innerStatus returns to NotRunning, so the task
                 // still shows as running while it is recorded.
-                this.WriteTaskResult(taskResult);
-
-                this.SetDetailedStatus(AppText.Empty);
-                // The run record is kept, so GetInstanceId and StartTime still report the last run
-                // afterwards.
-                this.innerStatus = TaskRunBackStatus.NotRunning;
+                try
+                {
+                    this.WriteTaskResult(taskResult);
+                }
+                finally
+                {
+                    this.SetDetailedStatus(AppText.Empty);
+                    // The run record is kept, so GetInstanceId and StartTime still report the last run
+                    // afterwards.
+                    this.innerStatus = TaskRunBackStatus.NotRunning;
+                }
                 return taskResult;
             }
         }
