@@ -70,10 +70,10 @@ namespace Lextm.SharpSnmpPro.Mib
                     return true;
                 }
 
-                // Union needs every extra element to accept the data. With no extras, All returns
-                // true, so a failing base still passes. For example, extras that fail then pass
-                // give false.
-                return ExtraElements.All(e => e.Verify(data));
+                // Union passes if any extra element accepts the data. With no extras, Any returns
+                // false, so the result matches the base alone. For example, extras that fail then
+                // pass give true.
+                return ExtraElements.Any(e => e.Verify(data));
             }
 
             if (Intersect)
