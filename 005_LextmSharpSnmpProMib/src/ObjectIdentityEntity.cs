@@ -3,7 +3,7 @@
  * number under that parent. Create builds it from those two values plus the module. Validate first
  * runs the shared validator with its IdComponentList, then looks through all constructs for an
  * entity with the same number whose parent has the same numeric identifier, and throws if none is
- * found. Equality compares parent, value and module, while the hash uses Name.
+ * found. Equality compares parent, value and module, and the hash uses Value.
  */
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -114,7 +114,7 @@ internal class ObjectIdentityEntity : IEntity, IConstruct, IValidatable, System.
 
   public override int GetHashCode()
   {
-    return Name.GetHashCode();
+    return Value.GetHashCode();
   }
 
   public override bool Equals(object obj)
