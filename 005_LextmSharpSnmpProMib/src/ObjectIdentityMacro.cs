@@ -54,6 +54,7 @@ namespace Lextm.SharpSnmpPro.Mib
         [CLSCompliant(false)]
         public ObjectIdentityMacro(string moduleName, string name, IEntity parent, uint value, bool lockModule = false)
         {
+            ModuleName = moduleName;
             Name = name;
             Value = value;
             Parent = parent;
