@@ -682,8 +682,8 @@ namespace Lextm.SharpSnmpPro.Mib.Registry
                 }
 
                 // Setting true only marks the module; setting false clears the import, symbol,
-                // entity and type-assignment lists and both dependency lists so Validate can start
-                // over.
+                // entity, type-assignment and trap lists and both dependency lists so Validate can
+                // start over.
                 set
                 {
                     _isValidated = value;
@@ -699,6 +699,8 @@ namespace Lextm.SharpSnmpPro.Mib.Registry
                     _brokenTypeAssignments.Clear();
                     _duplicateEntities.Clear();
                     _duplicateTypeAssignments.Clear();
+                    _brokenTrapTypeMacros.Clear();
+                    _duplicateTrapTypeNotificationMacros.Clear();
                     Reference().Clear();
                     Referenced().Clear();
                 }
@@ -714,7 +716,9 @@ namespace Lextm.SharpSnmpPro.Mib.Registry
                        _brokenEntities.Count > 0 ||
                        _brokenTypeAssignments.Count > 0 ||
                        _duplicateEntities.Count > 0 ||
-                       _duplicateTypeAssignments.Count > 0;
+                       _duplicateTypeAssignments.Count > 0 ||
+                       _brokenTrapTypeMacros.Count > 0 ||
+                       _duplicateTrapTypeNotificationMacros.Count > 0;
             }
 
             internal void Document(ErrorRegistry collector)
