@@ -119,7 +119,7 @@ namespace Lextm.SharpSnmpPro.Mib
                 return false;
             }
 
-            if (day < 1 || day > 31)
+            if (day < 1 || day > DateTime.DaysInMonth(year, month))
             {
                 registry.AddWarning(WarningCategory.WrongRevision, d.fv.핹() + dayString, token, file);
                 return false;
