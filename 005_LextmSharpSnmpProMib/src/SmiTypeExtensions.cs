@@ -205,9 +205,9 @@ namespace Lextm.SharpSnmpPro.Mib
             }
 
             tmp = assignment.BaseType;
-            if (string.IsNullOrEmpty(a.Name))
+            if (tmp != null && string.IsNullOrEmpty(tmp.Name))
             {
-                a.Name = assignment.Name;
+                tmp.Name = assignment.Name;
             }
 
             tmp = ResolveUnknown(tmp, b);
@@ -221,9 +221,9 @@ namespace Lextm.SharpSnmpPro.Mib
             if (constraint != null)
             {
                 tmp = constraint.BaseType;
-                if (string.IsNullOrEmpty(a.Name))
+                if (tmp != null && string.IsNullOrEmpty(tmp.Name))
                 {
-                    a.Name = constraint.Name;
+                    tmp.Name = constraint.Name;
                 }
 
                 tmp = ResolveUnknown(tmp, b);
