@@ -205,10 +205,6 @@ public partial class SmiV1Parser : Parser
 				{
 				State = 547;
 				_localctx._embeddedTypeContext = embeddedType();
-				State = 548;
-				Match(93);
-				State = 549;
-				Match(하픷);
 				_localctx.result =  _localctx._embeddedTypeContext.name;
 				}
 				break;
