@@ -117,7 +117,7 @@ namespace Lextm.SharpSnmpPro.Mib
         /// <param name="typeName"></param>
         public void Append(StringBuilder typeName)
         {
-            typeName.AppendLine(Strings.Description);
+            typeName.AppendLine(Strings.Description + " " + Description);
             if (!string.IsNullOrWhiteSpace(DisplayHint))
             {
                 typeName.AppendLine(Strings.DisplayHint + DisplayHint);
