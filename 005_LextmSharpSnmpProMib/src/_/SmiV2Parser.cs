@@ -150,6 +150,7 @@ public partial class 핬 : er {
 			{
 			{
 			핓(_localctx, 2);
+			_localctx.핆한 =  new Categories { CategoryIds = new System.Collections.Generic.List<NamedBit>() };
 			 ((핎<핇,핈햐>)this).핓(1148);
 			((cm)_localctx).핆합 = 함();
 
