@@ -84,14 +84,14 @@ namespace ALog.Domain.LogTargets.Syslog
         {
             lock (this.lockObj)
             {
+                // The flag is set before any appender starts, so if one Start throws, a later Stop
+                // still stops the appenders that were already started.
+                this.isRunning = true;
+
                 foreach (IAppender appender in this.appenders)
                 {
                     appender.Start();
                 }
-
-                // The flag is set only after every appender has started, so if one Start throws,
-                // isRunning stays false and a later Stop does nothing.
-                this.isRunning = true;
             }
         }
 
@@ -119,9 +119,16 @@ namespace ALog.Domain.LogTargets.Syslog
 
                         this.logger.Info("Appender fails to write." +
                             $"Process continued. [Appender:{appender?.Name ?? "N/A"}][Exception:{e.ToRecursiveMessage()}]");
-                        // If Stop itself throws here, that exception leaves Write, and no appender
-                        // is removed for this message.
-                        appender.Stop();
+                        // If Stop itself throws here, the error is ignored, so the appender is
+                        // still removed and the others still receive the message.
+                        try
+                        {
+                            appender.Stop();
+                        }
+                        catch (Exception)
+                        {
+                        }
+
                         deactivateAppenders.Add(appender);
                     }
                 }
@@ -151,7 +158,7 @@ namespace ALog.Domain.LogTargets.Syslog
         {
             lock (this.lockObj)
             {
-                // Stop does nothing if Start has not completed, or if Stop has already run.
+                // Stop does nothing if Start has not been called, or if Stop has already run.
                 if (!this.isRunning)
                 {
                     return;
