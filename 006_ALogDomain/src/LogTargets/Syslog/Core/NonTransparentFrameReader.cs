@@ -47,7 +47,7 @@ namespace ALog.Domain.LogTargets.Syslog.Core
                 return null;
             }
             // Some devices sends \r\n as message terminator.
-            if (bufferPos > 2 && buffer[bufferPos - 1] == '\r')
+            if (bufferPos > 0 && buffer[bufferPos - 1] == '\r')
             {
                 bufferPos--;
             }
