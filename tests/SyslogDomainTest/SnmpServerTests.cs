@@ -25,6 +25,9 @@ namespace SyslogDomainTest
         private const string WrongCommunity = "306c020101040770726976617465a75e0201090201000201003053300e06082b06010201010300430204d23019060a2b060106030101040100060b2b06010401bf08020300013014060b2b06010401bf0802030201040568656c6c6f3010060b2b06010401bf080203020202012a";
         // v3 authPriv (HMAC-SHA-96, AES-128), engine 8000000001020304: user "alice" / "mallory", pass phrases authpass1 and privpass1.
         private const string V3Trap = "3081b6020103300e02014d020300ffe30401030201030431302f040880000000010203040201030201640405616c696365040c58b55eb8a75331e3204de10904080102030405060708046e5d96742ec9189f7ee7396dbba995e5028d80215f7b55df9cc3ee2d766bcfcb082f6baadec7c6ad1f9b57fff302b4dccf17d79155e9725202dc1d2a7e6fb43ebe9548e2cd27f290271ccc99a8b98739f0d8210e4b3adfade472e870b1714f0c298f045e785a395790f7f5a46e4e1c";
+        // v2c trap whose one varbind .2.1 is an OCTET STRING of 130 "x", so its length takes the two bytes 81 82.
+        private static readonly string LongStringTrap = "3081da02010104067075626c6963a781cc0201070201000201003081c0300e06082b06010201010300430204d23019060a2b060106030101040100060b2b06010401bf0802030001308192060b2b06010401bf0802030201048182"
+            + string.Concat(Enumerable.Repeat("78", 130));
         private const string V3UnknownUser = "3081b8020103300e02014d020300ffe3040103020103043330310408800000000102030402010302016404076d616c6c6f7279040c7ef09b577a5cab01a7889e6804080102030405060708046e5d96742ec9189f7ee7396dbba995e5028d80215f7b55df9cc3ee2d766bcfcb082f6baadec7c6ad1f9b57fff302b4dccf17d79155e9725202dc1d2a7e6fb43ebe9548e2cd27f290271ccc99a8b98739f0d8210e4b3adfade472e870b1714f0c298f045e785a395790f7f5a46e4e1c";
 
         private class ListLog : IInternalLog
@@ -88,6 +91,14 @@ namespace SyslogDomainTest
         }
 
         [Fact]
+        public void OctetStringLongerThan127BytesIsDecodedWhole()
+        {
+            var messages = Run(new SnmpConfig(), new ListLog(), (c, s) => Send(c, s, LongStringTrap), 1);
+
+            Assert.EndsWith($" iso.3.6.1.4.1.8072.2.3.2.1=\"{new string('x', 130)}\"", Assert.Single(messages).Text, StringComparison.Ordinal);
+        }
+
+        [Fact]
         public void InformIsAnsweredWithItsResponse()
         {
             byte[] response = null;
@@ -147,7 +158,7 @@ namespace SyslogDomainTest
             var log = new ListLog();
             Run(new SnmpConfig { MibExternalLibDir = folder }, log, (c, s) => { });
 
-            Assert.Contains($"\\t[Lib:{mib}][Message:", log.All);
+            Assert.Contains($"\t[Lib:{mib}][Message:", log.All);
             Assert.Contains("[LoadedFiles:0]", log.All);
         }
     }

@@ -87,7 +87,7 @@ namespace ALog.Domain.LogTargets.Syslog.Core
 
             foreach ((string filePath, Exception exMessage) in messageParser.GetFailedLibraries())
             {
-                logger.Info($"\\t[Lib:{filePath}][Message:{exMessage}]");
+                logger.Info($"\t[Lib:{filePath}][Message:{exMessage}]");
             }
 
             int errorCount = 0;
@@ -215,7 +215,7 @@ namespace ALog.Domain.LogTargets.Syslog.Core
             if (IsOctetString(dataArray))
             {
                 Encoding targetEncoding = encodingManager.GetEncoding(targetIp);
-                return DecodeAsciiString(targetEncoding, dataArray.Skip(2).ToArray());
+                return DecodeAsciiString(targetEncoding, ((OctetString)variable.Data).GetRaw());
             }
             else
             {
