@@ -133,6 +133,10 @@ namespace ALog.Domain.LogTargets.Syslog
         {
             lock (lockObj)
             {
+                if (!isRunning)
+                {
+                    return;
+                }
                 try
                 {
                     // Runs on the cron thread; the shared lock keeps it from running during a
