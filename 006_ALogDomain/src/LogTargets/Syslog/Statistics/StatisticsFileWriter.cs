@@ -56,7 +56,7 @@ namespace ALog.Domain.LogTargets.Syslog.Statistics
                 LoggedIO.CopyFile(filePath, backupFilePath, true, 1, 3, logger);
             }
 
-            SweepBackupFiles(baseFileName, extension, backupFolderPath, 10);
+            SweepBackupFiles(baseFileName, extension, backupFolderPath, maxNum);
         }
 
         private static string CreateBackupFilePath(
@@ -67,7 +67,7 @@ namespace ALog.Domain.LogTargets.Syslog.Statistics
         int retryCount = DefaultIOOnRetryCount)
         {
             var s = Path.Combine(backupFolderPath,
-                    $"{Path.GetFileNameWithoutExtension(baseFileName)}{TimeUtil.Now():.yyyy-MM-dd-HH-mm-ss}{extension}");
+                    $"{baseFileName}{TimeUtil.Now():.yyyy-MM-dd-HH-mm-ss}{extension}");
 
             if (!FileUtil.Exists(s))
             {
@@ -119,7 +119,7 @@ namespace ALog.Domain.LogTargets.Syslog.Statistics
 
             try
             {
-                tempPath = Path.Combine(this.tempFolder, System.IO.Path.GetTempFileName());
+                tempPath = Path.Combine(this.tempFolder, System.IO.Path.GetRandomFileName());
                 using (FileStream fs = new FileStream(tempPath, FileMode.Create, FileAccess.Write, FileShare.Read))
                 {
                     using (StreamWriter sw = new StreamWriter(fs, Encoding.UTF8))
