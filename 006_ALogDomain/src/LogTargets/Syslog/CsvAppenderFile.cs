@@ -4,7 +4,8 @@
  * a StreamWriter wrapped by a CsvWriter that uses a fixed column map. Write adds one row per
  * message and clears IsEmpty. Flush pushes buffered data to disk and refreshes Length from the
  * file stream. Close is idempotent: it releases both writers, deletes the file if nothing was
- * written through this instance, and after that Write and Flush do nothing.
+ * written through this instance and it holds no more than the UTF-8 preamble, and after that
+ * Write and Flush do nothing.
  */
 using ALog.Domain.Common;
 using ALog.Domain.Common.Utilities;
@@ -245,9 +246,9 @@ namespace ALog.Domain.LogTargets.Syslog
                 try { this.csvStream.Dispose(); }
                 catch { }
 
-                // A file that received no row through this instance is removed, so an idle writer
-                // does not leave a file behind.
-                if (this.IsEmpty)
+                // A file that received no row through this instance and holds no more than the
+                // UTF-8 preamble is removed, so an idle writer does not leave a file behind.
+                if (this.IsEmpty && this.Length <= Encoding.UTF8.GetPreamble().Length)
                 {
                     LoggedIO.DeleteFile(this.outputPath, this.logger);
                 }

@@ -92,7 +92,7 @@ namespace ALog.Domain.LogTargets.Syslog
                 try { streamWriter?.Dispose(); } catch { }
 
                 // Rotating without writing anything leaves no empty file behind.
-                if (IsEmpty) { LoggedIO.DeleteFile(outputPath, logger); }
+                if (IsEmpty && Length <= Encoding.UTF8.GetPreamble().Length) { LoggedIO.DeleteFile(outputPath, logger); }
             }
             finally
             {
