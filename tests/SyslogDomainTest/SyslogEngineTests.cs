@@ -7,6 +7,8 @@ using System.Text;
 using System.Threading;
 using ALog.Application.SyslogEngine;
 using ALog.Application.SyslogEngine.ApplicationData;
+using ALog.Domain.LogTargets.Syslog;
+using ALog.Domain.LogTargets.Syslog.Core;
 using ALog.Domain.LogTargets.Syslog.Statistics;
 using ALog.Domain.TaskFoundation.Cron;
 using Xunit;
@@ -95,6 +97,28 @@ namespace SyslogDomainTest
             Assert.EndsWith("\"Notice\",\"User\",\"octet one two\"", rows[0]);
             Assert.EndsWith("\"Error\",\"User\",\"octet two\"", rows[1]);
             Assert.EndsWith("\"Informational\",\"User\",\"newline three\"", rows[2]);
+        }
+
+        [Fact]
+        public void MessagesStillQueuedAtStopAreWritten()
+        {
+            var root = NewFolder();
+            var appData = new DalvirenAppData(root);
+            appData.Initialize(new InitAppData(FreePort()));
+            var config = appData.ReadServerConfig();
+            config.OutputRoot = appData.Output;
+            config.StatisticFilePath = appData.StatisticFile;
+            config.TempFolder = appData.Temp;
+            var process = new SyslogServerMainProcess(config, appData.ReadAppenderConfig());
+            process.Start();
+            var sender = new IPEndPoint(IPAddress.Loopback, 514);
+            for (var i = 0; i < 2000; i++)
+            {
+                process.MessageReceiver(this, new MessageReceivedEventArgs(new SyslogMessageEx(DateTime.Now, sender, Encoding.ASCII.GetBytes($"<134>line {i}"))));
+            }
+            process.Stop();
+
+            Assert.Equal(2000, File.ReadAllLines(Assert.Single(Directory.GetFiles(Path.Combine(root, "output", "Default")))).Length);
         }
 
         [Fact]

@@ -26,11 +26,18 @@ namespace ALog.Domain.LogTargets.Syslog
             try
             {
                 logger.Info($"Start SyslogServerMainProcess MessageDispatchLoop. [Name:{nameof(SyslogServerMainProcess)}]");
-                // Cancellation ends the loop even if queued messages remain, so they are not
+                // The loop ends once adding is completed and every queued message has been
                 // written.
-                foreach (ISyslogMessage message in messageQueue.GetConsumingEnumerable(cancellationTokenSource.Token))
+                foreach (ISyslogMessage message in messageQueue.GetConsumingEnumerable())
                 {
-                    appenderManager.Write(message);
+                    try
+                    {
+                        appenderManager.Write(message);
+                    }
+                    catch (Exception ex) when (!(ex is OperationCanceledException))
+                    {
+                        logger.LogMessage(MessageID.SLS_E_9999, ex);
+                    }
                 }
             }
             catch (OperationCanceledException)
@@ -99,7 +106,7 @@ namespace ALog.Domain.LogTargets.Syslog
             syslogServer.Start();
             _rotateTickerManager.Start();
 
-            dispatchLoopTask = new Task(MessageDispatchLoop, cancellationTokenSource.Token, TaskCreationOptions.LongRunning);
+            dispatchLoopTask = new Task(MessageDispatchLoop, TaskCreationOptions.LongRunning);
             dispatchLoopTask.Start();
 
             logger.Info("Start SyslogServerMainProcess.");
@@ -110,8 +117,8 @@ namespace ALog.Domain.LogTargets.Syslog
         {
             logger.Info("Stop SyslogServerMainProcess started.");
 
-            // The token is cancelled before the queue is completed, so the loop ends through
-            // OperationCanceledException.
+            // The token is cancelled before the queue is completed; the loop still drains the
+            // queued messages and ends when the queue is completed.
             cancellationTokenSource.Cancel();
             syslogServer?.Stop();
             messageQueue?.CompleteAdding();
