@@ -48,4 +48,4 @@ namespace ALog.Infrastructure.DataProvider.Foundation.Groonga
             }
         }
     } // GrnCommand
-} // RenreNor.Infrastructure.DataProvider.Foundation.Groonga
+} // ALog.Infrastructure.DataProvider.Foundation.Groonga

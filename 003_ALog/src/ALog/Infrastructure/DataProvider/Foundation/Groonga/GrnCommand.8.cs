@@ -1,8 +1,0 @@
-using System.Dynamic;
-
-namespace ALog.Infrastructure.DataProvider.Foundation.Groonga
-{
-    public partial class GrnCommand
-    {
-    }
-}
