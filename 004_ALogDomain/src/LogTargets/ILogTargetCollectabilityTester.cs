@@ -1,5 +1,3 @@
-using ALog.Domain.TaskFoundation.ExecutableTask;
-
 namespace ALog.Domain.LogTargets
 {
     public interface ILogTargetCollectabilityTester

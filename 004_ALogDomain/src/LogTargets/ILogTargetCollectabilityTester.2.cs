@@ -1,7 +1,0 @@
-namespace ALog.Domain.LogTargets
-{
-    public interface ILogTargetCollectabilityTester
-    {
-        void Execute();
-    }
-}
