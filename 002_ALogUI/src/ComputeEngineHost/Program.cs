@@ -14,7 +14,7 @@ namespace ALog.UI.ComputeEngineHost
         string Name { get; }
         string Usage { get; }
 
-        ExitCode Execute(string[] args);
+        ProcessExitCode Execute(string[] args);
     }
 
     class Program

@@ -45,12 +45,12 @@ namespace ALog.UI.ComputeEngineHost.SubCommands
             }
         }
 
-        public ExitCode Execute(string[] args)
+        public ProcessExitCode Execute(string[] args)
         {
             var result = Parser.Default.ParseArguments(args, opts);
             if (!result)
             {
-                return (ExitCode)1;
+                return ProcessExitCode.Error;
             }
 
             var subCommandName = 0 < opts.SubCommand.Count ? opts.SubCommand[0] : Name;
@@ -60,7 +60,7 @@ namespace ALog.UI.ComputeEngineHost.SubCommands
                 ? "subcommand not found. [" + subCommandName + "]"
                 : subcommand.Usage);
 
-            return (ExitCode)0;
+            return ProcessExitCode.Ok;
         }
 
         public static string CreateSubcommandHelp(string name, string desc, object options, string usage = null)

@@ -29,25 +29,25 @@ namespace ALog.UI.ComputeEngineHost.SubCommands
 
         public string Usage => DisplayHelp.CreateSubcommandHelp(Name, "Encrypt string.", Name + " <plainText>");
 
-        public ExitCode Execute(string[] args)
+        public ProcessExitCode Execute(string[] args)
         {
             var result = Parser.Default.ParseArguments(args, opts);
             if (!result)
             {
                 System.Console.Error.WriteLine("ERROR: command line is invalid.");
-                return (ExitCode)2;
+                return (ProcessExitCode)2;
             }
 
             if (!opts.CommandArgs.Any())
             {
                 System.Console.Error.WriteLine("ERROR: command line is invalid. string to encrypt unspecified.");
-                return (ExitCode)2;
+                return (ProcessExitCode)2;
             }
 
             var text = Domain.Common.Utilities.EncryptUtil.Encrypt(opts.CommandArgs[0]);
 
             System.Console.WriteLine(text);
-            return (ExitCode)0;
+            return ProcessExitCode.Ok;
         }
     }
 }

@@ -42,7 +42,7 @@ namespace ALog.UI.ComputeEngineHost.SubCommands
             this.opts = new Options();
         }
 
-        public ExitCode Execute(string[] args)
+        public ProcessExitCode Execute(string[] args)
         {
             IInternalLog logger = InternalLog.GetLogger();
             logger.Info("Install Start.");
@@ -51,7 +51,7 @@ namespace ALog.UI.ComputeEngineHost.SubCommands
             if (!result)
             {
                 Console.Error.WriteLine("ERROR: command line is invalid.");
-                return (ExitCode)2;
+                return (ProcessExitCode)2;
             }
 
             var applicationRootDirPath = this.opts.AppDataFolderPath ?? Path.Combine(Define.PROGRAM_FOLDER_PATH, "app_data");
@@ -59,7 +59,7 @@ namespace ALog.UI.ComputeEngineHost.SubCommands
             if (!int.TryParse(this.opts.Port, out var port))
             {
                 Console.Error.WriteLine("ERROR: invalid port number.");
-                return (ExitCode)2;
+                return (ProcessExitCode)2;
             }
             appData.Initialize(new InitAppData(port));
 
@@ -118,7 +118,7 @@ namespace ALog.UI.ComputeEngineHost.SubCommands
 
             logger.Info("Install End.");
 
-            return (ExitCode)0;
+            return ProcessExitCode.Ok;
         }
     }
 }

@@ -14,7 +14,7 @@ namespace ALog.UI.ComputeEngineHost.SubCommands
             get { return DisplayHelp.CreateSubcommandHelp(Name, "Pause syslog service."); }
         }
 
-        public ExitCode Execute(string[] args)
+        public ProcessExitCode Execute(string[] args)
         {
             IInternalLog logger = InternalLog.GetLogger();
             logger.Info("Pause Start.");
@@ -34,7 +34,7 @@ namespace ALog.UI.ComputeEngineHost.SubCommands
 
             logger.Info("Pause End.");
 
-            return (ExitCode)0;
+            return ProcessExitCode.Ok;
         }
     }
 }

@@ -34,7 +34,7 @@ namespace ALog.UI.ComputeEngineHost.SubCommands
             get { return DisplayHelp.CreateSubcommandHelp(Name, "Start syslog service host.", opts); }
         }
 
-        public ExitCode Execute(string[] args)
+        public ProcessExitCode Execute(string[] args)
         {
             ProcessApi.FreeConsoleIfAttached();
 
@@ -53,14 +53,14 @@ namespace ALog.UI.ComputeEngineHost.SubCommands
             {
                 InternalLog.AddDebugLogger();
                 System.Windows.Forms.Application.Run(new SyslogEngineHostDebugForm(engine));
-                return (ExitCode)0;
+                return ProcessExitCode.Ok;
             }
 
             var syslogEngineService = new SyslogEngineService(engine);
 
             ServiceBase.Run(new ServiceBase[] { syslogEngineService });
 
-            return (ExitCode)0;
+            return ProcessExitCode.Ok;
         }
     }
 }

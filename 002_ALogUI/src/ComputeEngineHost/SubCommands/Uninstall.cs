@@ -14,7 +14,7 @@ namespace ALog.UI.ComputeEngineHost.SubCommands
             get { return DisplayHelp.CreateSubcommandHelp(Name, "Uninstall Compute Engine service."); }
         }
 
-        public ExitCode Execute(string[] args)
+        public ProcessExitCode Execute(string[] args)
         {
             IInternalLog logger = InternalLog.GetLogger();
             logger.Info("Uninstall Start.");
@@ -42,7 +42,7 @@ namespace ALog.UI.ComputeEngineHost.SubCommands
 
             logger.Info("Uninstall End.");
 
-            return (ExitCode)0;
+            return ProcessExitCode.Ok;
         }
     }
 }
