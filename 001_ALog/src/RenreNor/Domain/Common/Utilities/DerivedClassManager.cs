@@ -72,7 +72,7 @@ namespace ALog.Domain.Common.Utilities
                 .Where(item => item.GetReferencedAssemblies().Any(asm => asm.FullName == myAssemblyName))
                 .ToList();
 
-            // #5568. [서비스 다중화] Failed to create a message. LoaderExceptions: System.Runtime.Serialization.SerializationException
+            // [서비스 다중화] Failed to create a message. LoaderExceptions: System.Runtime.Serialization.SerializationException
             // 베이스 타입을 모두 로드후에 기반클래스 로드 수행
             foreach (Assembly assembly in assemblyList)
             {

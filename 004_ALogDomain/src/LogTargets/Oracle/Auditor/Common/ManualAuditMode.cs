@@ -12,14 +12,14 @@ namespace ALog.Domain.LogTargets.Oracle.Auditor.Common
 
     public static class OraAuditConst
     {
-        #region Undefined #4394
+        #region Undefined
         // 監視対象のOracleのバージョンが10.2以降である場合、10.2.0.4のbugを加味した上で対応。
         // これ以外の場合は8.x~10.1用のxml書式ファイルが呼ばれる。
         // 参考: Oracle Database Security guide 10g Release 10.2 のbug no.6463552, 6506155.6740847, 7128926
         // 上記導入に伴い使うが、未実装のバージョン用なのでバージョン番号のみ。
         public const string audit_XML_ver = "10.2.0.4.7"; //!< 基本情報ファイルのXML version属性
         public const string DBVER_11_1_0_6 = "11.1.0.6";     //!< DBバージョン11.1.0.6
-        #endregion Undefined #4394
+        #endregion Undefined
 
         #region SettingFile LogMessage 定義
         // フィルタリング情報
