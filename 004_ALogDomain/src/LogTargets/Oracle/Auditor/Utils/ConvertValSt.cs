@@ -17,54 +17,54 @@ namespace ALog.Domain.LogTargets.Oracle.Auditor.Utils
 
             if (verArr.Length != 5)//　不正な文字であれば、とりあえずTEXTとして返却する
                 return auditType;
-            int arg1 = int.Parse(verArr[0]);
-            int arg2 = int.Parse(verArr[1]);
-            int arg3 = int.Parse(verArr[2]);
-            int arg4 = int.Parse(verArr[3]);
-            int arg5 = int.Parse(verArr[4]);
+            int version1 = int.Parse(verArr[0]);
+            int version2 = int.Parse(verArr[1]);
+            int version3 = int.Parse(verArr[2]);
+            int version4 = int.Parse(verArr[3]);
+            int version5 = int.Parse(verArr[4]);
 
 
 
-            String[] XMLStdverArr = XMLStdVer.Split('.');
-            int issue1 = int.Parse(XMLStdverArr[0]);
-            int issue2 = int.Parse(XMLStdverArr[1]);
-            int issue3 = int.Parse(XMLStdverArr[2]);
-            int issue4 = int.Parse(XMLStdverArr[3]);
-            int issue5 = int.Parse(XMLStdverArr[4]);
-            bool _flg = false;
-            if (arg1 > issue1)
+            String[] baselineParts = XMLStdVer.Split('.');
+            int baseline1 = int.Parse(baselineParts[0]);
+            int baseline2 = int.Parse(baselineParts[1]);
+            int baseline3 = int.Parse(baselineParts[2]);
+            int baseline4 = int.Parse(baselineParts[3]);
+            int baseline5 = int.Parse(baselineParts[4]);
+            bool isNewer = false;
+            if (version1 > baseline1)
             {
-                _flg = true;
+                isNewer = true;
             }
-            else if (arg1 == issue1)
+            else if (version1 == baseline1)
             {
-                if (arg2 > issue2)
+                if (version2 > baseline2)
                 {
-                    _flg = true;
+                    isNewer = true;
                 }
-                else if (arg2 == issue2)
+                else if (version2 == baseline2)
                 {
-                    if (arg3 > issue3)
+                    if (version3 > baseline3)
                     {
-                        _flg = true;
+                        isNewer = true;
                     }
-                    else if (arg3 == issue3)
+                    else if (version3 == baseline3)
                     {
-                        if (arg4 > issue4)
+                        if (version4 > baseline4)
                         {
-                            _flg = true;
+                            isNewer = true;
                         }
-                        else if (arg4 == issue4)
+                        else if (version4 == baseline4)
                         {
-                            if (arg5 > issue5)
+                            if (version5 > baseline5)
                             {
-                                _flg = true;
+                                isNewer = true;
                             }
                         }
                     }
                 }
             }
-            if (_flg)
+            if (isNewer)
             {
                 auditType = TRACE_OUT_TYPE.XML;
             }
