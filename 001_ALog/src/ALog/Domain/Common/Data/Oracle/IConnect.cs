@@ -9,13 +9,13 @@ namespace ALog.Domain.Common.Data.Oracle
 {
     public abstract class IConnect
     {
-        public abstract void _connect(string dsn, string dbn, string uid, string pas, int tot, bool isEnableOleDbConnectionPool);
+        public abstract void _connect(string dsn, string databaseName, string userId, string password, int timeoutSeconds, bool isEnableOleDbConnectionPool);
 
-        public abstract DbDataReader _executeSqlReader(string sql, int tot);
+        public abstract DbDataReader _executeSqlReader(string sql, int timeoutSeconds);
 
-        public abstract DataTable _executeSql(string sql, int tot);
+        public abstract DataTable _executeSql(string sql, int timeoutSeconds);
 
-        public abstract void _executeSqlNon(string sql, int tot);
+        public abstract void _executeSqlNon(string sql, int timeoutSeconds);
 
         public abstract void disconnect();
 

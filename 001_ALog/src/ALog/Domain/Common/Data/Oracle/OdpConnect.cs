@@ -30,7 +30,7 @@ namespace ALog.Domain.Common.Data.Oracle
             this._mLogger = logger;
         }
 
-        private static string ChastSqlstring(string sql)
+        private static string TrimTrailingSemicolon(string sql)
         {
             // Only the last character is removed, so "SELECT 1 FROM dual;" becomes "SELECT 1 FROM
             // dual", because Oracle rejects a single statement that ends in a semicolon; "a;;"
@@ -45,12 +45,12 @@ namespace ALog.Domain.Common.Data.Oracle
         #region キー操作
         /// <summary> DB接続 </summary>
         /// <param name="dsn">ODBC DSN</param>
-        /// <param name="uid">ログインユーザー</param>
-        /// <param name="pas">ログインパスワード</param>
-        /// <param name="tot">タイムアウト秒（設定なしの場合は-1、-99を指定）</param>
-        /// <param name="dbn">データベース名（ODBC接続以外は無効）</param>
+        /// <param name="userId">ログインユーザー</param>
+        /// <param name="password">ログインパスワード</param>
+        /// <param name="timeoutSeconds">タイムアウト秒（設定なしの場合は-1、-99を指定）</param>
+        /// <param name="databaseName">データベース名（ODBC接続以外は無効）</param>
         /// <param name="isEnableOleDbConnectionPool">OLE DBコネクションプールの利用有無（ODBC接続時は無効）</param>
-        public override void _connect(string dsn, string dbn, string uid, string pas, int tot, bool isEnableOleDbConnectionPool)
+        public override void _connect(string dsn, string databaseName, string userId, string password, int timeoutSeconds, bool isEnableOleDbConnectionPool)
         {
             try
             {
@@ -60,13 +60,13 @@ namespace ALog.Domain.Common.Data.Oracle
                 if (this._con == null)
                 {
                     var builder = new OracleConnectionStringBuilder();
-                    builder.Add("User Id", uid);
-                    builder.Add("Password", pas);
+                    builder.Add("User Id", userId);
+                    builder.Add("Password", password);
                     builder.Add("Data Source", this.ConvertConnectString(dsn));
 
                     // The name is compared in upper case, so "sys" or "Sys" also connects with
                     // SYSDBA privilege.
-                    if (uid.ToUpper().Equals("SYS", StringComparison.Ordinal))
+                    if (userId.ToUpper().Equals("SYS", StringComparison.Ordinal))
                     {
                         builder.Add("DBA Privilege", Privilege.SYSDBA.ToString());
                     }
@@ -101,18 +101,18 @@ namespace ALog.Domain.Common.Data.Oracle
         /// SQLファイルの複数行実行(読込み結果セット対応)
         /// </summary>
         /// <param name="sql">SQL</param>
-        /// <param name="tot">タイムアウト秒（設定なしの場合は-1）</param>
+        /// <param name="timeoutSeconds">タイムアウト秒（設定なしの場合は-1）</param>
         /// <returns>データリーダー</returns>
-        public override DbDataReader _executeSqlReader(string sql, int tot)
+        public override DbDataReader _executeSqlReader(string sql, int timeoutSeconds)
         {
-            sql = ChastSqlstring(sql);
+            sql = TrimTrailingSemicolon(sql);
             using (var com = new OracleCommand(sql, this._con))
             {
                 // A timeout of -1 or lower keeps the provider default; 0 is passed on and means no
                 // limit.
-                if (tot > -1)
+                if (timeoutSeconds > -1)
                 {
-                    com.CommandTimeout = tot;
+                    com.CommandTimeout = timeoutSeconds;
                 }
 
                 // The reader is returned open, and the caller must dispose it.
@@ -125,17 +125,17 @@ namespace ALog.Domain.Common.Data.Oracle
         #region SQL操作
         /// <summary> SELET文実行 </summary>
         /// <param name="sql">SQL</param>
-        /// <param name="tot">タイムアウト秒</param>
+        /// <param name="timeoutSeconds">タイムアウト秒</param>
         /// <returns>データテーブル</returns>
-        public override DataTable _executeSql(string sql, int tot)
+        public override DataTable _executeSql(string sql, int timeoutSeconds)
         {
             var dt = new DataTable();
-            sql = ChastSqlstring(sql);
+            sql = TrimTrailingSemicolon(sql);
             using (var com = new OracleCommand(sql, this._con))
             {
-                if (tot > -1)
+                if (timeoutSeconds > -1)
                 {
-                    com.CommandTimeout = tot;
+                    com.CommandTimeout = timeoutSeconds;
                 }
 
                 using (var sda = new OracleDataAdapter(com))
@@ -150,15 +150,15 @@ namespace ALog.Domain.Common.Data.Oracle
 
         /// <summary> INSERT文やUPDATE文など </summary>
         /// <param name="sql">SQL</param>
-        /// <param name="tot">タイムアウト秒（設定なしの場合は-1）</param>
-        public override void _executeSqlNon(string sql, int tot)
+        /// <param name="timeoutSeconds">タイムアウト秒（設定なしの場合は-1）</param>
+        public override void _executeSqlNon(string sql, int timeoutSeconds)
         {
-            sql = ChastSqlstring(sql);
+            sql = TrimTrailingSemicolon(sql);
             using (var com = new OracleCommand(sql, this._con))
             {
-                if (tot > -1)
+                if (timeoutSeconds > -1)
                 {
-                    com.CommandTimeout = tot;
+                    com.CommandTimeout = timeoutSeconds;
                 }
 
                 com.ExecuteNonQuery();
@@ -300,16 +300,13 @@ namespace ALog.Domain.Common.Data.Oracle
             if (dsn.Contains(":") && dsn.Contains("/"))
             {
                 // :と/は両方ともDSN文字列に含まれる場合はDSNを分割する
-                string p1 = "";
-                string p2 = "";
-                string p3 = "";
-                p1 = dsn.Substring(0, dsn.IndexOf(":", StringComparison.Ordinal));
-                p2 = dsn.Substring(dsn.IndexOf(":", StringComparison.Ordinal) + 1, dsn.IndexOf("/", StringComparison.Ordinal) - 1 - dsn.IndexOf(":", StringComparison.Ordinal));
-                p3 = dsn.Substring(dsn.IndexOf("/", StringComparison.Ordinal) + 1);
+                string host = dsn.Substring(0, dsn.IndexOf(":", StringComparison.Ordinal));
+                string port = dsn.Substring(dsn.IndexOf(":", StringComparison.Ordinal) + 1, dsn.IndexOf("/", StringComparison.Ordinal) - 1 - dsn.IndexOf(":", StringComparison.Ordinal));
+                string serviceName = dsn.Substring(dsn.IndexOf("/", StringComparison.Ordinal) + 1);
                 tns = new string[3];
-                tns[0] = p1;
-                tns[1] = p2;
-                tns[2] = p3;
+                tns[0] = host;
+                tns[1] = port;
+                tns[2] = serviceName;
                 rtn = true;
             }
             else if (!dsn.Contains(":") && !dsn.Contains("/"))
