@@ -142,9 +142,9 @@ namespace ALog.Domain.Common.Utilities
             get { return this.baseKeyType.ToKeyObject(); }
         }
 
-        private string CombineKeys(string p1, string p2)
+        private string CombineKeys(string parentKey, string subKey)
         {
-            return p1.Last() == '\\' ? p1 + p2 : p1 + "\\" + p2;
+            return parentKey.Last() == '\\' ? parentKey + subKey : parentKey + "\\" + subKey;
         }
 
         private BaseKeyType baseKeyType;
