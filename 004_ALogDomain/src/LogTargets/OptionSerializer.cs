@@ -222,22 +222,22 @@ namespace ALog.Domain.LogTargets
             int count = (int)getCountMethod.Invoke(val, null);
             for (int i = 0; i < count; ++i)
             {
-                var v2 = getItemMethod.Invoke(val, new object[] { i });
-                if (v2 == null)
+                var item = getItemMethod.Invoke(val, new object[] { i });
+                if (item == null)
                 {
                     options.Add(new Option() { Name = propInfo.Name, VectorValue = null });
                     continue;
                 }
-                var t2 = v2.GetType();
+                var itemType = item.GetType();
 
-                if (t2.Namespace == "System" || t2.IsEnum)
+                if (itemType.Namespace == "System" || itemType.IsEnum)
                 {
-                    options.Add(new Option() { Name = propInfo.Name, ScalarValue = v2.ToString() });
+                    options.Add(new Option() { Name = propInfo.Name, ScalarValue = item.ToString() });
                 }
                 else
                 {
                     var elemType = propInfo.PropertyType.IsArray ? propInfo.PropertyType.GetElementType() : propInfo.PropertyType.GetGenericArguments()[0];
-                    options.Add(new Option() { Name = propInfo.Name, VectorValue = ToBaseObjectOptions(v2, bindingFlags, true), Type = elemType != t2 ? t2.FullName : null });
+                    options.Add(new Option() { Name = propInfo.Name, VectorValue = ToBaseObjectOptions(item, bindingFlags, true), Type = elemType != itemType ? itemType.FullName : null });
                 }
 
             }
@@ -256,15 +256,15 @@ namespace ALog.Domain.LogTargets
                 object targetObj = null;
                 if (subopt.ScalarValue != null)
                 {
-                    var tobjstr = subopt.ScalarValue;
+                    var scalarText = subopt.ScalarValue;
                     var t = argumentType;
                     if (t.Namespace == "System")
                     {
-                        targetObj = Convert.ChangeType(tobjstr, t);
+                        targetObj = Convert.ChangeType(scalarText, t);
                     }
                     else if (t.IsEnum)
                     {
-                        targetObj = Enum.Parse(t, tobjstr);
+                        targetObj = Enum.Parse(t, scalarText);
                     }
                 }
                 else if (subopt.VectorValue != null)
@@ -293,16 +293,16 @@ namespace ALog.Domain.LogTargets
                 }
 
                 var t = p.PropertyType;
-                var tobjstr = opt.ScalarValue;
+                var scalarText = opt.ScalarValue;
                 object tobj = null;
 
                 if (t.IsEnum)
                 {
-                    tobj = Enum.Parse(t, tobjstr);
+                    tobj = Enum.Parse(t, scalarText);
                 }
                 else if (t.Namespace == "System")
                 {
-                    tobj = typeof(IConvertible).IsAssignableFrom(t) ? Convert.ChangeType(tobjstr, t) : TypeDescriptor.GetConverter(t).ConvertFromString(tobjstr);
+                    tobj = typeof(IConvertible).IsAssignableFrom(t) ? Convert.ChangeType(scalarText, t) : TypeDescriptor.GetConverter(t).ConvertFromString(scalarText);
                 }
 
                 return tobj;
@@ -371,7 +371,7 @@ namespace ALog.Domain.LogTargets
             MethodInfo setMethod = instance.GetType().GetMethod("SetValue", new Type[] { elementType, typeof(int) });
             for (int i = 0; i < optionList.Count; ++i)
             {
-                var param = (object)null;
+                object param = null;
                 if (optionList[i].ScalarValue != null)
                 {
                     if (elementType.Namespace == "System")
