@@ -427,13 +427,13 @@ namespace ALog.Domain.Common.Wnet
             // checked against the drive it expands to.
             string pathExpanded = CollectorUtil.ReplaceSpecialEnvironmentVariablesInPath(path);
             // Only the root matters; D:\Logs\Security.evtx is checked as D:\ through its UNC form.
-            var drstr = Path.GetPathRoot(pathExpanded);
-            string remotepath = CollectorUtil.ConstractUNCPath(drstr, serverName);
+            var driveRoot = Path.GetPathRoot(pathExpanded);
+            string remotepath = CollectorUtil.ConstractUNCPath(driveRoot, serverName);
 
             if (!System.IO.Directory.Exists(remotepath))
             {
                 // The error reports the drive root, not the full path.
-                throw new ALogUseCaseException((MessageID)57046, drstr);
+                throw new ALogUseCaseException((MessageID)57046, driveRoot);
             }
         }
 

@@ -232,28 +232,28 @@ namespace ALog.Domain.LogTargets
 
         public LogTargetConfig ToBaseObject()
         {
-            var lctc = new LogTargetConfig();
+            var baseObject = new LogTargetConfig();
 
-            lctc.ServerType = this.ServerType;
-            lctc.ID = this.ID;
-            lctc.TaskId = this.TaskId;
-            lctc.ConnectName = this.ConnectName;
-            lctc.Name = this.Name;
-            lctc.LogicalName = this.LogicalName;
-            lctc.ExecAccount = this.ExecAccount;
-            lctc.CollectionType = this.CollectionType;
-            lctc.RawLogDestination = this.RawLogDestination;
-            lctc.AgentFolderPath = this.AgentFolderPath;
-            lctc.NameCollection = this.NameCollection;
-            lctc.Managed = this.Managed;
-            lctc.RemainStorageCheck = this.RemainStorageCheck;
-            lctc.UsedStorageCheck = this.UsedStorageCheck;
-            lctc.EncodeType = this.EncodeType;
-            lctc.ChunkSize = this.ChunkSize;
-            lctc.NeedCheckAuditSetting = this.NeedCheckAuditSetting;
+            baseObject.ServerType = this.ServerType;
+            baseObject.ID = this.ID;
+            baseObject.TaskId = this.TaskId;
+            baseObject.ConnectName = this.ConnectName;
+            baseObject.Name = this.Name;
+            baseObject.LogicalName = this.LogicalName;
+            baseObject.ExecAccount = this.ExecAccount;
+            baseObject.CollectionType = this.CollectionType;
+            baseObject.RawLogDestination = this.RawLogDestination;
+            baseObject.AgentFolderPath = this.AgentFolderPath;
+            baseObject.NameCollection = this.NameCollection;
+            baseObject.Managed = this.Managed;
+            baseObject.RemainStorageCheck = this.RemainStorageCheck;
+            baseObject.UsedStorageCheck = this.UsedStorageCheck;
+            baseObject.EncodeType = this.EncodeType;
+            baseObject.ChunkSize = this.ChunkSize;
+            baseObject.NeedCheckAuditSetting = this.NeedCheckAuditSetting;
             var options = OptionSerializer.ToBaseObjectOptions(this, this.bindingFlags, true);
-            lctc.Options.AddRange(options);
-            return lctc;
+            baseObject.Options.AddRange(options);
+            return baseObject;
         }
 
         /// <summary>
