@@ -9,30 +9,30 @@ namespace ALog.Domain.LogTargets.Oracle.Auditor.Dir
     public static class DirsWinSt
     {
         //フォルダパスから不足フォルダリストを作成
-        public static System.Collections.Generic.List<string> CreateFolderList(string folder, char delimita)
+        public static System.Collections.Generic.List<string> CreateFolderList(string folder, char delimiter)
         {
-            string StrTmp;
-            StrTmp = folder.Substring(0, folder.IndexOf("$", System.StringComparison.Ordinal) + 2);
-            string WorkFolder;
-            WorkFolder = folder.Substring(folder.IndexOf("$", System.StringComparison.Ordinal) + 2);
-            string[] Directories = WorkFolder.Split(delimita);
-            string Patchtmp = StrTmp;
-            int Icount = 0;
-            System.Collections.Generic.List<string> tmplist = new System.Collections.Generic.List<string>(Directories.Length);
+            string sharePrefix;
+            sharePrefix = folder.Substring(0, folder.IndexOf("$", System.StringComparison.Ordinal) + 2);
+            string relativePath;
+            relativePath = folder.Substring(folder.IndexOf("$", System.StringComparison.Ordinal) + 2);
+            string[] Directories = relativePath.Split(delimiter);
+            string path = sharePrefix;
+            int index = 0;
+            System.Collections.Generic.List<string> folders = new System.Collections.Generic.List<string>(Directories.Length);
             foreach (string eDir in Directories)
             {
-                if (Icount == 0)
+                if (index == 0)
                 {
-                    Patchtmp = Patchtmp + eDir;
+                    path = path + eDir;
                 }
                 else
                 {
-                    Patchtmp = Patchtmp + delimita + eDir;
+                    path = path + delimiter + eDir;
                 }
-                tmplist.Add(Patchtmp);
-                Icount = Icount + 1;
+                folders.Add(path);
+                index = index + 1;
             }
-            return tmplist;
+            return folders;
         }
 
         //フォルダの生成
