@@ -41,23 +41,23 @@ namespace ALog.Domain.LogTargets.Oracle.Auditor.Utils
             }
             List<String> returnList = new List<String>();
             bool[] denyFlg = new bool[allList.Count];
-            int cnt1 = 0;
+            int schemaIndex = 0;
             foreach (String schema in allList)
             {
                 if (denyList.Contains(schema))
                 {
-                    denyFlg[cnt1] = true;
+                    denyFlg[schemaIndex] = true;
                 }
-                cnt1++;
+                schemaIndex++;
             }
-            int cnt2 = 0;
+            int valueIndex = 0;
             foreach (String val in allList)
             {
-                if (!(denyFlg[cnt2]))
+                if (!(denyFlg[valueIndex]))
                 {
                     returnList.Add(val);
                 }
-                cnt2++;
+                valueIndex++;
             }
 
             return returnList;
