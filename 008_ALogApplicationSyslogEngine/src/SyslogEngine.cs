@@ -131,10 +131,10 @@ namespace ALog.Application.SyslogEngine
 
         private void PreloadResourceDlls()
         {
-            var _1 = AppTextResource.SampleID1;
-            var _2 = MessageResource.TST_I_0001;
-            var _3 = SolutionMessage.TST_I_0001;
-            var _4 = UIMessageResource.Login;
+            _ = AppTextResource.SampleID1;
+            _ = MessageResource.TST_I_0001;
+            _ = SolutionMessage.TST_I_0001;
+            _ = UIMessageResource.Login;
         }
 
         private void PreloadXmlSerializerDll()

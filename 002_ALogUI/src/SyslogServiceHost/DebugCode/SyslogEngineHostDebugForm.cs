@@ -373,7 +373,7 @@ namespace ALog.UI.SyslogServiceHost.DebugCode
                     // runs on.
                     InternalLog.InitializeLoggersThreadStatus(null, true, "debug-user", "debug-server", "debug-serverType", 0L,
                         new UnitOfWorkFactory(iso => new NullUnitOfWork()));
-                    InternalLog.GetLogger().LogMessage((MessageID)130001L, new object[] { "test", "test info" });
+                    InternalLog.GetLogger().LogMessage(MessageID.TST_I_0001, new object[] { "test", "test info" });
                 });
             });
         }
@@ -387,7 +387,7 @@ namespace ALog.UI.SyslogServiceHost.DebugCode
                 {
                     InternalLog.InitializeLoggersThreadStatus(null, true, "debug-user", "debug-server", "debug-serverType", 0L,
                         new UnitOfWorkFactory(iso => new NullUnitOfWork()));
-                    InternalLog.GetLogger().LogMessage((MessageID)130002L, new object[] { "test", "test warn" });
+                    InternalLog.GetLogger().LogMessage(MessageID.TST_W_0002, new object[] { "test", "test warn" });
                 });
             });
         }
@@ -401,7 +401,7 @@ namespace ALog.UI.SyslogServiceHost.DebugCode
                 {
                     InternalLog.InitializeLoggersThreadStatus(null, true, "debug-user", "debug-server", "debug-serverType", 0L,
                         new UnitOfWorkFactory(iso => new NullUnitOfWork()));
-                    InternalLog.GetLogger().LogMessage((MessageID)130003L, new object[] { "test", "test error" });
+                    InternalLog.GetLogger().LogMessage(MessageID.TST_E_0003, new object[] { "test", "test error" });
                 });
             });
         }
@@ -415,7 +415,7 @@ namespace ALog.UI.SyslogServiceHost.DebugCode
                 {
                     InternalLog.InitializeLoggersThreadStatus(null, true, "debug-user", "debug-server", "debug-serverType", 0L,
                         new UnitOfWorkFactory(iso => new NullUnitOfWork()));
-                    InternalLog.GetLogger().LogMessage((MessageID)130004L, new object[] { "test", "test fatal" });
+                    InternalLog.GetLogger().LogMessage(MessageID.TST_F_0004, new object[] { "test", "test fatal" });
                 });
             });
         }
