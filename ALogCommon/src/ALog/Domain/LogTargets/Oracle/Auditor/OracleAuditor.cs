@@ -255,7 +255,7 @@ namespace ALog.Domain.LogTargets.Oracle.Auditor
             }
             //Directoryの存在チェック
             ExecuteCheckDir checkDir = new ExecuteCheckDir(mParam);
-            if (!checkDir.DoMyWork())
+            if (!checkDir.Execute())
             {
                 //実行結果をチェック
                 return false;

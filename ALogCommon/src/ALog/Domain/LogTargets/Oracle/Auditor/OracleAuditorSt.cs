@@ -37,7 +37,7 @@ namespace ALog.Domain.LogTargets.Oracle.Auditor
             bool isCDB, string pdbName)
         {
             // ExecuteGetInfo receives only this object, so every setting it needs must be filled
-            // here; nothing touches the database before DoMyWork.
+            // here; nothing touches the database before Execute.
             var param = new OracleAuditorParam
                             {
                                 ServerName = server,
@@ -55,9 +55,9 @@ namespace ALog.Domain.LogTargets.Oracle.Auditor
                                 PdbName = pdbName,
                                 DbName = DbContainerSt.GetDbName(instance, isCDB, pdbName),
                             };
-            // The result object comes straight from DoMyWork and is returned unchanged.
+            // The result object comes straight from Execute and is returned unchanged.
             var executeAudit = new ExecuteGetInfo(param);
-            return executeAudit.DoMyWork();
+            return executeAudit.Execute();
         }
     }
 }

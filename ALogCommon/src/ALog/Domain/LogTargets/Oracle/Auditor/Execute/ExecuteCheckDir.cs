@@ -25,7 +25,7 @@ namespace ALog.Domain.LogTargets.Oracle.Auditor.Execute
         /// ORACLE上でディレクトリ作成チェック
         /// </summary>
         /// <returns>true:正常 ,false:異常</returns>
-        public bool DoMyWork()
+        public bool Execute()
         {
             // 開始ログを出力
             mParam.mLogger.Info("Make directoy test start. [" + mParam.ServerName + "\\" +
@@ -43,7 +43,7 @@ namespace ALog.Domain.LogTargets.Oracle.Auditor.Execute
                     if (!mValidate.CheckPrivs(mParam.OracleUser, out lack_priv))
                     {
                         // 異常終了
-                        mParam.mLogger.LogMessage((MessageID)14006, lack_priv);
+                        mParam.mLogger.LogMessage(MessageID.ACV_E_4006, lack_priv);
                         return ret;
                     }
                 }
@@ -58,13 +58,13 @@ namespace ALog.Domain.LogTargets.Oracle.Auditor.Execute
                 else
                 {
                     //個別対応エラーメッセージ(ディレクトリに書き込み権限がないのでディレクトリ作成できていません）
-                    throw new ALog.Domain.Common.ALogUseCaseException((MessageID)14027, mParam.TraceOutPath, (mParam.ftpinfo.FtpRootPath + "/" + (mParam.IsRac == true ? mParam.RacServiceName : mParam.InstanceName)));
+                    throw new ALog.Domain.Common.ALogUseCaseException(MessageID.ACV_E_4027, mParam.TraceOutPath, (mParam.ftpinfo.FtpRootPath + "/" + (mParam.IsRac == true ? mParam.RacServiceName : mParam.InstanceName)));
                 }
             }
             catch (System.Exception e)
             {
                 // 異常終了ログを出力
-                mParam.mLogger.LogMessage((MessageID)14026, e);
+                mParam.mLogger.LogMessage(MessageID.ACV_E_4026, e);
                 throw;
             }
             finally

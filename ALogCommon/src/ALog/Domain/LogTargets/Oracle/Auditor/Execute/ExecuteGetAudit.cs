@@ -23,7 +23,7 @@ namespace ALog.Domain.LogTargets.Oracle.Auditor.Execute
             mQueryConstructor = new Query.QueryConstructor(mParam, mDbs, mQueryGenerator);
         }
 
-        public List<string> DoMyWork()
+        public List<string> Execute()
         {
             mParam.mLogger.Info($"Get audit setting start. [{mParam.ServerName}\\{mParam.InstanceName}{(string.IsNullOrEmpty(mParam.DbName) ? "" : "\\" + mParam.DbName)}]");
             try

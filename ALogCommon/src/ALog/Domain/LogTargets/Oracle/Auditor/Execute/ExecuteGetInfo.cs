@@ -28,7 +28,7 @@ namespace ALog.Domain.LogTargets.Oracle.Auditor.Execute
             mQueryConstructor = new QueryConstructor(mParam, mDbs, mQueryGenerator);
         }
 
-        public ResultGetInfo DoMyWork()
+        public ResultGetInfo Execute()
         {
             mParam.mLogger.Info($"GetInfo start. [{mParam.ServerName}\\{mParam.InstanceName}{(string.IsNullOrEmpty(mParam.DbName) ? "" : "\\" + mParam.DbName)}]");
             ResultGetInfo tb = null;
