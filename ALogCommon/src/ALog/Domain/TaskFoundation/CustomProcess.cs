@@ -58,7 +58,7 @@ namespace ALog.Domain.TaskFoundation
                 OnErrorExit = OnErrorExit,
                 OnException = null,
                 OnCancel = null,
-                OnWriteStandardInput = OnWriteStandartInput,
+                OnWriteStandardInput = OnWriteStandardInput,
                 OnWriteStandardError = OnWriteStandardError,
                 IsCancellationRequested = () => taskContext?.IsCancellationRequested ?? false,
                 ThrowIfCancelled = () => taskContext.ThrowIfCancelled()
@@ -84,7 +84,7 @@ namespace ALog.Domain.TaskFoundation
             param.Logger.LogMessage(MessageID.Task_CustomProcess_ExceptionCatch, ex, param.CustomType, param.CommandLine);
         }
 
-        public void OnWriteStandartInput(object sender, System.Diagnostics.DataReceivedEventArgs args, IGeneralCustomProcessHandlerParams param)
+        public void OnWriteStandardInput(object sender, System.Diagnostics.DataReceivedEventArgs args, IGeneralCustomProcessHandlerParams param)
         {
             param.Logger.Info("stdout> {0}", args.Data); // args.Data はnullが渡されることがある
         }
