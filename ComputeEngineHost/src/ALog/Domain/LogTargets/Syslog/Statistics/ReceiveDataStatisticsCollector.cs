@@ -75,9 +75,9 @@ namespace ALog.Domain.LogTargets.Syslog.Statistics
             {
                 foreach (var f in receiveDataFrameQueue)
                 {
-                    var bf = new List<string> { this.Name };
-                    bf.AddRange(this.printFunc.Invoke(f));
-                    yield return bf.ToArray();
+                    var row = new List<string> { this.Name };
+                    row.AddRange(this.printFunc.Invoke(f));
+                    yield return row.ToArray();
                 }
             }
         }

@@ -132,7 +132,7 @@ namespace ALog.Domain.LogTargets.Syslog.Statistics
                             ShouldQuote = (s, c) => true,
                         };
 
-                        CsvWriter cw = new CsvWriter(sw, conf);
+                        CsvWriter csvWriter = new CsvWriter(sw, conf);
 
                         lock (lockObj)
                         {
@@ -140,9 +140,9 @@ namespace ALog.Domain.LogTargets.Syslog.Statistics
                             {
                                 foreach (var col in row)
                                 {
-                                    cw.WriteField(col);
+                                    csvWriter.WriteField(col);
                                 }
-                                cw.NextRecord();
+                                csvWriter.NextRecord();
                             }
                         }
                     }
