@@ -109,8 +109,7 @@ namespace ALog.Domain.Common
 
         public static IList<string> AddMemoryTestLogger()
         {
-            var lines = AddOptionalMemoryLogger(TestLoggerLayout);
-            return lines;
+            return AddOptionalMemoryLogger(TestLoggerLayout);
         }
 
         /// <summary>

@@ -363,8 +363,7 @@ namespace ALog.Domain.LogTargets.SqlServer.Auditor
                     }
                 }
             }
-            var ret = sb.Length > 0 ? "(" + sb.ToString() + ") " : "";
-            return ret;
+            return sb.Length > 0 ? "(" + sb.ToString() + ") " : "";
         }
 
         private void DeleteExEvent(IEnumerable<SqlEventInfo> alogEventInfos)

@@ -436,8 +436,7 @@ namespace ALog.Domain.LogTargets.SqlServer.Auditor
             using (var conn = CreateConnection())
             using (var cmd = CreateCommand(conn, query))
             {
-                var res = cmd.ExecuteNonQuery();
-                return res;
+                return cmd.ExecuteNonQuery();
             }
         }
 

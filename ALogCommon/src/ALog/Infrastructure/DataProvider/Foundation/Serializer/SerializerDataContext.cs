@@ -101,8 +101,7 @@ namespace ALog.Infrastructure.DataProvider.Foundation.Serializer
             var data = ReadInternal();
 
             var tmp = query(data).ToList();
-            var result = tmp.DeepCopy<List<TResult>>();
-            return result;
+            return tmp.DeepCopy<List<TResult>>();
         }
 
         private T ReadInternal()
