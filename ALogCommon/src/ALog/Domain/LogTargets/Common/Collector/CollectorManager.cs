@@ -700,7 +700,7 @@ namespace ALog.Domain.LogTargets.Common.Collector
         private string DefaultGenerateOutFileName(string targetServerName, string channelName, EventLogCursol cursol)
         {
             return
-                $"{cursol.CreateTime.ToString("yyyyMMdd-HHmmssfff")}-{cursol.EventRecordID:X8}-{PathUtil.EscapeFileName(targetServerName)}-{PathUtil.EscapeFileName(channelName)}.{collectSetting.Expoter.GetExtention()}";
+                $"{cursol.CreateTime.ToString("yyyyMMdd-HHmmssfff")}-{cursol.EventRecordID:X8}-{PathUtil.EscapeFileName(targetServerName)}-{PathUtil.EscapeFileName(channelName)}.{collectSetting.Expoter.GetExtension()}";
         }
 
         private IEnumerable<WindowsArchivedEventLog> EnumerateEvtxFiles()

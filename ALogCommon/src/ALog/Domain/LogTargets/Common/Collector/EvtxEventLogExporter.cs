@@ -140,7 +140,7 @@ namespace ALog.Domain.LogTargets.Common.Collector
             }
         }
 
-        public string GetExtention()
+        public string GetExtension()
         {
             return WindowsEventLogExportType.Evtx.GetExtentionName();
         }

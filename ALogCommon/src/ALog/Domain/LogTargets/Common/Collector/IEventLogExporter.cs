@@ -16,7 +16,7 @@ namespace ALog.Domain.LogTargets.Common.Collector
     public interface IEventLogExporter
     {
         ExportFileResultEnum Export(ExporterParam param, out IExportedEventLog exportedEventLog);
-        string GetExtention();
+        string GetExtension();
     }
 
     public interface IExportedEventLog

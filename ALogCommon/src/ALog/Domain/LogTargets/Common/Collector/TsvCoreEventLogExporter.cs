@@ -201,7 +201,7 @@ namespace ALog.Domain.LogTargets.Common.Collector
                 line.ComputerName,
                 line.DetailedItems.ToLongString());
         }
-        public string GetExtention()
+        public string GetExtension()
         {
             return LogCollectionTypeEnumExtention.GetExtentionName(
                 WindowsEventLogExportType.Tsv);

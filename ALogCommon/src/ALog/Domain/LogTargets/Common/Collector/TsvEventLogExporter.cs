@@ -188,7 +188,7 @@ namespace ALog.Domain.LogTargets.Common.Collector
             return outBuffer.ToString();
         }
 
-        public string GetExtention()
+        public string GetExtension()
         {
             return LogCollectionTypeEnumExtention.GetExtentionName(WindowsEventLogExportType.Tsv);
         }
