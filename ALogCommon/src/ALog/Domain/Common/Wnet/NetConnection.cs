@@ -60,7 +60,7 @@ namespace ALog.Domain.Common.Wnet
             catch (Win32Exception e)
             {
                 //Network関連っぽいのは全部ALogUseCaseExceptionにしてるだけ
-                throw new ALogUseCaseException((MessageID)57151, e, serverName, userName);
+                throw new ALogUseCaseException(MessageID.DOM_E_7151, e, serverName, userName);
             }
         }
 

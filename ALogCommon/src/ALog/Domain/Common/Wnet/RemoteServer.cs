@@ -260,12 +260,12 @@ namespace ALog.Domain.Common.Wnet
             // A bare name such as Security.evtx yields an empty directory here.
             if ("" == dir)
             {
-                throw new ALogUseCaseException((MessageID)57046, path);
+                throw new ALogUseCaseException(MessageID.DOM_E_7046, path);
             }
             if (null == dir)
             {
                 //ここに来ることは基本的にないと思うけど
-                throw new ALogUseCaseException((MessageID)57045, path, "Eventlog path");
+                throw new ALogUseCaseException(MessageID.DOM_E_7045, path, "Eventlog path");
             }
 
             ValidateDriveExistence(path);
@@ -387,7 +387,7 @@ namespace ALog.Domain.Common.Wnet
             // Rejects UNC paths of 248 characters or more before touching the file system.
             if (uncPath.Length >= 248)
             {
-                throw new ALogUseCaseException((MessageID)57028);
+                throw new ALogUseCaseException(MessageID.DOM_E_7028);
             }
             if (!System.IO.Directory.Exists(uncPath))
             {
@@ -417,7 +417,7 @@ namespace ALog.Domain.Common.Wnet
         {
             if (!this.DirectoryExists(folderPath))
             {
-                throw new ALogUseCaseException((MessageID)57046, folderPath);
+                throw new ALogUseCaseException(MessageID.DOM_E_7046, folderPath);
             }
         }
 
@@ -433,7 +433,7 @@ namespace ALog.Domain.Common.Wnet
             if (!System.IO.Directory.Exists(remotepath))
             {
                 // The error reports the drive root, not the full path.
-                throw new ALogUseCaseException((MessageID)57046, driveRoot);
+                throw new ALogUseCaseException(MessageID.DOM_E_7046, driveRoot);
             }
         }
 
@@ -447,7 +447,7 @@ namespace ALog.Domain.Common.Wnet
             string remotepath = CollectorUtil.ConstractUNCPath(path, serverName);
             if (PathUtil.IsDriveRoot(remotepath))
             {
-                throw new ALogUseCaseException((MessageID)57045, pathExpanded, pathType);
+                throw new ALogUseCaseException(MessageID.DOM_E_7045, pathExpanded, pathType);
             }
         }
 
@@ -470,14 +470,14 @@ namespace ALog.Domain.Common.Wnet
             }
             catch (Exception e)
             {
-                throw new ALogUseCaseException((MessageID)57253, e, serverName, AppTextIDHelper.ToText(AppTextID._Cancel));
+                throw new ALogUseCaseException(MessageID.DOM_E_7253, e, serverName, AppTextIDHelper.ToText(AppTextID._Cancel));
             }
 
             // A reply that arrives but is not Success, such as a timeout, is also an error, and
             // its status goes into the suggestion text.
             if (pret.Status != IPStatus.Success)
             {
-                throw new ALogUseCaseException((MessageID)57253, serverName, AppTextIDHelper.ToText(AppTextID.ErrorWindow_Suggestion_CollectorHostDoesNotExist, pret.Status));
+                throw new ALogUseCaseException(MessageID.DOM_E_7253, serverName, AppTextIDHelper.ToText(AppTextID.ErrorWindow_Suggestion_CollectorHostDoesNotExist, pret.Status));
             }
         }
 

@@ -72,7 +72,7 @@ namespace ALog.Infrastructure.DataProvider.Foundation.Groonga
                 //为防止url过长导致的异常信息
                 if (url.Length > 65519)
                 {
-                    throw new ALogUseCaseException((MessageID)48012, System.Array.Empty<object>());
+                    throw new ALogUseCaseException(MessageID.DAT_E_8012, System.Array.Empty<object>());
 
                 }
                 throw;

@@ -51,7 +51,7 @@ namespace ALog.Domain.LogTargets.Oracle.Auditor.Execute
                     if (!mValidate.CheckPrivs(mParam.OracleUser, out lack_priv))
                     {
                         // 異常終了
-                        mParam.mLogger.LogMessage((MessageID)14006, lack_priv);
+                        mParam.mLogger.LogMessage(MessageID.ACV_E_4006, lack_priv);
                         return false;
                     }
                 }
@@ -72,7 +72,7 @@ namespace ALog.Domain.LogTargets.Oracle.Auditor.Execute
             catch (Exception e)
             {
                 // 異常終了ログを出力
-                mParam.mLogger.LogMessage((MessageID)14001, e);
+                mParam.mLogger.LogMessage(MessageID.ACV_E_4001, e);
 
                 throw;  // 呼び出し元に移譲する
             }
@@ -106,7 +106,7 @@ namespace ALog.Domain.LogTargets.Oracle.Auditor.Execute
                     if (!mValidate.CheckPrivs(mParam.OracleUser, out lack_priv))
                     {
                         // 異常終了
-                        mParam.mLogger.LogMessage((MessageID)14006, lack_priv);
+                        mParam.mLogger.LogMessage(MessageID.ACV_E_4006, lack_priv);
                         return false;
                     }
                 }
@@ -131,7 +131,7 @@ namespace ALog.Domain.LogTargets.Oracle.Auditor.Execute
             catch (Exception e)
             {
                 // 異常終了ログを出力
-                mParam.mLogger.LogMessage((MessageID)14001, e);
+                mParam.mLogger.LogMessage(MessageID.ACV_E_4001, e);
 
                 throw;  // 呼び出し元に移譲する
             }
@@ -243,7 +243,7 @@ namespace ALog.Domain.LogTargets.Oracle.Auditor.Execute
             {
                 mDbs.rollback();
                 mParam.mLogger.Info("Delete sys.aud$ records failure.");
-                mParam.mLogger.LogMessage((MessageID)14007, mParam.DbName);
+                mParam.mLogger.LogMessage(MessageID.ACV_E_4007, mParam.DbName);
             }
 
         }
@@ -294,7 +294,7 @@ namespace ALog.Domain.LogTargets.Oracle.Auditor.Execute
                     {
                         executeAudit.mDbs.rollback();
                         executeAudit.mParam.mLogger.Info("Delete default audit setting failure.");
-                        executeAudit.mParam.mLogger.LogMessage((MessageID)14007, executeAudit.mParam.DbName);
+                        executeAudit.mParam.mLogger.LogMessage(MessageID.ACV_E_4007, executeAudit.mParam.DbName);
 
                     }
                 }
@@ -337,7 +337,7 @@ namespace ALog.Domain.LogTargets.Oracle.Auditor.Execute
                             {
                                 executeAudit.mDbs.rollback();
                                 executeAudit.mParam.mLogger.Info("Delete " + schema + " object audit setting failure.");
-                                executeAudit.mParam.mLogger.LogMessage((MessageID)14007, executeAudit.mParam.DbName);
+                                executeAudit.mParam.mLogger.LogMessage(MessageID.ACV_E_4007, executeAudit.mParam.DbName);
                             }
                         }
                         finally
@@ -379,7 +379,7 @@ namespace ALog.Domain.LogTargets.Oracle.Auditor.Execute
                     {
                         executeAudit.mDbs.rollback();
                         executeAudit.mParam.mLogger.Info("Delete statement audit setting failure.");
-                        executeAudit.mParam.mLogger.LogMessage((MessageID)14007, executeAudit.mParam.DbName);
+                        executeAudit.mParam.mLogger.LogMessage(MessageID.ACV_E_4007, executeAudit.mParam.DbName);
                     }
                 }
                 finally
@@ -418,7 +418,7 @@ namespace ALog.Domain.LogTargets.Oracle.Auditor.Execute
                     {
                         executeAudit.mDbs.rollback();
                         executeAudit.mParam.mLogger.Info("Delete priv audit setting failure.");
-                        executeAudit.mParam.mLogger.LogMessage((MessageID)14007, executeAudit.mParam.DbName);
+                        executeAudit.mParam.mLogger.LogMessage(MessageID.ACV_E_4007, executeAudit.mParam.DbName);
                     }
                 }
                 finally
@@ -472,7 +472,7 @@ namespace ALog.Domain.LogTargets.Oracle.Auditor.Execute
                     {
                         executeAudit.mDbs.rollback();
                         executeAudit.mParam.mLogger.Info("Create init parameter audit failure.");
-                        executeAudit.mParam.mLogger.LogMessage((MessageID)14007, executeAudit.mParam.DbName);
+                        executeAudit.mParam.mLogger.LogMessage(MessageID.ACV_E_4007, executeAudit.mParam.DbName);
                     }
                 }
                 finally
@@ -513,7 +513,7 @@ namespace ALog.Domain.LogTargets.Oracle.Auditor.Execute
                     {
                         executeAudit.mDbs.rollback();
                         executeAudit.mParam.mLogger.Info("Create statement audit setting failure.");
-                        executeAudit.mParam.mLogger.LogMessage((MessageID)14007, executeAudit.mParam.DbName);
+                        executeAudit.mParam.mLogger.LogMessage(MessageID.ACV_E_4007, executeAudit.mParam.DbName);
                     }
                 }
                 finally
@@ -553,7 +553,7 @@ namespace ALog.Domain.LogTargets.Oracle.Auditor.Execute
                     {
                         executeAudit.mDbs.rollback();
                         executeAudit.mParam.mLogger.Info("Create priv audit setting failure.");
-                        executeAudit.mParam.mLogger.LogMessage((MessageID)14007, executeAudit.mParam.DbName);
+                        executeAudit.mParam.mLogger.LogMessage(MessageID.ACV_E_4007, executeAudit.mParam.DbName);
                     }
                 }
                 finally
@@ -596,7 +596,7 @@ namespace ALog.Domain.LogTargets.Oracle.Auditor.Execute
                     {
                         executeAudit.mDbs.rollback();
                         executeAudit.mParam.mLogger.Info("Create default object audit setting failure.");
-                        executeAudit.mParam.mLogger.LogMessage((MessageID)14007, executeAudit.mParam.DbName);
+                        executeAudit.mParam.mLogger.LogMessage(MessageID.ACV_E_4007, executeAudit.mParam.DbName);
                     }
                 }
                 finally
@@ -631,7 +631,7 @@ namespace ALog.Domain.LogTargets.Oracle.Auditor.Execute
                             {
                                 executeAudit.mDbs.rollback();
                                 executeAudit.mParam.mLogger.Info("Create " + schema + " objects audit setting failure.");
-                                executeAudit.mParam.mLogger.LogMessage((MessageID)14007, executeAudit.mParam.DbName);
+                                executeAudit.mParam.mLogger.LogMessage(MessageID.ACV_E_4007, executeAudit.mParam.DbName);
                             }
                         }
                         finally

@@ -51,7 +51,7 @@ namespace ALog.Domain.LogTargets.Oracle.Auditor.Execute
             catch (Exception e)
             {
                 // 異常終了ログを出力
-                mParam.mLogger.LogMessage((MessageID)14024, e);
+                mParam.mLogger.LogMessage(MessageID.ACV_E_4024, e);
 
                 throw;  // 呼び出し元に移譲する
             }
@@ -93,7 +93,7 @@ namespace ALog.Domain.LogTargets.Oracle.Auditor.Execute
             catch (Exception e)
             {
                 // 異常終了ログを出力
-                mParam.mLogger.LogMessage((MessageID)14024, e);
+                mParam.mLogger.LogMessage(MessageID.ACV_E_4024, e);
 
                 throw;  // 呼び出し元に移譲する
             }
