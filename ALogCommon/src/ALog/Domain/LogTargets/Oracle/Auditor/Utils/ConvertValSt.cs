@@ -1,4 +1,5 @@
 using ALog.Domain.Common;
+using ALog.Domain.LogTargets.Oracle.Auditor.Common;
 using System;
 
 namespace ALog.Domain.LogTargets.Oracle.Auditor.Utils
@@ -7,7 +8,7 @@ namespace ALog.Domain.LogTargets.Oracle.Auditor.Utils
     {
         public static TRACE_OUT_TYPE convertAuditType(String argVer)
         {
-            return convertAuditType(argVer, "10.2.0.4.7");
+            return convertAuditType(argVer, OraAuditConst.audit_XML_ver);
         }
 
         public static TRACE_OUT_TYPE convertAuditType(String argVer, String XMLStdVer)
