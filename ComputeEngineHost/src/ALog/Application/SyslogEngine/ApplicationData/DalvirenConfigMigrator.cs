@@ -1,4 +1,5 @@
 using ALog.Domain.Common;
+using ALog.Domain.SystemManagement.Model;
 using ALog.Domain.SystemManagement.Repositories;
 
 namespace ALog.Application.SyslogEngine.ApplicationData
@@ -22,14 +23,14 @@ namespace ALog.Application.SyslogEngine.ApplicationData
             logger.Info(string.Format("Migration starts. dalviren_config.xml version :[{0}]", _fromVersion));
 
             MigrateAppenderConfig();
-            _uow.GetRepository<IConfigVersionRepository>().Store(1.03m);
+            _uow.GetRepository<IConfigVersionRepository>().Store(DalvirenConfigVersion.V103);
 
             logger.Info("Migration ends.");
         }
 
         private void MigrateAppenderConfig()
         {
-            if(_fromVersion < 1.01m)
+            if(_fromVersion < DalvirenConfigVersion.V101)
             {
                 var appConfig = _uow.GetRepository<IAppenderConfigRepository>().Find();
                 foreach (var elm in appConfig.AppenderList)
