@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using ALog.Domain.Common.Utilities;
+using ALog.Domain.LogTargets.Oracle.Collector.Common;
 using ALog.Domain.LogTargets.Oracle.Collector.FILE;
 using ALog.Domain.LogTargets.Oracle.Collector.FTP;
 using ALog.Domain.LogTargets.Oracle.Collector.DB;
@@ -35,8 +36,8 @@ namespace ALog.Domain.LogTargets.Oracle.Collector
                 AlogEndSt.MoveFiles(mParam.cuttracefile_wk_body + "[Cut]"
                                     , mParam.TempDir
                                     , mParam.OutDir
-                                    , ".cut.wk"
-                                    , ".cut"
+                                    , OraGetConst.EXT_CUT_TRACEFILE_WK
+                                    , OraGetConst.EXT_CUT_TRACEFILE
                                     , mParam.cuttracefileno);
             }
 
@@ -46,8 +47,8 @@ namespace ALog.Domain.LogTargets.Oracle.Collector
                 AlogEndSt.MoveFiles(mParam.outtracefile_wk_body + "[Out]"
                                     , mParam.TempDir
                                     , mParam.OutDir
-                                    , ".out.wk"
-                                    , ".out"
+                                    , OraGetConst.EXT_OUT_TRACEFILE_WK
+                                    , OraGetConst.EXT_OUT_TRACEFILE
                                     , mParam.outtracefileno);
             }
 
@@ -57,8 +58,8 @@ namespace ALog.Domain.LogTargets.Oracle.Collector
                 AlogEndSt.MoveFiles(mParam.auttracefile_wk_body + "[Aut]"
                                     , mParam.TempDir
                                     , mParam.OutDir
-                                    , ".aut.wk"
-                                    , ".aut"
+                                    , OraGetConst.EXT_AUT_TRACEFILE_WK
+                                    , OraGetConst.EXT_AUT_TRACEFILE
                                     , mParam.auttracefileno);
             }
 

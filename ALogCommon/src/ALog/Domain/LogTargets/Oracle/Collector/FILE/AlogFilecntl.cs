@@ -44,8 +44,8 @@ namespace ALog.Domain.LogTargets.Oracle.Collector.FILE
                 targetdir = mParam.mFtpInfo.LocalDir;
 
                 //Recoveryフォルダを見に行きます。
-                Ulibfile.GetRecoveryFile(mParam.OutDir, targetdir, malog_ftp.g_remotedir, ".lol", g_remote_use, mParam.mLogger);
-                Ulibfile.GetRecoveryFile(mParam.OutDir, targetdir, malog_ftp.g_remotedir, ".ses", g_remote_use, mParam.mLogger);
+                Ulibfile.GetRecoveryFile(mParam.OutDir, targetdir, malog_ftp.g_remotedir, OraGetConst.EXT_LOGOFF_FILE, g_remote_use, mParam.mLogger);
+                Ulibfile.GetRecoveryFile(mParam.OutDir, targetdir, malog_ftp.g_remotedir, OraGetConst.EXT_DAY_SES_FILE, g_remote_use, mParam.mLogger);
                 malog_ftp.FtpGetByExtention("[SES]");
                 malog_ftp.FtpGetByExtention(null);
             }
@@ -71,10 +71,10 @@ namespace ALog.Domain.LogTargets.Oracle.Collector.FILE
             var filelist = new List<string>();
 
 			//rnファイルだけ先にリストに入れる
-			filelist.AddRange(Directory.GetFiles(targetdir, targetfilter + ".lol.rn"));
-			filelist.AddRange(Directory.GetFiles(targetdir, targetfilter + ".lol"));
-			filelist.AddRange(Directory.GetFiles(targetdir, targetfilter + ".ses.rn"));
-			filelist.AddRange(Directory.GetFiles(targetdir, targetfilter + ".ses"));
+			filelist.AddRange(Directory.GetFiles(targetdir, targetfilter + OraGetConst.EXT_LOGOFF_FILE_RN));
+			filelist.AddRange(Directory.GetFiles(targetdir, targetfilter + OraGetConst.EXT_LOGOFF_FILE));
+			filelist.AddRange(Directory.GetFiles(targetdir, targetfilter + OraGetConst.EXT_DAY_SES_FILE_RN));
+			filelist.AddRange(Directory.GetFiles(targetdir, targetfilter + OraGetConst.EXT_DAY_SES_FILE));
 
 			// ローカルの場合は[SES]ディレクトリも確認する
 			// ・SESファイルを同期を取っているので残る可能性がある
@@ -82,31 +82,31 @@ namespace ALog.Domain.LogTargets.Oracle.Collector.FILE
 
 			if (mParam.OSType == Domain.Common.OS_TYPE.WINDOWS)
 			{
-				filelist.AddRange(Directory.GetFiles(targetdir + @"\" + "[SES]", targetfilter + ".lol.rn"));
-				filelist.AddRange(Directory.GetFiles(targetdir + @"\" + "[SES]", targetfilter + ".lol"));
-				filelist.AddRange(Directory.GetFiles(targetdir + @"\" + "[SES]", targetfilter + ".ses.rn"));
-				filelist.AddRange(Directory.GetFiles(targetdir + @"\" + "[SES]", targetfilter + ".ses"));
+				filelist.AddRange(Directory.GetFiles(targetdir + @"\" + "[SES]", targetfilter + OraGetConst.EXT_LOGOFF_FILE_RN));
+				filelist.AddRange(Directory.GetFiles(targetdir + @"\" + "[SES]", targetfilter + OraGetConst.EXT_LOGOFF_FILE));
+				filelist.AddRange(Directory.GetFiles(targetdir + @"\" + "[SES]", targetfilter + OraGetConst.EXT_DAY_SES_FILE_RN));
+				filelist.AddRange(Directory.GetFiles(targetdir + @"\" + "[SES]", targetfilter + OraGetConst.EXT_DAY_SES_FILE));
 			}
 
 			List<Nowfinf> extlist = new List<Nowfinf>();
             extlist.Add(new Nowfinf()
             {
-                ext = ".lol",
-                rnext = ".lol.rn",
+                ext = OraGetConst.EXT_LOGOFF_FILE,
+                rnext = OraGetConst.EXT_LOGOFF_FILE_RN,
             });
             extlist.Add(new Nowfinf()
             {
-                ext = ".lol.rn",
+                ext = OraGetConst.EXT_LOGOFF_FILE_RN,
                 rnext = null
             });
             extlist.Add(new Nowfinf()
             {
-                ext = ".ses",
-                rnext = ".ses.rn"
+                ext = OraGetConst.EXT_DAY_SES_FILE,
+                rnext = OraGetConst.EXT_DAY_SES_FILE_RN
             });
             extlist.Add(new Nowfinf()
             {
-                ext = ".ses.rn",
+                ext = OraGetConst.EXT_DAY_SES_FILE_RN,
                 rnext = null
             });
 
