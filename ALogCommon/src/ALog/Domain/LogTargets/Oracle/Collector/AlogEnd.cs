@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using ALog.Domain.Common;
 using ALog.Domain.Common.Utilities;
 using ALog.Domain.LogTargets.Oracle.Collector.Common;
 using ALog.Domain.LogTargets.Oracle.Collector.FILE;
@@ -33,7 +34,7 @@ namespace ALog.Domain.LogTargets.Oracle.Collector
             //CUT file "* .cut.wk" → "* .cut"
             if (FileUtil.Exists(mParam.cuttracefile_wk))
             {
-                AlogEndSt.MoveFiles(mParam.cuttracefile_wk_body + "[Cut]"
+                AlogEndSt.MoveFiles(mParam.cuttracefile_wk_body + OracleConst.CUT_IDENTIFIER
                                     , mParam.TempDir
                                     , mParam.OutDir
                                     , OraGetConst.EXT_CUT_TRACEFILE_WK
@@ -44,7 +45,7 @@ namespace ALog.Domain.LogTargets.Oracle.Collector
             //OUT file "* .out.wk" → "* .out"
             if (FileUtil.Exists(mParam.outtracefile_wk))
             {
-                AlogEndSt.MoveFiles(mParam.outtracefile_wk_body + "[Out]"
+                AlogEndSt.MoveFiles(mParam.outtracefile_wk_body + OracleConst.OUT_IDENTIFIER
                                     , mParam.TempDir
                                     , mParam.OutDir
                                     , OraGetConst.EXT_OUT_TRACEFILE_WK
@@ -55,7 +56,7 @@ namespace ALog.Domain.LogTargets.Oracle.Collector
             //AUT file "* .aut.wk" → "* .aut"
             if (FileUtil.Exists(mParam.auttracefile_wk))
             {
-                AlogEndSt.MoveFiles(mParam.auttracefile_wk_body + "[Aut]"
+                AlogEndSt.MoveFiles(mParam.auttracefile_wk_body + OracleConst.AUT_IDENTIFIER
                                     , mParam.TempDir
                                     , mParam.OutDir
                                     , OraGetConst.EXT_AUT_TRACEFILE_WK
