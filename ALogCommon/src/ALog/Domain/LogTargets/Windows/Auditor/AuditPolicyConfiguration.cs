@@ -24,7 +24,7 @@ namespace ALog.Domain.LogTargets.Windows.Auditor
             {
                 try
                 {
-                    EnablePrivilege("SeSecurityPrivilege", true);
+                    EnablePrivilege(AuditPolicyAPI.SE_SECURITY_NAME, true);
                 }
                 catch (Win32Exception)
                 {
@@ -75,7 +75,7 @@ namespace ALog.Domain.LogTargets.Windows.Auditor
             var buffer = IntPtr.Zero;
             try
             {
-                EnablePrivilege("SeSecurityPrivilege", true);
+                EnablePrivilege(AuditPolicyAPI.SE_SECURITY_NAME, true);
 
                 handle = OpenAuditPolicy();
 
