@@ -24,7 +24,7 @@ namespace ALog.Domain.LogTargets.Common.Collector
         private StorageWatcher _storageWatcher;
 
         public string EventLogSavedDir => Path.GetDirectoryName(eventLogPath);
-        private string eventLogEvacuateDir => Path.Combine(EventLogSavedDir, "ErrFiles");
+        private string eventLogEvacuateDir => Path.Combine(EventLogSavedDir, Definitions.EventLog.ErrorFilesDir);
 
         private string eventLogPath => _currentSession.IsRemote
             ? CollectorUtil.ConstractUNCPath(_eventLogPath, _currentSession.Server)
@@ -252,7 +252,7 @@ namespace ALog.Domain.LogTargets.Common.Collector
 
                             logger.LogMessage(MessageID.SharedDomain_400_2009, e, logChannelName);
 
-                            var errDir = Path.Combine(prevSaveDir, "ErrFiles");
+                            var errDir = Path.Combine(prevSaveDir, Definitions.EventLog.ErrorFilesDir);
                             EvacuateEventLogFile(e, winEvtLog.AccessPath, errDir, logger);
                         }
                     }
