@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using ALog.Domain.Common;
 using Apache.Arrow;
 
 namespace ALog.Infrastructure.DataProvider.Foundation.Groonga
@@ -15,7 +16,7 @@ namespace ALog.Infrastructure.DataProvider.Foundation.Groonga
         /// <param name="recordBatchList">Arrowデータ</param>
         /// <param name="tableRowsLimit">テーブルの行数制限値</param>
         public int Load(Dictionary<string, string> param, IEnumerable<RecordBatch> recordBatchList,
-            int tableRowsLimit = 400000000)
+            int tableRowsLimit = Define.Grn.TableRowsLimitDefault)
         {
             if (recordBatchList == null)
             {

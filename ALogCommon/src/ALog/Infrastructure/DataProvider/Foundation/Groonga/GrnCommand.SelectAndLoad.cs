@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using ALog.Domain.Common;
 
 namespace ALog.Infrastructure.DataProvider.Foundation.Groonga
 {
@@ -95,7 +96,7 @@ namespace ALog.Infrastructure.DataProvider.Foundation.Groonga
         /// <param name="param">パラメータ</param>
         /// <param name="entity">ロードするエンティティ</param>
         /// <param name="tableRowsLimit">テーブルのレコード件数上限</param>
-        public int Load<TEntity>(Dictionary<string, string> param, List<TEntity> entity, int tableRowsLimit = 400000000) where TEntity : class, new()
+        public int Load<TEntity>(Dictionary<string, string> param, List<TEntity> entity, int tableRowsLimit = Define.Grn.TableRowsLimitDefault) where TEntity : class, new()
         {
             var writer = new GroongaJsonWriter();
             entity.ForEach(data => writer.Add(data));
@@ -110,7 +111,7 @@ namespace ALog.Infrastructure.DataProvider.Foundation.Groonga
         /// <param name="param">パラメータ</param>
         /// <param name="entity">ロードするエンティティ</param>
         /// <param name="tableRowsLimit">テーブルのレコード件数上限</param>
-        public int LoadWithFlush<TEntity>(Dictionary<string, string> param, IReadOnlyList<TEntity> entity, int tableRowsLimit = 400000000) where TEntity : class, new()
+        public int LoadWithFlush<TEntity>(Dictionary<string, string> param, IReadOnlyList<TEntity> entity, int tableRowsLimit = Define.Grn.TableRowsLimitDefault) where TEntity : class, new()
         {
             var writer = new GroongaJsonWriter();
 
@@ -132,7 +133,7 @@ namespace ALog.Infrastructure.DataProvider.Foundation.Groonga
         /// <param name="param">パラメータ</param>
         /// <param name="jsonData">ロードするjson</param>
         /// <param name="tableRowsLimit">テーブルのレコード件数上限</param>
-        public int Load(Dictionary<string, string> param, GrnJsonBuffer jsonData, int tableRowsLimit = 400000000)
+        public int Load(Dictionary<string, string> param, GrnJsonBuffer jsonData, int tableRowsLimit = Define.Grn.TableRowsLimitDefault)
         {
             #region テーブルのレコード件数上限チェック
             var regParam = new Dictionary<string, string>();
