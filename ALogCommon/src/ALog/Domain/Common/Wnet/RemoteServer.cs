@@ -121,7 +121,7 @@ namespace ALog.Domain.Common.Wnet
 
                 // The folder is created and secured through its UNC form, while config.LogFilePath
                 // below still receives the local path param.Path as given.
-                var uncPath = CollectorUtil.ConstractUNCPath(param.Path, serverName);
+                var uncPath = CollectorUtil.ConstructUncPath(param.Path, serverName);
                 var uncDir = Path.GetDirectoryName(uncPath);
                 DirectoryUtil.CreateIfNotExists(uncDir); // ログ更新前に作成しておかないとEventLogConfiguration.LogFilePath の設定が失敗
                 // Grants Modify on the folder to the event log service account so that it can
@@ -361,7 +361,7 @@ namespace ALog.Domain.Common.Wnet
                 .Where(s => ((uint)s.shi2_type & 0xff) == 0)
                 .Select(s =>
                 {
-                    var uncpath = CollectorUtil.ConstractUNCPath(s.shi2_netname, serverName);
+                    var uncpath = CollectorUtil.ConstructUncPath(s.shi2_netname, serverName);
                     // Strips a \\?\ prefix, e.g. \\?\D:\ becomes D:\, so IsDriveRoot sees a plain
                     // local path.
                     var localpath = s.shi2_path.NullCond(p => p.StartsWithCI(@"\\?\")) ? s.shi2_path.Substring(4) : s.shi2_path;
@@ -382,7 +382,7 @@ namespace ALog.Domain.Common.Wnet
         /// </summary>
         public IEnumerable<SharedResource> GetSharedFolders(string folderPath)
         {
-            var uncPath = CollectorUtil.ConstractUNCPath(folderPath, serverName);
+            var uncPath = CollectorUtil.ConstructUncPath(folderPath, serverName);
 
             // Rejects UNC paths of 248 characters or more before touching the file system.
             if (uncPath.Length >= 248)
@@ -408,7 +408,7 @@ namespace ALog.Domain.Common.Wnet
 
         public bool DirectoryExists(string folderPath)
         {
-            string remotepath = CollectorUtil.ConstractUNCPath(folderPath, serverName);
+            string remotepath = CollectorUtil.ConstructUncPath(folderPath, serverName);
 
             return System.IO.Directory.Exists(remotepath);
         }
@@ -428,7 +428,7 @@ namespace ALog.Domain.Common.Wnet
             string pathExpanded = CollectorUtil.ReplaceSpecialEnvironmentVariablesInPath(path);
             // Only the root matters; D:\Logs\Security.evtx is checked as D:\ through its UNC form.
             var driveRoot = Path.GetPathRoot(pathExpanded);
-            string remotepath = CollectorUtil.ConstractUNCPath(driveRoot, serverName);
+            string remotepath = CollectorUtil.ConstructUncPath(driveRoot, serverName);
 
             if (!System.IO.Directory.Exists(remotepath))
             {
@@ -444,7 +444,7 @@ namespace ALog.Domain.Common.Wnet
         public void ValidateNotRootDirectory(string path, string pathType)
         {
             string pathExpanded = CollectorUtil.ReplaceSpecialEnvironmentVariablesInPath(path);
-            string remotepath = CollectorUtil.ConstractUNCPath(path, serverName);
+            string remotepath = CollectorUtil.ConstructUncPath(path, serverName);
             if (PathUtil.IsDriveRoot(remotepath))
             {
                 throw new ALogUseCaseException(MessageID.DOM_E_7045, pathExpanded, pathType);

@@ -155,7 +155,7 @@ namespace ALog.Domain.LogTargets.Oracle
             }
             else if (this.CollectionType == CollectionType.Agentless)
             {
-                return CollectorUtil.ConstractUNCPath(localPath, this.ConnectName);
+                return CollectorUtil.ConstructUncPath(localPath, this.ConnectName);
             }
             else
             {

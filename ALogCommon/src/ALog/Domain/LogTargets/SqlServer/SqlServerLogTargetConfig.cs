@@ -118,7 +118,7 @@ namespace ALog.Domain.LogTargets.SqlServer
             }
             else if (this.CollectionType == CollectionType.Agentless)
             {
-                return CollectorUtil.ConstractUNCPath(local, this.ConnectName);
+                return CollectorUtil.ConstructUncPath(local, this.ConnectName);
             }
             else
             {

@@ -82,7 +82,7 @@ namespace ALog.Domain.LogTargets.Common.Auditor
                     }
                     else if (config.CollectionType == CollectionType.Agentless)
                     {
-                        var path = CollectorUtil.ConstractUNCPath(param.Path, config.ConnectName);
+                        var path = CollectorUtil.ConstructUncPath(param.Path, config.ConnectName);
                         targetDirectory = Path.GetDirectoryName(path);
                     }
                     else if (config.CollectionType == CollectionType.Agent)

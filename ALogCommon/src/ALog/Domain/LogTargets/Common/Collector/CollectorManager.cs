@@ -27,7 +27,7 @@ namespace ALog.Domain.LogTargets.Common.Collector
         private string eventLogEvacuateDir => Path.Combine(EventLogSavedDir, Definitions.EventLog.ErrorFilesDir);
 
         private string eventLogPath => _currentSession.IsRemote
-            ? CollectorUtil.ConstractUNCPath(_eventLogPath, _currentSession.Server)
+            ? CollectorUtil.ConstructUncPath(_eventLogPath, _currentSession.Server)
             : Environment.ExpandEnvironmentVariables(_eventLogPath);
 
         public string EventLogFileName { get; private set; }
@@ -208,7 +208,7 @@ namespace ALog.Domain.LogTargets.Common.Collector
             {
                 logger.LogMessage(MessageID.SharedDomain_400_2010, CurrentStatus.LastReadEventLogPath, _eventLogPath);
                 var prevAccessSaveDir = _currentSession.IsRemote
-                    ? CollectorUtil.ConstractUNCPath(_previousStatus.LastReadEventLogPath, _currentSession.Server)
+                    ? CollectorUtil.ConstructUncPath(_previousStatus.LastReadEventLogPath, _currentSession.Server)
                     : Environment.ExpandEnvironmentVariables(_previousStatus.LastReadEventLogPath);
 
                 var prevSaveDir = Path.GetDirectoryName(prevAccessSaveDir) ?? string.Empty;

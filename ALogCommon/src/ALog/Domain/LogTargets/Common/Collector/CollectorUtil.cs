@@ -62,7 +62,7 @@ namespace ALog.Domain.LogTargets.Common.Collector
         /// <param name="path"></param>
         /// <param name="serverName"></param>
         /// <returns></returns>
-        public static string ConstractUNCPath(string path, string serverName)
+        public static string ConstructUncPath(string path, string serverName)
         {
             var uncPath = PathUtil.GetUncPath(serverName, path);
             return ReplaceSpecialEnvironmentVariablesInPath(uncPath).Replace(":", "$");

@@ -66,7 +66,7 @@ namespace ALog.Domain.LogTargets.Common.Collector
 
            
             // 完了待ちを入れる前に置換すると出力先にファイルが残っていない時があるため、一時ファイルを使用する
-            var exportPath = CollectorUtil.ConstractUNCPath(remoteExportFileName, param.Session.Server);
+            var exportPath = CollectorUtil.ConstructUncPath(remoteExportFileName, param.Session.Server);
             // 完了待ちを入れる
             WaitForFileCreation(exportPath);
 

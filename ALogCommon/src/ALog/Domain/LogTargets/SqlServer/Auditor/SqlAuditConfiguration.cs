@@ -381,7 +381,7 @@ namespace ALog.Domain.LogTargets.SqlServer.Auditor
                 // If the old file does not exist, it cannot be read. (Because it has already been collected or discarded)
                 var prevAuditFilePath = sqlConfig.CollectionType == CollectionType.Agent
                     ? prevAuditInfo.FilePath
-                    : CollectorUtil.ConstractUNCPath(prevAuditInfo.FilePath, sqlConfig.ConnectName);
+                    : CollectorUtil.ConstructUncPath(prevAuditInfo.FilePath, sqlConfig.ConnectName);
                 var prevAuditFileNotFound = !FileUtil.Exists(prevAuditFilePath);
 
                 if (prevAuditFileNotFound)

@@ -391,7 +391,7 @@ namespace ALog.Domain.LogTargets.SqlServer.Auditor
             {
                 string prevEventFilePath = (this.sqlConfig.CollectionType == CollectionType.Agent)
                 ? prevEventInfo.FilePath
-                : CollectorUtil.ConstractUNCPath(prevEventInfo.FilePath, this.sqlConfig.ConnectName);
+                : CollectorUtil.ConstructUncPath(prevEventInfo.FilePath, this.sqlConfig.ConnectName);
                 var prevEventFileNotFound = !FileUtil.Exists(prevEventFilePath);
                 if (prevEventFileNotFound)
                 {

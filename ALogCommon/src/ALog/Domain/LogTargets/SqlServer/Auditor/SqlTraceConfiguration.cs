@@ -294,7 +294,7 @@ namespace ALog.Domain.LogTargets.SqlServer.Auditor
                     var prevTraceFilePath =
                         (this.sqlConfig.CollectionType == CollectionType.Agent) ?
                         prevTraceInfo.FilePath :
-                        CollectorUtil.ConstractUNCPath(prevTraceInfo.FilePath, this.sqlConfig.ConnectName);
+                        CollectorUtil.ConstructUncPath(prevTraceInfo.FilePath, this.sqlConfig.ConnectName);
                     var prevTraceFileNotFound = !FileUtil.Exists(prevTraceFilePath);
 
                     if (prevTraceFileNotFound)

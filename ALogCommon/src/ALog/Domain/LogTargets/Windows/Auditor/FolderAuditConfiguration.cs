@@ -117,7 +117,7 @@ namespace ALog.Domain.LogTargets.Windows.Auditor
 
         public DetailedFolderStatus GetRemoteDetailedAudit(string folderPath, string serverName)
         {
-            var uncPath = CollectorUtil.ConstractUNCPath(folderPath, serverName);
+            var uncPath = CollectorUtil.ConstructUncPath(folderPath, serverName);
 
             return GetDetailedAudit(uncPath, serverName);
         }
@@ -125,7 +125,7 @@ namespace ALog.Domain.LogTargets.Windows.Auditor
 
         public bool SetSimpleAudit(string serverName, string folderPath, List<FolderAuditEntry> setEntries)
         {
-            var uncPath = CollectorUtil.ConstractUNCPath(folderPath, serverName);
+            var uncPath = CollectorUtil.ConstructUncPath(folderPath, serverName);
 
             return SetAudit(uncPath, setEntries, serverName);
         }

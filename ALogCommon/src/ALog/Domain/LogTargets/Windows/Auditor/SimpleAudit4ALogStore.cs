@@ -81,7 +81,7 @@ namespace ALog.Domain.LogTargets.Windows.Auditor
             {
                 return IsLocal
                     ? DetailStatus.FullPath
-                    : ALog.Domain.LogTargets.Common.Collector.CollectorUtil.ConstractUNCPath(DetailStatus.FullPath, ServerName);
+                    : ALog.Domain.LogTargets.Common.Collector.CollectorUtil.ConstructUncPath(DetailStatus.FullPath, ServerName);
             }
         }
 
