@@ -100,6 +100,24 @@ namespace SyslogDomainTest
         }
 
         [Fact]
+        public void TcpOctetCountedFrameIsCutAtMaxFrameSize()
+        {
+            var files = RunEngine(port =>
+            {
+                using (var client = new TcpClient("127.0.0.1", port))
+                {
+                    var frames = Encoding.ASCII.GetBytes("3000 <13>" + new string('x', 2996) + "9 <11>after");
+                    client.GetStream().Write(frames, 0, frames.Length);
+                }
+            });
+
+            var rows = Assert.Single(files).Skip(1).ToArray();
+            Assert.Equal(2, rows.Length);
+            Assert.EndsWith("\"Notice\",\"User\",\"" + new string('x', 2044) + "\"", rows[0]);
+            Assert.EndsWith("\"Error\",\"User\",\"after\"", rows[1]);
+        }
+
+        [Fact]
         public void MessagesStillQueuedAtStopAreWritten()
         {
             var root = NewFolder();

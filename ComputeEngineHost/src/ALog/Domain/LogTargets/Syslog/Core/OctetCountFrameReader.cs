@@ -10,11 +10,13 @@ namespace ALog.Domain.LogTargets.Syslog.Core
     {
         private readonly SyslogFrameStream stream;
         private readonly IPEndPoint remotePoint;
+        private readonly int maxFrameSize;
 
-        public OctetCountFrameReader(SyslogFrameStream stream, IPEndPoint remotePoint)
+        public OctetCountFrameReader(SyslogFrameStream stream, IPEndPoint remotePoint, int maxFrameSize)
         {
             this.stream = stream;
             this.remotePoint = remotePoint;
+            this.maxFrameSize = maxFrameSize;
         }
 
         public async Task<ISyslogMessage> ReadFrame()
@@ -61,7 +63,10 @@ namespace ALog.Domain.LogTargets.Syslog.Core
                     {
                         break;
                     }
-                    frameBuffer.WriteByte(readByte);
+                    if (readFrameCount < maxFrameSize)
+                    {
+                        frameBuffer.WriteByte(readByte);
+                    }
                 }
                 messageFrame = frameBuffer.ToArray();
             }

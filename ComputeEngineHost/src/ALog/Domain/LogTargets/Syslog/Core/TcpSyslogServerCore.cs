@@ -119,7 +119,7 @@ namespace ALog.Domain.LogTargets.Syslog.Core
                         ISyslogFrameReader reader = status == SyslogFrameStream.ReadStatus.Disconnected
                             ? new NullFrameReader()
                             : SyslogCoreUtil.IsAsciiDigit(first)
-                                ? (ISyslogFrameReader)new OctetCountFrameReader(frameStream, remotePoint)
+                                ? (ISyslogFrameReader)new OctetCountFrameReader(frameStream, remotePoint, maxFrameSize)
                                 : new NonTransparentFrameReader(frameStream, remotePoint, maxFrameSize);
 
                         var message = await reader.ReadFrame();
