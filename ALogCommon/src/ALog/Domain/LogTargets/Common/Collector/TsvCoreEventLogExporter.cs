@@ -157,13 +157,12 @@ namespace ALog.Domain.LogTargets.Common.Collector
                 foreach (var line in EventLogAPI.EnumerateEvtEventLog(handle, readStart)) {
                     if (query.FindEventID(line.SourceName, line.EventID)) {
                         WriteLine(fs, line);
+                        outParam.lineCount++;
                     }
                     if (startRecord.Equals(EventLogBuffer.NullEventLogRecord)) {
                         startRecord = line;
                     }
                     endRecord = line;
-
-                    outParam.lineCount++;
                 }
 
                 outParam.ExportFileName = inParam.ExportFileName;
