@@ -264,8 +264,8 @@ namespace ALog.Domain.LogTargets.Windows.Auditor
             var result = this.RightsTable
                 .Where(item => auditType.HasFlag(item.Key))
                 .Select(a => a.Value)
-                .Aggregate(FileSystemRights.ReadData, (x, y) => x | y);
-            if (result == FileSystemRights.ReadData)
+                .Aggregate((FileSystemRights)0, (x, y) => x | y);
+            if (result == 0)
             {
                 throw new ArgumentException("Invalid auditType.");
             }
