@@ -319,7 +319,6 @@ namespace ALog.Domain.Common
 
             if ((target.StartDateTime <= StartDateTime) && (target.EndDateTime >= EndDateTime))
             {
-                yield return null;
                 yield break;
             }
 
