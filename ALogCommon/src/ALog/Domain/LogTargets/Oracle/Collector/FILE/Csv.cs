@@ -53,13 +53,16 @@ namespace ALog.Domain.LogTargets.Oracle.Collector.FILE
             for (loopcnt = 0; loopcnt < csvrec.itemcount; loopcnt++)
             {
                 var item = csvrec.itemlist[loopcnt];
+                if (loopcnt > 0)
+                    csvline += ",";
+
                 if (item == null)
                     continue;
 
-                maxcsvsize += item.Length + 1;
+                if (item.IndexOfAny(new[] { ',', '"', '\r', '\n' }) >= 0)
+                    item = "\"" + item.Replace("\"", "\"\"") + "\"";
 
-                if (loopcnt > 0)
-                    csvline += ",";
+                maxcsvsize += item.Length + 1;
 
                 csvline += item;
 
