@@ -221,9 +221,17 @@ namespace ALog.Domain.Common.FtpRequest
                             fs.Write(transBuf, 0, len);
                         }
                         while (len != 0);
-                        LastModifiedDateTime = response.LastModified.Date + response.LastModified.TimeOfDay;
                     }
                 }
+            }
+
+            // The server gives the last-modified time only in answer to MDTM, not to RETR.
+            var timestampRequest = (FtpWebRequest)WebRequest.Create(mRequest.RequestUri);
+            timestampRequest.Credentials = mCredential;
+            timestampRequest.Method = WebRequestMethods.Ftp.GetDateTimestamp;
+            using (FtpWebResponse response = (FtpWebResponse)timestampRequest.GetResponse())
+            {
+                LastModifiedDateTime = response.LastModified.Date + response.LastModified.TimeOfDay;
             }
 
             return true;
